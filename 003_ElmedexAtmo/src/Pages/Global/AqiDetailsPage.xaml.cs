@@ -1,0 +1,19 @@
+using Elmedex.Atmo.Mvvm.Command;
+using Elmedex.Atmo.PageModels.Global;
+using Elmedex.Atmo.ViewModels.Global;
+using Elmedex.Atmo.Services.HealthTips;
+using Elmedex.Atmo.Domain.HealthTips;
+using Xamarin.Forms;
+using Xamarin.Forms.Xaml;
+
+namespace Elmedex.Atmo.Pages.Global
+{
+    public partial class AqiDetailsPage : ContentPage
+    {
+        public AqiDetailsPage()
+        {
+            InitializeComponent();
+        }
+        
+    }
+}

@@ -1,0 +1,16 @@
+using Elmedex.Atmo.Pages.Startup;
+using Xamarin.Forms;
+using Elmedex.Atmo.Resx;
+using Elmedex.Atmo.PageModels.Provisioning;
+using Elmedex.Atmo.Views;
+
+namespace Elmedex.Atmo.Pages.Provisioning
+{
+    public partial class BluetoothDiscoveredPage : ContentPage
+    {
+        public BluetoothDiscoveredPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

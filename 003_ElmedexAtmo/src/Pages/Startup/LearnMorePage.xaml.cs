@@ -1,0 +1,15 @@
+using Xamarin.Forms;
+using Elmedex.Atmo.Resx;
+using Elmedex.Atmo.Localization;
+using Elmedex.Atmo.PageModels.Startup;
+
+namespace Elmedex.Atmo.Pages.Startup
+{
+    public partial class LearnMorePage : ContentPage
+    {
+        public LearnMorePage()
+        {
+            InitializeComponent();
+        }
+    }
+}

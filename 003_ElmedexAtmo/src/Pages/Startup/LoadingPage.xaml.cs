@@ -1,0 +1,16 @@
+using Elmedex.Atmo.Localization;
+using Elmedex.Atmo.Extensions;
+using Elmedex.Atmo.Resx;
+using Elmedex.Atmo.Pages.Provisioning;
+using Xamarin.Forms;
+
+namespace Elmedex.Atmo.Pages.Startup
+{
+    public partial class LoadingPage : ContentPage
+    {
+        public LoadingPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

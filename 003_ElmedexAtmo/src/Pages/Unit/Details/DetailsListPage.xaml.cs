@@ -1,0 +1,16 @@
+using Elmedex.Atmo.Pages.Startup;
+using Elmedex.Atmo.Resx;
+using Elmedex.Atmo.PageModels.Unit.Details;
+using Xamarin.Forms;
+using Elmedex.Atmo.Views;
+
+namespace Elmedex.Atmo.Pages.Unit.Details
+{
+    public partial class DetailsListPage : ContentPage
+    {
+        public DetailsListPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

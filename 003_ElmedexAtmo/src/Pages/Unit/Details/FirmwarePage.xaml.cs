@@ -1,0 +1,13 @@
+using Xamarin.Forms;
+
+namespace Elmedex.Atmo.Pages.Unit.Details
+{
+    public partial class FirmwarePage : ContentPage
+    {
+        public FirmwarePage()
+        {
+            InitializeComponent();
+
+        }
+    }
+}

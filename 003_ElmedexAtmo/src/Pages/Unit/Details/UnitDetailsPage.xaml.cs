@@ -1,0 +1,16 @@
+using Elmedex.Atmo.Pages.Startup;
+using Elmedex.Atmo.PageModels.Unit.Details;
+using Elmedex.Atmo.Resx;
+using Xamarin.Forms;
+using Elmedex.Atmo.Views;
+
+namespace Elmedex.Atmo.Pages.Unit.Details
+{
+    public partial class UnitDetailsPage : ContentPage
+    {
+        public UnitDetailsPage()
+        {
+            InitializeComponent();
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using Elmedex.Atmo.Domain.Models.Location;
+
+namespace Elmedex.Atmo.Services.Abstract
+{
+    public interface IDeviceMapService
+    {
+        string DeviceOS();
+        bool IsGooglePlayServiceAvailable();
+        bool IsAndroidAndGooglePlayNotAvailable();
+    }
+}

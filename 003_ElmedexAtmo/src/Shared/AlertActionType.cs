@@ -1,0 +1,10 @@
+namespace Elmedex.Atmo.Shared
+{
+    public enum AlertActionType
+    {
+        Primary,
+        Secondary,
+        Tertiary,
+        Danger
+    }
+}

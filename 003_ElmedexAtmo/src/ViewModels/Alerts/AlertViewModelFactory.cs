@@ -1,0 +1,7 @@
+using System.Collections.Generic;
+using Elmedex.ConEx.Domain.ViewModels;
+
+namespace Elmedex.Atmo.ViewModels.Alerts
+{
+    public delegate DynamicAlertViewModel AlertViewModelFactory(IViewModel body, IList<AlertActionViewModel> actions);
+}

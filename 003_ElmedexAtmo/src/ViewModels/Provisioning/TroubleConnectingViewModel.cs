@@ -1,0 +1,8 @@
+using Elmedex.ConEx.Domain.ViewModels;
+
+namespace Elmedex.Atmo.ViewModels.Provisioning
+{
+    public class TroubleConnectingViewModel : BaseViewModel
+    {
+    }
+}

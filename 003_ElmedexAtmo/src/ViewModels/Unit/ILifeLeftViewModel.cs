@@ -1,0 +1,7 @@
+namespace Elmedex.Atmo.ViewModels.Unit
+{
+    public interface ILifeLeftViewModel
+    {
+        long LifeLeft { get; }
+    }
+}

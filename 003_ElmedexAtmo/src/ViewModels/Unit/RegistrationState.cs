@@ -1,0 +1,14 @@
+namespace Elmedex.Atmo.ViewModels.Unit
+{
+    public enum RegistrationState
+    {
+        Initializing,
+        NotRegistered,
+
+        RegistrationReceived,
+        Covered,
+        Expired,
+        Error,
+        WarrantyNull
+    }
+}

@@ -1,0 +1,37 @@
+using System;
+using System.Globalization;
+using Elmedex.Atmo.Domain.Enums;
+using Xamarin.Forms;
+
+namespace Elmedex.Atmo.Views.Converters
+{
+    public class AirQualityColorConverter : IValueConverter
+    {
+        public object Convert(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            if (value is AirQuality airQuality)
+            {
+                switch (airQuality)
+                {
+                    case AirQuality.Good:
+                        return AtmoColor.Green;
+                    case AirQuality.Moderate:
+                        return Color.FromHex("#AAD873");
+                    case AirQuality.SlightlyPolluted:
+                        return Color.FromHex("#E8D466");
+                    case AirQuality.Polluted:
+                        return Color.FromHex("#FF9F43");
+                    case AirQuality.VeryPolluted:
+                        return AtmoColor.Red;
+                }
+            }
+
+            return Color.FromHex("#E9E9E9");
+        }
+
+        public object ConvertBack(object value, Type targetType, object parameter, CultureInfo culture)
+        {
+            throw new NotImplementedException();
+        }
+    }
+}

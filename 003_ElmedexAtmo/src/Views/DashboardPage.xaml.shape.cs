@@ -1,0 +1,9 @@
+namespace Elmedex.Atmo.Views
+{
+    public enum ShapeType
+    {
+        Box,
+        Circle,
+        CircleIndicator
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Elmedex.Atmo.Views.Effects
+{
+    public class BorderlessEntryEffect : RoutingEffect
+    {
+        public BorderlessEntryEffect() : base("Elmedex.Atmo.BorderlessEntryEffect")
+        {
+        }
+    }
+}

@@ -1,0 +1,12 @@
+using Elmedex.Atmo.Providers.NavigationProviders;
+using Xamarin.Forms;
+
+namespace Elmedex.Atmo.Views
+{
+    public class HyperlinkLabel : Label
+    {
+        public HyperlinkLabel()
+        {
+        }
+    }
+}

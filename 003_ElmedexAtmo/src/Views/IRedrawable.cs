@@ -1,0 +1,7 @@
+namespace Elmedex.Atmo.Views
+{
+    public interface IRedrawable
+    {
+        void Redraw();
+    }
+}

@@ -1,0 +1,11 @@
+using Xamarin.Forms;
+
+namespace Elmedex.Atmo.Views
+{
+    public class UnitCellBody : View
+    { 
+        public UnitCellBody()
+        {
+        }
+    }
+}

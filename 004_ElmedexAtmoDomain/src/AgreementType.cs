@@ -1,0 +1,7 @@
+namespace Elmedex.Atmo.Domain
+{
+    public enum AgreementType
+    {
+        TermsAndConditions = 1
+    }
+}

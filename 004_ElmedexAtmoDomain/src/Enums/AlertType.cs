@@ -1,0 +1,32 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum AlertType
+    {
+        PreFilterLifeAtOrBelow0Percent,
+        PreFilterLifeAtOrBelow10Percent,
+        PreFilterMissing,
+        HepaFilterLifeAtOrBelow0Percent,
+        HepaFilterLifeAtOrBelow10Percent,
+        HepaFilterMissing,
+        CarbonFilterLifeAtOrBelow0Percent,
+        CarbonFilterLifeAtOrBelow10Percent,
+        CarbonFilterMissing,
+        RegistrationSuccess,
+        RegistrationError,
+        RegistrationPrompt_Initial,
+        RegistrationPrompt_30DaysAfterShipment,
+        RegistrationPrompt_60DaysAfterShipment,
+        HepaRegistrationPrompt_Initial,
+        HepaRegistrationPrompt_30DaysAfterInstall,
+        HepaRegistrationPrompt_60DaysAfterInstall,
+        HepaFilterRegistrationSuccess,
+        CarbonRegistrationPrompt_Initial,
+        CarbonRegistrationPrompt_30DaysAfterInstall,
+        CarbonRegistrationPrompt_60DaysAfterInstall,
+        CarbonFilterRegistrationSuccess,
+        AppUpdate_Minor,
+        AppUpdate_Major,
+        AppUpdate_Urgent,
+        VoiceChannelAvailable_Alexa,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum AtmoUnitType
+    {
+        Sky,
+        Mini,
+    }
+}

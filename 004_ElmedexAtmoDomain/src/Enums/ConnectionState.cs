@@ -1,0 +1,11 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum ConnectionState
+    {
+        Disconnected,
+        Searching,
+        Connecting,
+        Connected,
+        FirmwareUpdating,
+    }
+}

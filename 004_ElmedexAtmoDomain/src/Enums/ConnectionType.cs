@@ -1,0 +1,8 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum ConnectionType
+    {
+        Bluetooth = 0,
+        Cloud = 1,
+    }
+}

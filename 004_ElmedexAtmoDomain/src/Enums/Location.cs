@@ -1,0 +1,12 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum Location
+    {
+        Bedroom,
+        LivingRoom,
+        DiningRoom,
+        Office,
+        Kitchen,
+        Other,
+    }
+}

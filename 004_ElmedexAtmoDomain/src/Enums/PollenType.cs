@@ -1,0 +1,10 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum PollenType
+    {
+        tree,
+        grass,
+        weed,
+        general
+    }
+}

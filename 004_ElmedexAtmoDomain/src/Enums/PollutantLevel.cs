@@ -1,0 +1,12 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum PollutantLevel
+    {
+        Excellent,
+        Fair,
+        Moderate,
+        Low,
+        Poor,
+        Unavailable
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum PrefilterStatus
+    {
+        Good = 0,
+        NeedsClean = 1,
+    }
+}

@@ -1,0 +1,7 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum TemperatureUnits
+    {
+        C, F
+    }
+}

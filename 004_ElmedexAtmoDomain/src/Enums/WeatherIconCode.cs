@@ -1,0 +1,41 @@
+namespace Elmedex.Atmo.Domain.Enums
+{
+    public enum WeatherIconCode
+    {
+        ClearCloudlessSky = 0x1,
+        ClearFewCirrus = 0x2,
+        ClearWithCirrus = 0x3,
+        ClearWithFewLowClouds = 0x4,
+        ClearWithFewLowCloudsAndFewCirrus = 0x5,
+        ClearWithFewLowCloudsAndCirrus = 0x6,
+        PartlyCloudy = 0x7,
+        PartlyCloudyAndFewCirrus = 0x8,
+        PartlyCloudyAndCirrus = 0x9,
+        MixedWithSomeThunderstormCloudsPossible = 0x0a,
+        MixedWithFewCirrusWithSomeThunderstormCloudsPossible = 0x0b,
+        MixedWithCirrusAndSomeThunderstormsCloudsPossible = 0x0c,
+        ClearButHazy = 0x0d,
+        ClearButHazyWithFewCirrus = 0x0e,
+        ClearButHazyWithCirrus = 0x0f,
+        FogLowStratusClouds = 0x10,
+        FogLowStratusCloudsWithFewCirrus = 0x11,
+        FogLowStratusCloudsWithCirrus = 0x12,
+        MostlyCloudy = 0x13,
+        MostlyCloudyAndFewCirrus = 0x14,
+        MostlyCloudyAndCirrus = 0x15,
+        Overcast = 0x16,
+        OvercastWithRain = 0x17,
+        OvercastWithSnow = 0x18,
+        OvercastWithHeavyRain = 0x19,
+        OvercastWithHeavySnow = 0x1A,
+        RainThunderstormsLikely = 0x1B,
+        LightRainThunderstormsLikely = 0x1C,
+        StormWithHeavySnow = 0x1D,
+        HeavyRainThunderstormsLikely = 0x1E,
+        MixedWithShowers = 0x1F,
+        MixedWithSnowShowers = 0x20,
+        OvercastWithLightRain = 0x21,
+        OvercastWithLightSnow = 0x22,
+        OvercastWithMixtureOfSnowAndRain = 0x23
+    }
+}

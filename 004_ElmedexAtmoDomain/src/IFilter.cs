@@ -1,0 +1,7 @@
+namespace Elmedex.Atmo.Domain
+{
+    public interface IFilter
+    {
+        long LifeLeft { get; set; }
+    }
+}

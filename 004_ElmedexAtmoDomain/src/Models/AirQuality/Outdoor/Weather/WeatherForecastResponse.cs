@@ -1,0 +1,10 @@
+using Newtonsoft.Json;
+
+namespace Elmedex.Atmo.Domain.Models.AirQuality.Outdoor.Weather
+{
+    public class WeatherForecastResponse
+    {
+        [JsonProperty("response")]
+        public WeatherForecast Response { get; set; }
+    }
+}

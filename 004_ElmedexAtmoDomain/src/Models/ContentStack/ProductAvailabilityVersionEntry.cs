@@ -1,0 +1,12 @@
+using Elmedex.Atmo.Domain.Models.Translation;
+using Elmedex.Conex.Domain.Models.ContentStack;
+using Newtonsoft.Json;
+namespace Elmedex.Atmo.Domain.Models.ContentStack
+{
+    public class ProductAvailabilityVersionEntry : ContentBlock
+    {
+        public new const string CONTENT_ID = "product_availability_versions";
+        [JsonProperty("version_number")]
+        public int VersionNumber { get; set; }
+    }
+}

@@ -1,0 +1,9 @@
+using Elmedex.Atmo.Domain.Enums;
+
+namespace Elmedex.Atmo.Domain.Models.Things.Filters
+{
+    public class ThreeInOneFilter : Filter
+    {
+        public override FilterType FilterType { get { return FilterType.ThreeInOne; } }
+    }
+}

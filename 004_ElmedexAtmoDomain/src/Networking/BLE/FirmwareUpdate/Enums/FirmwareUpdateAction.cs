@@ -1,0 +1,11 @@
+namespace Elmedex.Atmo.Domain.Networking.BLE.FirmwareUpdate.Enums
+{
+    public enum FirmwareUpdateAction
+    {
+        Erase,
+        Write,
+        Verify,
+        Update,
+        Revert,
+    }
+}

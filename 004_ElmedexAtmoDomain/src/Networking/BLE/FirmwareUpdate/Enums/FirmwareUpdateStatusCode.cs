@@ -1,0 +1,14 @@
+namespace Elmedex.Atmo.Domain.Networking.BLE.FirmwareUpdate.Enums
+{
+    public enum FirmwareUpdateStatusCode
+    {
+        Invalid,
+        Busy,
+        CommandAccepted,
+        CommandRejected,
+        CommandInProgress,
+        CommandComplete,
+        CommandFailed,
+        InvalidDataAddress,
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elmedex.Atmo.Domain
+{
+    public enum TestType
+    {
+        UI,
+        Integration
+    }
+}

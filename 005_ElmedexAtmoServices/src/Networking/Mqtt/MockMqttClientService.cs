@@ -1,0 +1,62 @@
+using System;
+using System.Collections.Generic;
+using System.Threading;
+using System.Threading.Tasks;
+using Elmedex.ConEx.Domain.Networking.Mqtt.Events;
+using Elmedex.ConEx.Services.Networking.Mqtt;
+
+namespace Elmedex.Atmo.Services.Networking.Mqtt
+{
+    public class MockMqttClientService : IMqttClientService
+    {
+        private readonly List<string> _subscribedTopics;
+
+        public MockMqttClientService()
+        {
+            _subscribedTopics = new List<string>();
+        }
+
+        public event EventHandler<PublishReceivedEventArgs> PublishReceived;
+        public event EventHandler Closed;
+
+        public string Broker { get; set; }
+        public bool IsConnected => true;
+
+        public Task Initialize(CancellationToken cancellationToken)
+        {
+            return null;
+        }
+
+        public Task PublishAsync(string thingId, string payload)
+        {
+            if (PublishReceived != null)
+            {
+                foreach (string subscribedTopic in new List<string>(_subscribedTopics))
+                {
+                    PublishReceived(this, new PublishReceivedEventArgs
+                    {
+                        Topic = subscribedTopic,
+                        Message = "{}"
+                    });
+                }
+            }
+
+            return null;
+        }
+
+        public Task SubscribeAsync(string thingId)
+        {
+            _subscribedTopics.Add((string)null);
+            return null;
+        }
+
+        public Task UnsubscribeAsync(string thingId)
+        {
+            return null;
+        }
+
+        public void Disconnect()
+        {
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System;
+using Elmedex.ConEx.Domain.Networking.Mqtt.MqttMessages;
+
+namespace Elmedex.ConEx.Domain.Networking.Mqtt.Events
+{
+	public class PublishReceivedEventArgs : EventArgs
+	{
+		public string Topic { get; set; }
+		public string Message { get; set; }
+	}
+}

@@ -1,0 +1,7 @@
+namespace Elmedex.ConEx.Domain.Networking.Mqtt.Exceptions
+{
+	public class MqttTimeoutException : MqttException
+	{
+		public MqttTimeoutException() { }
+	}
+}

@@ -1,0 +1,16 @@
+using Elmedex.ConEx.Domain.Networking.Mqtt.MqttMessages;
+using Elmedex.ConEx.Domain.Networking.Mqtt.Utility;
+
+namespace Elmedex.ConEx.Domain.Networking.Mqtt.Session
+{
+    /// <summary>
+    /// Client session
+    /// </summary>
+    public class MqttClientSession : MqttSession
+    {
+        public MqttClientSession(string clientId)
+            : base(clientId)
+        {
+        }
+    }
+}

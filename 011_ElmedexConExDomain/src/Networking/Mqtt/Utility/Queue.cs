@@ -1,0 +1,8 @@
+using System.Collections.Generic;
+
+namespace Elmedex.ConEx.Domain.Networking.Mqtt.Utility
+{
+    public class Queue : Queue<object>
+    {
+    }
+}

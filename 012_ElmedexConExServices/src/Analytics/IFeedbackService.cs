@@ -1,0 +1,7 @@
+namespace Elmedex.ConEx.Services.Analytics
+{
+    public interface IFeedbackService
+    {
+         void DisplaySurvey();
+    }
+}

@@ -1,0 +1,8 @@
+namespace Elmedex.ConEx.Services.Auth
+{
+    public interface IWeChatService
+    {
+        bool IsAppInstalled { get; }
+
+    }
+}

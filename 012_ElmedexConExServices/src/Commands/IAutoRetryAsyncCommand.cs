@@ -1,0 +1,7 @@
+namespace Elmedex.ConEx.Services.Commands
+{
+    public interface IAutoRetryAsyncCommand : IAsyncCommand
+    {
+        int MaximumRetries { get; }
+    }
+}

@@ -1,0 +1,9 @@
+using System;
+
+namespace Elmedex.ConEx.Services.Commands
+{
+    public interface IInterceptableAsyncCommand : IAsyncCommand
+    {
+        void Intercept<T>(Action<T> handler) where T : Exception;
+    }
+}

@@ -1,0 +1,11 @@
+using Elmedex.Conex.Domain.Models;
+
+namespace Elmedex.ConEx.Services.Persistence
+{
+    public interface IValidAuthenticationLanguageCodeService : IPersistenceService<ValidAuthenticationLanguageCode>
+    {
+        string GetValidAuthenticationLanguageCode();
+
+        string GetValidAuthenticationLanguageCode(string countryCode, string languageCode);
+    }
+}

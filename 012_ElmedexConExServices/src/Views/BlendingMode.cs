@@ -1,0 +1,8 @@
+namespace Elmedex.ConEx.Services.Views
+{
+    public enum BlendingMode
+    {
+        Normal,
+        Multiply
+    }
+}

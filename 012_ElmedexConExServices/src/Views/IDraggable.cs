@@ -1,0 +1,9 @@
+using System;
+
+namespace Elmedex.ConEx.Services.Views
+{
+    public interface IDraggable
+    {
+        event EventHandler<DragEventArgs> OnDrag;
+    }
+}

@@ -1,0 +1,122 @@
+using System.ComponentModel;
+using Elmedex.ConEx.Services.Droid.Renderers;
+using Elmedex.ConEx.Services.Views;
+using Xamarin.Forms.Platform.Android;
+using ALayerView = Elmedex.ConEx.Services.Views.LayerView;
+using LayerView = Elmedex.ConEx.Services.Droid.Renderers.LayerViewRenderer;
+using AView = Android.Views.View;
+using Context = Android.Content.Context;
+using AColor = Android.Graphics.Color;
+using Canvas = Android.Graphics.Canvas;
+using Paint = Android.Graphics.Paint;
+using Math = System.Math;
+using Xamarin.Forms;
+using Mode = Android.Graphics.PorterDuff.Mode;
+using Xfermode = Android.Graphics.PorterDuffXfermode;
+
+[assembly: ExportRenderer(typeof(ALayerView), typeof(LayerView))]
+namespace Elmedex.ConEx.Services.Droid.Renderers
+{
+	/// <summary>
+	/// Native Android implementation of the <see cref="Elmedex.ConEx.Services.Views.LayerView"/> control.
+	/// </summary>
+	public class LayerViewRenderer : ViewRenderer<ALayerView, AView>
+	{
+		#region Override Methods
+
+		protected override void OnElementChanged(ElementChangedEventArgs<ALayerView> e)
+		{
+			base.OnElementChanged(e);
+
+			// unsubscribe from event PropertyChanged for older Layers
+			if (e.OldElement != null)
+				foreach (var layer in e.OldElement.Layers)
+					layer.PropertyChanged -= Layer_PropertyChanged;
+			
+			if (e.NewElement != null)
+			{
+				SetNativeControl(new _view(Context, Element));
+
+				// viewing for the change property of layer
+				foreach (var layer in e.NewElement.Layers)
+					layer.PropertyChanged += Layer_PropertyChanged;
+			}
+		}
+		
+		#endregion
+
+		#region Methods
+		#region Update Methods
+		
+		void Layer_PropertyChanged(object sender, PropertyChangedEventArgs e) =>
+			Control.Invalidate();
+		
+		#endregion
+		#endregion
+
+		class _view : AView
+		{
+			readonly ALayerView _layerView;
+			public _view(Context context, ALayerView layerView) : base(context) =>
+				_layerView = layerView;
+
+			protected override void OnDraw(Canvas canvas)
+			{
+				base.OnDraw(canvas);
+
+				foreach (var layer in _layerView.Layers)
+					DrawLayer(canvas, layer);
+			}
+
+			void DrawLayer(Canvas canvas, Layer layer)
+			{
+				Mode blendingMode = null;
+
+				switch (layer.BlendingMode)
+				{
+					//we haven't added any of the other Android-supported modes to LayerView.BlendingMode yet
+					//but PorterDuff.Mode defines a ton of options (see here: https://developer.android.com/reference/android/graphics/PorterDuff.Mode)
+					case BlendingMode.Auto: //never implictly shown on a layer since we're assigning a default value in LayerView's AddLayer() method
+					case BlendingMode.Normal:
+						break;
+					case BlendingMode.Multiply:
+						blendingMode = Mode.Multiply;
+						break;
+				}
+
+				if (layer is ImageLayer imageLayer)
+				{
+					if (imageLayer.Source is FileImageSource imageFileSource)
+					{
+						Paint paint = null;
+						if (blendingMode != null)
+						{
+							paint = new Paint();
+							paint.SetXfermode(new Xfermode(blendingMode));
+						}
+
+						var handler = new FileImageSourceHandler();
+						using (var bitmap = handler.LoadImageAsync(imageFileSource, Context).Result)
+						{
+							var scale = Math.Max(
+								(double)canvas.Height / bitmap.Height,
+								(double)canvas.Width / bitmap.Width);
+
+							int newScaledHeight = (int)(scale * bitmap.Height);
+							int newScaledWidth = (int)(scale * bitmap.Width);
+							int 	yShiftToCenter = (canvas.Height - newScaledHeight) / 2;
+
+							using (var resizedBitmap = Android.Graphics.Bitmap
+								.CreateScaledBitmap(bitmap, newScaledWidth, newScaledHeight, false))
+								
+								canvas.DrawBitmap(resizedBitmap, 0, yShiftToCenter, paint);
+						}
+
+						paint?.Dispose();
+						blendingMode?.Dispose();
+					}
+				}
+			}
+		}
+	}
+}
