@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using Elmedex.ConEx.Domain.Analytics;
-using Elmedex.ConEx.Domain.Localization;
 
 namespace Elmedex.ConEx.Domain.ViewModels
 {

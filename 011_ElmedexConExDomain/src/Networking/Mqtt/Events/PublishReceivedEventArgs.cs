@@ -1,5 +1,4 @@
 using System;
-using Elmedex.ConEx.Domain.Networking.Mqtt.MqttMessages;
 
 namespace Elmedex.ConEx.Domain.Networking.Mqtt.Events
 {

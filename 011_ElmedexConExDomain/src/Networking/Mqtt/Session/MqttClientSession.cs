@@ -1,4 +1,3 @@
-using Elmedex.ConEx.Domain.Networking.Mqtt.MqttMessages;
 using Elmedex.ConEx.Domain.Networking.Mqtt.Utility;
 
 namespace Elmedex.ConEx.Domain.Networking.Mqtt.Session

@@ -1,5 +1,4 @@
 using System.Collections.Generic;
-using Elmedex.ConEx.Domain.Networking.Mqtt.MqttMessages;
 using Elmedex.ConEx.Domain.Networking.Mqtt.Utility;
 
 namespace Elmedex.ConEx.Domain.Networking.Mqtt.Session
