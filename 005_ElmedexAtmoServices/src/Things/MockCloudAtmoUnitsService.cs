@@ -8,8 +8,6 @@ using Elmedex.ConEx.Domain.Exceptions;
 using Elmedex.ConEx.Domain.Models;
 using Elmedex.ConEx.Domain.Models.Things;
 using Elmedex.ConEx.Domain.Models.Things.Abstract;
-using Elmedex.ConEx.Services.ApiGateway.GetThing;
-using Elmedex.ConEx.Services.ApiGateway.PairThing;
 
 namespace Elmedex.Atmo.Services.Things {
 	public class MockCloudAtmoUnitsService : ICloudAtmoUnitsService {

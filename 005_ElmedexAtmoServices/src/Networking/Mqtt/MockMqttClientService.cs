@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Elmedex.ConEx.Domain.Networking.Mqtt.Events;
@@ -57,6 +58,50 @@ namespace Elmedex.Atmo.Services.Networking.Mqtt
 
         public void Disconnect()
         {
+        }
+
+        public byte Connect()
+        {
+            return 0;
+        }
+
+        public ushort Subscribe(string[] topics, byte[] qosLevels)
+        {
+            _subscribedTopics.AddRange(topics);
+            return 0;
+        }
+
+        public Task<ushort> SubscribeAsync(string[] topics, byte[] qosLevels)
+        {
+            return Task.FromResult(Subscribe(topics, qosLevels));
+        }
+
+        public ushort Unsubscribe(string[] topics)
+        {
+            _subscribedTopics.RemoveAll(topics.Contains);
+            return 0;
+        }
+
+        public ushort Publish(string topic, byte[] message)
+        {
+            return Publish(topic, message, 0, false);
+        }
+
+        public ushort Publish(string topic, byte[] message, byte qosLevel, bool retain)
+        {
+            foreach (string subscribedTopic in new List<string>(_subscribedTopics))
+            {
+                if (subscribedTopic != null && subscribedTopic.StartsWith(topic))
+                {
+                    PublishReceived?.Invoke(this, new PublishReceivedEventArgs
+                    {
+                        Topic = subscribedTopic,
+                        Message = "{}"
+                    });
+                }
+            }
+
+            return 0;
         }
     }
 }

@@ -89,6 +89,11 @@ namespace Elmedex.Atmo.Services.Things.Models
             return SendButtonPress(RemoteButton.auto, cancellationToken);
         }
 
+        protected override Task SendRemoteButtonPress_Turbo(CancellationToken cancellationToken)
+        {
+            throw new NotSupportedException();
+        }
+
         protected override Task SendRemoteButtonPress_Night(CancellationToken cancellationToken)
         {
             return SendButtonPress(RemoteButton.night, cancellationToken);

@@ -1,0 +1,8 @@
+using Elmedex.Atmo.Domain;
+
+namespace Elmedex.Atmo.Services
+{
+    public interface IAgreementService : IPersistenceService<Agreement>
+    {
+    }
+}
