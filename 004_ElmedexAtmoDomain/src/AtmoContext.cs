@@ -1,5 +1,4 @@
 using Elmedex.ConEx.Domain;
-using Elmedex.ConEx.Domain.Utilities;
 
 namespace Elmedex.Atmo.Domain
 {

@@ -1,6 +1,6 @@
 using System;
 
-namespace Elmedex.Conex.Domain.Models
+namespace Elmedex.ConEx.Domain.Models
 {
     public class ReplicatedContent : Elmedex.ConEx.Domain.Persistence.IEntity
     {

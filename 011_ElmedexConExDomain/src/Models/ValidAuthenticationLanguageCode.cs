@@ -1,6 +1,6 @@
 using System;
 
-namespace Elmedex.Conex.Domain.Models
+namespace Elmedex.ConEx.Domain.Models
 {
     public class ValidAuthenticationLanguageCode : Elmedex.ConEx.Domain.Persistence.IEntity
     {

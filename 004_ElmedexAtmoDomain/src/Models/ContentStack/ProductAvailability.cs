@@ -1,8 +1,7 @@
 using System;
 using Newtonsoft.Json;
 using Elmedex.ConEx.Domain.Persistence;
-using Elmedex.Conex.Domain.Models.ContentStack;
-using Elmedex.Atmo.Domain.Models.Translation;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 using SQLite;
 
 namespace Elmedex.Atmo.Domain.Models.ContentStack

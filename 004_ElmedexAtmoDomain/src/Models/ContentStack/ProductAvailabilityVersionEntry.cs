@@ -1,5 +1,4 @@
-using Elmedex.Atmo.Domain.Models.Translation;
-using Elmedex.Conex.Domain.Models.ContentStack;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 using Newtonsoft.Json;
 namespace Elmedex.Atmo.Domain.Models.ContentStack
 {

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using Elmedex.ConEx.Domain.Models.Culture;
 using Newtonsoft.Json;
 
-namespace Elmedex.Conex.Domain.Models.ContentStack
+namespace Elmedex.ConEx.Domain.Models.ContentStack
 {
     public abstract class ContentBlock
     {

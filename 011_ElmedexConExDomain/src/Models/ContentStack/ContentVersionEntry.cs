@@ -1,6 +1,6 @@
 using Newtonsoft.Json;
 
-namespace Elmedex.Conex.Domain.Models.ContentStack
+namespace Elmedex.ConEx.Domain.Models.ContentStack
 {
     public class ContentVersionEntry : ContentBlock
     {

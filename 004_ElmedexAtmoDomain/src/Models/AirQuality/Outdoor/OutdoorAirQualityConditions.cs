@@ -1,6 +1,7 @@
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.ConEx.Domain.Models;
 using Elmedex.ConEx.Domain.Util;
+using Range = Elmedex.ConEx.Domain.Util.Range;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;
