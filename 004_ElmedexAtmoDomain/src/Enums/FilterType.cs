@@ -6,5 +6,7 @@ namespace Elmedex.Atmo.Domain.Enums
         Carbon,
         ThreeInOne,
         PreFilter,
+        Standard,
+        UV,
     }
 }

@@ -12,6 +12,12 @@ namespace Elmedex.Atmo.Domain.Notifications
         [EnumMember(Value = "filter_expiry_combination_30")]
         MiniFilterExpiryWarning,
         [EnumMember(Value = "metrics_summary_available")]
-        MonthlySummaryAvailable,
+        MonthlySummary,
+        // The members below carry their own names on the wire.
+        PurchaseFilter,
+        FilterWarning,
+        Connectivity,
+        ERDMonitorDetected,
+        FactoryResetPoint,
     }
 }

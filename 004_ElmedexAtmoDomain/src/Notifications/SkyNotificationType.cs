@@ -18,6 +18,18 @@ namespace Elmedex.Atmo.Domain.Notifications
         [EnumMember(Value = "filter_expired_prefilter")]
         PreFilterExpired,
         [EnumMember(Value = "metrics_summary_available")]
-        MonthlySummaryAvailable,
+        MonthlySummary,
+        // The members below carry their own names on the wire.
+        PurchaseFilter,
+        UVFilter,
+        FilterWarning,
+        UVFilterWarning,
+        GlobalFilterWarning,
+        Connectivity,
+        SkyDetected,
+        SkyOnFilterLifeTimeExpired,
+        OffFilterLifeTimeExpired,
+        Setup,
+        Warning,
     }
 }

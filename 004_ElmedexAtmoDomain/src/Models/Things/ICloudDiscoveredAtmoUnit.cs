@@ -1,5 +1,6 @@
 namespace Elmedex.Atmo.Domain.Models.Things
 {
+    using System.Threading;
     using System.Threading.Tasks;
     using Elmedex.Atmo.Domain.Enums;
     using Elmedex.ConEx.Domain.Models.Things;
@@ -16,6 +17,6 @@ namespace Elmedex.Atmo.Domain.Models.Things
 
         bool IsGeoSet { get; }
 
-        Task<ICloudConnectedAtmoUnit> ConnectAsync();
+        Task<ICloudConnectedAtmoUnit> ConnectAsync(CancellationToken cancellationToken);
     }
 }

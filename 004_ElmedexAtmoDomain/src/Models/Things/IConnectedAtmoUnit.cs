@@ -21,7 +21,7 @@ namespace Elmedex.Atmo.Domain.Models.Things
 
         Task<string> GetCohortAsync(CancellationToken cancellationToken);
 
-        Task<SoftwareVersion> GetFirmwareVersionAsync(CancellationToken cancellationToken);
+        Task<SoftwareVersion> GetFirmwareVersionAsync(CancellationToken cancellationToken = default);
 
         Task<SoftwareVersion> GetRadioFirmwareVersionAsync(CancellationToken cancellationToken);
 
