@@ -1,6 +1,6 @@
 using Elmedex.ConEx.Services.Persistence.Migrations;
 using SQLite;
-using Elmedex.Conex.Domain.Models.ContentStack;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 
 namespace Elmedex.Atmo.Services.Persistence.Migrations
 {

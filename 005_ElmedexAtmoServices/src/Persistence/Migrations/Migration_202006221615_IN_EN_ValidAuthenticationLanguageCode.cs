@@ -1,6 +1,6 @@
 using Elmedex.ConEx.Services.Persistence.Migrations;
 using SQLite;
-using Elmedex.Conex.Domain.Models;
+using Elmedex.ConEx.Domain.Models;
 
 namespace Elmedex.Atmo.Services.Persistence.Migrations
 {
