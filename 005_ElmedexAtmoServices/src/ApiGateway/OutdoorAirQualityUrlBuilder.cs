@@ -48,12 +48,12 @@ namespace Elmedex.Atmo.Services.ApiGateway
             {
                 case OutdoorAirQualityParameters.Pollen:
                     return "pollen_daily";
-                case OutdoorAirQualityParameters.WeatherCurrent:
+                case OutdoorAirQualityParameters.Weather:
                     return "weather_current";
-                case OutdoorAirQualityParameters.WeatherForecastsDaily:
-                case OutdoorAirQualityParameters.WeatherForecastToday:
+                case OutdoorAirQualityParameters.WeatherForecast:
+                case OutdoorAirQualityParameters.WeatherForecast2:
                     return "weather_forecasts_daily";
-                case OutdoorAirQualityParameters.AirQualityHourly:
+                case OutdoorAirQualityParameters.AirQualityForecast:
                     return "air_quality_hourly";
                 default:
                     return "air_quality";
