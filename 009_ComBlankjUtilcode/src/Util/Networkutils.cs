@@ -36,14 +36,14 @@ namespace Com.Blankj.Utilcode.Util {
 
 		internal NetworkUtils (IntPtr javaReference, global::Android.Runtime.JniHandleOwnership transfer) : base (javaReference, transfer) {}
 
-		public static bool IsAvailableByPing {
+		public static unsafe bool IsAvailableByPing {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.blankj.utilcode.util']/class[@name='NetworkUtils']/method[@name='isAvailableByPing' and count(parameter)=0]"
 			[Register ("isAvailableByPing", "()Z", "")] get {
 				return _members.StaticMethods.InvokeBooleanMethod ("isAvailableByPing.()Z", null);
 			}
 		}
 
-		public static bool IsConnected {
+		public static unsafe bool IsConnected {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.blankj.utilcode.util']/class[@name='NetworkUtils']/method[@name='isConnected' and count(parameter)=0]"
 			[Register ("isConnected", "()Z", "")]
 			get {
@@ -51,7 +51,7 @@ namespace Com.Blankj.Utilcode.Util {
 			}
 		}
 
-		public static bool IsMobileData {
+		public static unsafe bool IsMobileData {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.blankj.utilcode.util']/class[@name='NetworkUtils']/method[@name='isMobileData' and count(parameter)=0]"
 			[Register ("isMobileData", "()Z", "")]
 			get {
@@ -59,7 +59,7 @@ namespace Com.Blankj.Utilcode.Util {
 			}
 		}
 
-		public static bool IsWifiAvailable {
+		public static unsafe bool IsWifiAvailable {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.blankj.utilcode.util']/class[@name='NetworkUtils']/method[@name='isWifiAvailable' and count(parameter)=0]"
 			[Register ("isWifiAvailable", "()Z", "")]
 			get {
@@ -67,7 +67,7 @@ namespace Com.Blankj.Utilcode.Util {
 			}
 		}
 
-		public static bool IsWifiConnected {
+		public static unsafe bool IsWifiConnected {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.blankj.utilcode.util']/class[@name='NetworkUtils']/method[@name='isWifiConnected' and count(parameter)=0]"
 			[Register ("isWifiConnected", "()Z", "")]
 			get {
@@ -91,7 +91,7 @@ namespace Com.Blankj.Utilcode.Util {
 			}
 		}
 
-		public static string NetworkOperatorName {
+		public static unsafe string NetworkOperatorName {
 			// Metadata.xml XPath method reference: path="/api/package[@name='com.blankj.utilcode.util']/class[@name='NetworkUtils']/method[@name='getNetworkOperatorName' and count(parameter)=0]"
 			[Register ("getNetworkOperatorName", "()Ljava/lang/String;", "")]
 			get {

@@ -54,7 +54,7 @@ namespace Com.Blankj.Utilcode.Util
         /// 获取当前时间
         /// </summary>
         /// <value>The now date.</value>
-        public static Date NowDate
+        public static unsafe Date NowDate
         {
             [Register("getNowDate", "()Ljava/util/Date;", "")]
             get
@@ -66,7 +66,7 @@ namespace Com.Blankj.Utilcode.Util
         /// 获取当前毫秒值
         /// </summary>
         /// <value>The now mills.</value>
-        public static long NowMills
+        public static unsafe long NowMills
         {
             [Register("getNowMills", "()J", "")]
             get
@@ -79,7 +79,7 @@ namespace Com.Blankj.Utilcode.Util
         /// 获取当前时间字符串格式为yyyy-MM-dd HH:mm:ss
         /// </summary>
         /// <value>The now string.</value>
-        public static string NowString
+        public static unsafe string NowString
         {
             [Register("getNowString", "()Ljava/lang/String;", "")]
             get

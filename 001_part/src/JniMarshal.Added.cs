@@ -1,0 +1,6 @@
+using System;
+
+using Java.Interop;
+
+
+internal delegate void _JniMarshal_PPI_V (nint jnienv, nint klass, int p0);

@@ -1,0 +1,35 @@
+// Stands in for the Android host runtime: java.io, java.util and java.text types that bindings name.
+using System;
+using Android.Runtime;
+
+namespace Java.IO
+{
+	[Register ("java/io/Closeable", "", "Java.IO.ICloseableInvoker")]
+	public interface ICloseable : IJavaObject
+	{
+	}
+
+	[Register ("java/io/File", DoNotGenerateAcw = true)]
+	public class File : Java.Lang.Object
+	{
+		protected File (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Java.Util
+{
+	[Register ("java/util/Date", DoNotGenerateAcw = true)]
+	public class Date : Java.Lang.Object
+	{
+		protected Date (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Java.Text
+{
+	[Register ("java/text/DateFormat", DoNotGenerateAcw = true)]
+	public abstract class DateFormat : Java.Lang.Object
+	{
+		protected DateFormat (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
