@@ -17,7 +17,7 @@ namespace Com.Zhy.Http.Okhttp.Cookie.Store
 {
 	// Metadata.xml XPath interface reference: path="/api/package[@name='com.zhy.http.okhttp.cookie.store']/interface[@name='CookieStore']"
 	[global::Android.Runtime.Register ("com/zhy/http/okhttp/cookie/store/CookieStore", "", "Com.Zhy.Http.Okhttp.Cookie.Store.ICookieStoreInvoker")]
-	public interface ICookieStore : global::Android.Runtime.IJavaObject {
+	public partial interface ICookieStore : global::Android.Runtime.IJavaObject {
 
 		// Metadata.xml XPath method reference: path="/api/package[@name='com.zhy.http.okhttp.cookie.store']/interface[@name='CookieStore']/method[@name='removeAll' and count(parameter)=0]"
 		[global::Android.Runtime.Register ("removeAll", "()Z", "GetRemoveAllHandler:Com.Zhy.Http.Okhttp.Cookie.Store.ICookieStoreInvoker, Elmedex.ConEx.Bindings.OkHttpUtils.Droid")]

@@ -10,6 +10,12 @@ namespace Java.Lang
 	{
 	}
 
+	[Register ("java/lang/Runnable", "", "")]
+	public interface IRunnable : IJavaObject
+	{
+		void Run ();
+	}
+
 	[Register ("java/lang/String", DoNotGenerateAcw = true)]
 	public sealed class String : Object, ICharSequence
 	{

@@ -9,6 +9,11 @@ namespace Java.IO
 	{
 	}
 
+	[Register ("java/io/Serializable", "", "")]
+	public interface ISerializable : IJavaObject
+	{
+	}
+
 	[Register ("java/io/File", DoNotGenerateAcw = true)]
 	public class File : Java.Lang.Object
 	{
@@ -22,6 +27,28 @@ namespace Java.Util
 	public class Date : Java.Lang.Object
 	{
 		protected Date (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Java.Util.Concurrent
+{
+	[Register ("java/util/concurrent/Executor", "", "")]
+	public interface IExecutor : IJavaObject
+	{
+	}
+}
+
+namespace Javax.Net.Ssl
+{
+	[Register ("javax/net/ssl/X509TrustManager", "", "")]
+	public interface IX509TrustManager : IJavaObject
+	{
+	}
+
+	[Register ("javax/net/ssl/SSLSocketFactory", DoNotGenerateAcw = true)]
+	public abstract class SSLSocketFactory : Java.Lang.Object
+	{
+		protected SSLSocketFactory (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }
 

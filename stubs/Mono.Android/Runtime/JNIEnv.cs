@@ -105,6 +105,10 @@ namespace Android.Runtime
 			return result;
 		}
 
+		public static IntPtr NewArray<T> (T [] array) => NewArray ((Array) array);
+		public static void CopyArray<T> (IntPtr src, T [] dest) => CopyArray (src, (Array) dest);
+		public static void CopyArray<T> (T [] src, IntPtr dest) => CopyArray ((Array) src, dest);
+
 		public static void CopyArray (IntPtr src, Array dest)
 		{
 			if (JavaHost.Get (src)?.Value is Array source && dest != null)
@@ -170,6 +174,7 @@ namespace Android.Runtime
 		public static unsafe void CallVoidMethod (IntPtr jobject, IntPtr jmethod) => Call (jobject, jmethod, null);
 		public static unsafe IntPtr CallObjectMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => JavaHost.ToHandle (Call (jobject, jmethod, parms));
 		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod, JValue* parms) => JavaHost.Result<bool> (Call (jobject, jmethod, parms));
+		public static unsafe bool CallBooleanMethod (IntPtr jobject, IntPtr jmethod) => JavaHost.Result<bool> (Call (jobject, jmethod, null));
 
 		public static unsafe IntPtr StartCreateInstance (string jniClassName, string signature, params JValue [] constructorParameters)
 		{

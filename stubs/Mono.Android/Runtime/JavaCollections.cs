@@ -38,6 +38,8 @@ namespace Android.Runtime
 				copy.Add ((T) item);
 			return copy;
 		}
+
+		public static IntPtr ToLocalJniHandle (IList<T> items) => JavaHost.ToHandle (items == null ? null : items as IList ?? new List<T> (items));
 	}
 
 	[Register ("java/util/HashMap", DoNotGenerateAcw = true)]
@@ -54,5 +56,24 @@ namespace Android.Runtime
 		}
 
 		public static IntPtr ToLocalJniHandle (IDictionary dictionary) => JavaHost.ToHandle (dictionary);
+	}
+
+	[Register ("java/util/HashMap", DoNotGenerateAcw = true)]
+	public class JavaDictionary<K, V> : JavaDictionary
+	{
+		public static new IDictionary<K, V> FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
+		{
+			var items = JavaDictionary.FromJniHandle (handle, transfer);
+			if (items == null)
+				return null;
+			if (items is IDictionary<K, V> typed)
+				return typed;
+			var copy = new Dictionary<K, V> ();
+			foreach (DictionaryEntry e in items)
+				copy [(K) e.Key] = (V) e.Value;
+			return copy;
+		}
+
+		public static IntPtr ToLocalJniHandle (IDictionary<K, V> items) => JavaHost.ToHandle (items == null ? null : items as IDictionary ?? new Dictionary<K, V> (items));
 	}
 }

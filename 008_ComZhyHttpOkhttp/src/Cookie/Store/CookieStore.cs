@@ -11,16 +11,8 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace Com.Zhy.Http.Okhttp.Cookie.Store {
-	// Metadata.xml XPath interface reference: path="/api/package[@name='com.zhy.http.okhttp.cookie.store']/interface[@name='CookieStore']"
-	[Register ("com/zhy/http/okhttp/cookie/store/CookieStore", "", "Com.Zhy.Http.Okhttp.Cookie.Store.ICookieStoreInvoker")]
+	// The CookieStore interface and its removeAll ("()Z") are declared in Builder/Struct.JavaNetCookie.cs.
 	public partial interface ICookieStore : IJavaObject {
-
-		/// <summary>
-		/// Maps to the Java removeAll method with signature "()Z", meaning no arguments and a
-		/// boolean result.
-		/// </summary>
-		bool RemoveAll ();
-		
 	}
 	
 	/// <summary>
