@@ -6,9 +6,7 @@ using Android.Runtime;
 using Java.Interop;
 using System.Collections;
 using System.Collections.Generic;
-using Org.Apache.Http.Client;
 using Org.Json;
-using Org.Apache.Http.Client.Protocol;
 using System;
 
 

@@ -4,9 +4,7 @@ using Android.Content;
 using Android.OS;
 using Android.Runtime;
 using Java.Interop;
-using Org.Apache.Http.Client;
 using Org.Json;
-using Org.Apache.Http.Client.Protocol;
 using System;
 
 

@@ -18,7 +18,7 @@ namespace Com.Tencent.MM.Opensdk.Modelmsg
 	/// com/tencent/mm/opensdk/modelmsg/WXTextObject
 	/// </java-name>
 	[global::Android.Runtime.Register ("com/tencent/mm/opensdk/modelmsg/WXTextObject", DoNotGenerateAcw=true)]
-	public class WXTextObject : global::Java.Lang.Object, global::Com.Tencent.MM.Opensdk.Modelmsg.WXMediaMessage.IMediaObject {
+	public partial class WXTextObject : global::Java.Lang.Object, global::Com.Tencent.MM.Opensdk.Modelmsg.WXMediaMessage.IMediaObject {
 		/// <summary>
 		/// These are C# constants, so their values are copied into calling assemblies at build
 		/// time, and callers must be rebuilt to see a changed value.

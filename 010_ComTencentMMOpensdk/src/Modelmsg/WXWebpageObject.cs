@@ -4,7 +4,7 @@ using Java.Interop;
 
 namespace Com.Tencent.MM.Opensdk.Modelmsg {
 	[Register ("com/tencent/mm/opensdk/modelmsg/WXWebpageObject", DoNotGenerateAcw = true)]
-	public class WXWebpageObject : Java.Lang.Object, WXMediaMessage.IMediaObject {
+	public partial class WXWebpageObject : Java.Lang.Object, WXMediaMessage.IMediaObject {
 
 		static readonly JniPeerMembers _members = new XAPeerMembers ("com/tencent/mm/opensdk/modelmsg/WXWebpageObject", typeof (WXWebpageObject));
 

@@ -117,7 +117,8 @@ namespace Java.Lang
 			string name = wanted.IsInterface
 				? wanted.GetCustomAttribute<RegisterAttribute> (false)?.Connector?.Split (',') [0].Trim ().Replace ('/', '+')
 				: null;
-			name ??= wanted.FullName + "Invoker";
+			if (string.IsNullOrEmpty (name))
+				name = wanted.FullName + "Invoker";
 			return wanted.Assembly.GetType (name) ?? throw new NotSupportedException ($"No invoker found for {wanted.FullName}.");
 		}
 	}

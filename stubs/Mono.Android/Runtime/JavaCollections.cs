@@ -76,4 +76,11 @@ namespace Android.Runtime
 
 		public static IntPtr ToLocalJniHandle (IDictionary<K, V> items) => JavaHost.ToHandle (items == null ? null : items as IDictionary ?? new Dictionary<K, V> (items));
 	}
+
+	/// A Java array seen as an IList.
+	public static class JavaArray<T>
+	{
+		public static IList<T> FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => (T []) JNIEnv.GetArray (handle, transfer, typeof (T));
+		public static IntPtr ToLocalJniHandle (IList<T> value) => value == null ? IntPtr.Zero : JNIEnv.NewArray (value as T [] ?? new List<T> (value).ToArray ());
+	}
 }

@@ -1,0 +1,13 @@
+// Stands in for the Android host runtime: org.json types that bindings name.
+using System;
+using Android.Runtime;
+
+namespace Org.Json
+{
+	[Register ("org/json/JSONObject", DoNotGenerateAcw = true)]
+	public class JSONObject : Java.Lang.Object
+	{
+		public JSONObject () { }
+		protected JSONObject (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
