@@ -36,6 +36,15 @@ namespace Android.App
 		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
+	[Register ("android/app/Dialog", DoNotGenerateAcw = true)]
+	public class Dialog : Java.Lang.Object
+	{
+		public Dialog (Android.Content.Context context) { Context = context; }
+		protected Dialog (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+
+		public Android.Content.Context Context { get; }
+	}
+
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]
 	public class Application : Android.Content.ContextWrapper
 	{
@@ -60,17 +69,5 @@ namespace Android.Net
 	public class Uri : Java.Lang.Object
 	{
 		protected Uri (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
-}
-
-namespace Android.Views
-{
-	[Register ("android/view/View", DoNotGenerateAcw = true)]
-	public class View : Java.Lang.Object
-	{
-		public View (Android.Content.Context context) { Context = context; }
-		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-
-		public Android.Content.Context Context { get; }
 	}
 }

@@ -60,3 +60,44 @@ namespace Java.Text
 		protected DateFormat (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }
+
+namespace Java.Lang.Reflect
+{
+	[Register ("java/lang/reflect/Method", DoNotGenerateAcw = true)]
+	public sealed class Method : Java.Lang.Object
+	{
+		internal Method (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+
+	[Register ("java/lang/reflect/Field", DoNotGenerateAcw = true)]
+	public sealed class Field : Java.Lang.Object
+	{
+		internal Field (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Java.Security
+{
+	[Register ("java/security/PublicKey", "", "")]
+	public interface IPublicKey : IJavaObject
+	{
+	}
+}
+
+namespace Java.Nio.Charset
+{
+	[Register ("java/nio/charset/Charset", DoNotGenerateAcw = true)]
+	public abstract class Charset : Java.Lang.Object
+	{
+		protected Charset (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}
+
+namespace Android.Database.Sqlite
+{
+	[Register ("android/database/sqlite/SQLiteDatabase", DoNotGenerateAcw = true)]
+	public sealed class SQLiteDatabase : Java.Lang.Object
+	{
+		internal SQLiteDatabase (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
+	}
+}

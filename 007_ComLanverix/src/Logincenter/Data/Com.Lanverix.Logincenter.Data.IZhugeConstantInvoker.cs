@@ -46,7 +46,7 @@ namespace Com.Lanverix.Logincenter.Data {
 		static IntPtr Validate (IntPtr handle)
 		{
 			if (!global::Android.Runtime.JNIEnv.IsInstanceOf (handle, java_class_ref))
-				throw new InvalidCastException ($"Unable to convert instance of type '{global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle)}' to type 'com.lanverix.logincenter.data.ZhugeConstant'.");
+				throw new InvalidCastException ($"Unable to convert instance of type '{(global::Android.Runtime.JNIEnv.GetClassNameFromInstance (handle))}' to type 'com.lanverix.logincenter.data.ZhugeConstant'.");
 			return handle;
 		}
 

@@ -8,6 +8,7 @@
  */
 using System;
 using Android.Runtime;
+using Java.Interop;
 
 namespace Com.Lanverix.Logincenter.Module.Login {
 	// Metadata.xml XPath class reference: path="/api/package[@name='com.lanverix.logincenter.module.login']/class[@name='SelectHouseActivity']"
