@@ -25,7 +25,7 @@ namespace Com.Mapbox.Mapboxsdk.Plugins.Annotation
         }
 
         // Metadata.xml XPath method reference: path="/api/package[@name='com.mapbox.mapboxsdk.plugins.annotation']/class[@name='CircleOptions']/method[@name='getData' and count(parameter)=0]"
-        public virtual JsonElement Data
+        public virtual unsafe JsonElement Data
 		{
             [Register("getData", "()Lcom/google/gson/JsonElement;", "GetGetDataHandler")]
             get
