@@ -10,7 +10,7 @@ namespace Com.Tencent.MM.Opensdk.Modelbiz {
 
 		static readonly global::Java.Interop.JniPeerMembers _members = new global::Android.Runtime.XAPeerMembers ("com/tencent/mm/opensdk/modelbiz/WXLaunchMiniProgram", typeof (WXLaunchMiniProgram));
 
-		internal static new global::System.IntPtr class_ref {
+		internal static global::System.IntPtr class_ref {
 			get { return _members.JniPeerType.PeerReference.Handle; }
 		}
 

@@ -153,11 +153,39 @@ namespace Android.Runtime
 				return className != null && javaCode.TryGetValue (className, out var t) ? t : null;
 		}
 
+		/// The managed binding type of a Java class: recorded as bindings build their member
+		/// tables, else found by its [Register] name in the loaded assemblies.
 		public static Type PeerTypeFor (string className)
 		{
-			lock (gate)
-				return className != null && peerTypes.TryGetValue (className, out var t) ? t : null;
+			if (className == null)
+				return null;
+			lock (gate) {
+				if (peerTypes.TryGetValue (className, out var t))
+					return t;
+			}
+			var assemblies = AppDomain.CurrentDomain.GetAssemblies ();
+			lock (gate) {
+				if (scannedAssemblies == assemblies.Length)
+					return null;
+				scannedAssemblies = assemblies.Length;
+				foreach (var a in assemblies) {
+					Type [] types;
+					try {
+						types = a.GetTypes ();
+					} catch (ReflectionTypeLoadException e) {
+						types = e.Types.Where (x => x != null).ToArray ();
+					}
+					foreach (var type in types) {
+						var reg = type.IsInterface || type.ContainsGenericParameters || type.Name.EndsWith ("Invoker", StringComparison.Ordinal) ? null : type.GetCustomAttribute<RegisterAttribute> (false);
+						if (reg != null && reg.DoNotGenerateAcw && !peerTypes.ContainsKey (reg.Name))
+							peerTypes [reg.Name] = type;
+					}
+				}
+				return peerTypes.TryGetValue (className, out var found) ? found : null;
+			}
 		}
+
+		static int scannedAssemblies;
 
 		public static string JniNameOf (Type type)
 		{
