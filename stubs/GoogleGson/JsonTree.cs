@@ -7,7 +7,7 @@ using Android.Runtime;
 namespace GoogleGson
 {
 	[Register ("com/google/gson/JsonElement", DoNotGenerateAcw = true)]
-	public abstract class JsonElement : Java.Lang.Object
+	public abstract partial class JsonElement : Java.Lang.Object
 	{
 		protected JsonElement () { }
 		protected JsonElement (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -18,7 +18,7 @@ namespace GoogleGson
 	}
 
 	[Register ("com/google/gson/JsonObject", DoNotGenerateAcw = true)]
-	public sealed class JsonObject : JsonElement
+	public sealed partial class JsonObject : JsonElement
 	{
 		readonly Dictionary<string, JsonElement> members = new Dictionary<string, JsonElement> ();
 
@@ -30,7 +30,7 @@ namespace GoogleGson
 	}
 
 	[Register ("com/google/gson/JsonPrimitive", DoNotGenerateAcw = true)]
-	public sealed class JsonPrimitive : JsonElement
+	public sealed partial class JsonPrimitive : JsonElement
 	{
 		readonly string value;
 

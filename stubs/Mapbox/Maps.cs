@@ -6,20 +6,20 @@ using Android.Runtime;
 namespace Com.Mapbox.Mapboxsdk.Maps
 {
 	[Register ("com/mapbox/mapboxsdk/maps/MapView", DoNotGenerateAcw = true)]
-	public class MapView : Android.Views.ViewGroup
+	public partial class MapView : Android.Views.ViewGroup
 	{
 		public MapView (Android.Content.Context context) : base (context) { }
 		protected MapView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("com/mapbox/mapboxsdk/maps/MapboxMap", DoNotGenerateAcw = true)]
-	public sealed class MapboxMap : Java.Lang.Object
+	public sealed partial class MapboxMap : Java.Lang.Object
 	{
 		internal MapboxMap (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("com/mapbox/mapboxsdk/maps/Style", DoNotGenerateAcw = true)]
-	public class Style : Java.Lang.Object
+	public partial class Style : Java.Lang.Object
 	{
 		protected Style (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -28,7 +28,7 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 namespace Com.Mapbox.Mapboxsdk.Geometry
 {
 	[Register ("com/mapbox/mapboxsdk/geometry/LatLng", DoNotGenerateAcw = true)]
-	public class LatLng : Java.Lang.Object
+	public partial class LatLng : Java.Lang.Object
 	{
 		public LatLng () { }
 
@@ -48,7 +48,7 @@ namespace Com.Mapbox.Mapboxsdk.Geometry
 namespace Com.Mapbox.Mapboxsdk.Style.Expressions
 {
 	[Register ("com/mapbox/mapboxsdk/style/expressions/Expression", DoNotGenerateAcw = true)]
-	public class Expression : Java.Lang.Object
+	public partial class Expression : Java.Lang.Object
 	{
 		protected Expression (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -57,7 +57,7 @@ namespace Com.Mapbox.Mapboxsdk.Style.Expressions
 namespace Com.Mapbox.Mapboxsdk.Style.Sources
 {
 	[Register ("com/mapbox/mapboxsdk/style/sources/GeoJsonOptions", DoNotGenerateAcw = true)]
-	public class GeoJsonOptions : Java.Lang.Object
+	public partial class GeoJsonOptions : Java.Lang.Object
 	{
 		public GeoJsonOptions () { }
 		protected GeoJsonOptions (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }

@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace Android.Graphics
 {
 	[Register ("android/graphics/PointF", DoNotGenerateAcw = true)]
-	public class PointF : Java.Lang.Object
+	public partial class PointF : Java.Lang.Object
 	{
 		public PointF () { }
 		public PointF (float x, float y) { X = x; Y = y; }

@@ -6,7 +6,7 @@ using Android.Runtime;
 namespace Android.Views
 {
 	[Register ("android/view/View", DoNotGenerateAcw = true)]
-	public class View : Java.Lang.Object
+	public partial class View : Java.Lang.Object
 	{
 		public View (Android.Content.Context context) { Context = context; }
 		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -14,34 +14,34 @@ namespace Android.Views
 		public Android.Content.Context Context { get; }
 
 		[Register ("android/view/View$OnClickListener", "", "")]
-		public interface IOnClickListener : IJavaObject
+		public partial interface IOnClickListener : IJavaObject
 		{
 			void OnClick (View v);
 		}
 
 		[Register ("android/view/View$OnLongClickListener", "", "")]
-		public interface IOnLongClickListener : IJavaObject
+		public partial interface IOnLongClickListener : IJavaObject
 		{
 			bool OnLongClick (View v);
 		}
 	}
 
 	[Register ("android/view/ViewGroup", DoNotGenerateAcw = true)]
-	public abstract class ViewGroup : View
+	public abstract partial class ViewGroup : View
 	{
 		protected ViewGroup (Android.Content.Context context) : base (context) { }
 		protected ViewGroup (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("android/view/ViewStub", DoNotGenerateAcw = true)]
-	public sealed class ViewStub : View
+	public sealed partial class ViewStub : View
 	{
 		public ViewStub (Android.Content.Context context) : base (context) { }
 		internal ViewStub (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("android/view/Window", DoNotGenerateAcw = true)]
-	public abstract class Window : Java.Lang.Object
+	public abstract partial class Window : Java.Lang.Object
 	{
 		protected Window () { }
 		protected Window (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -53,25 +53,25 @@ namespace Android.Widget
 	using Android.Views;
 
 	[Register ("android/widget/AdapterView", DoNotGenerateAcw = true)]
-	public abstract class AdapterView : ViewGroup
+	public abstract partial class AdapterView : ViewGroup
 	{
 		protected AdapterView (Android.Content.Context context) : base (context) { }
 		protected AdapterView (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
 		[Register ("android/widget/AdapterView$OnItemClickListener", "", "")]
-		public interface IOnItemClickListener : IJavaObject
+		public partial interface IOnItemClickListener : IJavaObject
 		{
 			void OnItemClick (AdapterView parent, View view, int position, long id);
 		}
 
 		[Register ("android/widget/AdapterView$OnItemLongClickListener", "", "")]
-		public interface IOnItemLongClickListener : IJavaObject
+		public partial interface IOnItemLongClickListener : IJavaObject
 		{
 			bool OnItemLongClick (AdapterView parent, View view, int position, long id);
 		}
 
 		[Register ("android/widget/AdapterView$OnItemSelectedListener", "", "")]
-		public interface IOnItemSelectedListener : IJavaObject
+		public partial interface IOnItemSelectedListener : IJavaObject
 		{
 			void OnItemSelected (AdapterView parent, View view, int position, long id);
 			void OnNothingSelected (AdapterView parent);
@@ -79,14 +79,14 @@ namespace Android.Widget
 	}
 
 	[Register ("android/widget/RelativeLayout", DoNotGenerateAcw = true)]
-	public class RelativeLayout : ViewGroup
+	public partial class RelativeLayout : ViewGroup
 	{
 		public RelativeLayout (Android.Content.Context context) : base (context) { }
 		protected RelativeLayout (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("android/widget/Toast", DoNotGenerateAcw = true)]
-	public class Toast : Java.Lang.Object
+	public partial class Toast : Java.Lang.Object
 	{
 		protected Toast (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}

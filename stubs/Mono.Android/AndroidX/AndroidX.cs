@@ -6,21 +6,21 @@ using Android.Runtime;
 namespace AndroidX.Fragment.App
 {
 	[Register ("androidx/fragment/app/Fragment", DoNotGenerateAcw = true)]
-	public class Fragment : Java.Lang.Object
+	public partial class Fragment : Java.Lang.Object
 	{
 		public Fragment () { }
 		protected Fragment (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("androidx/fragment/app/FragmentManager", DoNotGenerateAcw = true)]
-	public abstract class FragmentManager : Java.Lang.Object
+	public abstract partial class FragmentManager : Java.Lang.Object
 	{
 		protected FragmentManager () { }
 		protected FragmentManager (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("androidx/fragment/app/FragmentPagerAdapter", DoNotGenerateAcw = true)]
-	public abstract class FragmentPagerAdapter : Java.Lang.Object
+	public abstract partial class FragmentPagerAdapter : Java.Lang.Object
 	{
 		protected FragmentPagerAdapter (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
@@ -32,7 +32,7 @@ namespace AndroidX.Fragment.App
 namespace AndroidX.AppCompat.App
 {
 	[Register ("androidx/appcompat/app/AppCompatActivity", DoNotGenerateAcw = true)]
-	public class AppCompatActivity : Android.App.Activity
+	public partial class AppCompatActivity : Android.App.Activity
 	{
 		public AppCompatActivity () { }
 		protected AppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -42,7 +42,7 @@ namespace AndroidX.AppCompat.App
 namespace AndroidX.AppCompat.Widget
 {
 	[Register ("androidx/appcompat/widget/Toolbar", DoNotGenerateAcw = true)]
-	public class Toolbar : Android.Views.ViewGroup
+	public partial class Toolbar : Android.Views.ViewGroup
 	{
 		public Toolbar (Android.Content.Context context) : base (context) { }
 		protected Toolbar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }

@@ -6,18 +6,18 @@ using Android.Runtime;
 namespace Java.Lang
 {
 	[Register ("java/lang/CharSequence", "", "Java.Lang.ICharSequenceInvoker")]
-	public interface ICharSequence : IJavaObject
+	public partial interface ICharSequence : IJavaObject
 	{
 	}
 
 	[Register ("java/lang/Runnable", "", "")]
-	public interface IRunnable : IJavaObject
+	public partial interface IRunnable : IJavaObject
 	{
 		void Run ();
 	}
 
 	[Register ("java/lang/String", DoNotGenerateAcw = true)]
-	public sealed class String : Object, ICharSequence
+	public sealed partial class String : Object, ICharSequence
 	{
 		readonly string value;
 
@@ -35,7 +35,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Class", DoNotGenerateAcw = true)]
-	public sealed class Class : Object
+	public sealed partial class Class : Object
 	{
 		internal Class (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
 
@@ -47,7 +47,7 @@ namespace Java.Lang
 	}
 
 	/// A java.lang box: its value is the Java object's value.
-	public abstract class Box<T> : Object where T : struct
+	public abstract partial class Box<T> : Object where T : struct
 	{
 		protected Box (T value) : base (JavaHost.ToHandle (value), JniHandleOwnership.TransferLocalRef) { }
 		protected Box (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
@@ -60,7 +60,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Boolean", DoNotGenerateAcw = true)]
-	public sealed class Boolean : Box<bool>
+	public sealed partial class Boolean : Box<bool>
 	{
 		public Boolean (bool value) : base (value) { }
 		internal Boolean (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
@@ -68,7 +68,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Float", DoNotGenerateAcw = true)]
-	public sealed class Float : Box<float>
+	public sealed partial class Float : Box<float>
 	{
 		public Float (float value) : base (value) { }
 		internal Float (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
@@ -76,7 +76,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Integer", DoNotGenerateAcw = true)]
-	public sealed class Integer : Box<int>
+	public sealed partial class Integer : Box<int>
 	{
 		public Integer (int value) : base (value) { }
 		internal Integer (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
@@ -84,7 +84,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Enum", DoNotGenerateAcw = true)]
-	public abstract class Enum : Object
+	public abstract partial class Enum : Object
 	{
 		protected Enum (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
 	}

@@ -5,17 +5,17 @@ using Android.Runtime;
 namespace Java.IO
 {
 	[Register ("java/io/Closeable", "", "Java.IO.ICloseableInvoker")]
-	public interface ICloseable : IJavaObject
+	public partial interface ICloseable : IJavaObject
 	{
 	}
 
 	[Register ("java/io/Serializable", "", "")]
-	public interface ISerializable : IJavaObject
+	public partial interface ISerializable : IJavaObject
 	{
 	}
 
 	[Register ("java/io/File", DoNotGenerateAcw = true)]
-	public class File : Java.Lang.Object
+	public partial class File : Java.Lang.Object
 	{
 		protected File (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -24,7 +24,7 @@ namespace Java.IO
 namespace Java.Util
 {
 	[Register ("java/util/Date", DoNotGenerateAcw = true)]
-	public class Date : Java.Lang.Object
+	public partial class Date : Java.Lang.Object
 	{
 		protected Date (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -33,7 +33,7 @@ namespace Java.Util
 namespace Java.Util.Concurrent
 {
 	[Register ("java/util/concurrent/Executor", "", "")]
-	public interface IExecutor : IJavaObject
+	public partial interface IExecutor : IJavaObject
 	{
 	}
 }
@@ -41,12 +41,12 @@ namespace Java.Util.Concurrent
 namespace Javax.Net.Ssl
 {
 	[Register ("javax/net/ssl/X509TrustManager", "", "")]
-	public interface IX509TrustManager : IJavaObject
+	public partial interface IX509TrustManager : IJavaObject
 	{
 	}
 
 	[Register ("javax/net/ssl/SSLSocketFactory", DoNotGenerateAcw = true)]
-	public abstract class SSLSocketFactory : Java.Lang.Object
+	public abstract partial class SSLSocketFactory : Java.Lang.Object
 	{
 		protected SSLSocketFactory (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -55,7 +55,7 @@ namespace Javax.Net.Ssl
 namespace Java.Text
 {
 	[Register ("java/text/DateFormat", DoNotGenerateAcw = true)]
-	public abstract class DateFormat : Java.Lang.Object
+	public abstract partial class DateFormat : Java.Lang.Object
 	{
 		protected DateFormat (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -64,13 +64,13 @@ namespace Java.Text
 namespace Java.Lang.Reflect
 {
 	[Register ("java/lang/reflect/Method", DoNotGenerateAcw = true)]
-	public sealed class Method : Java.Lang.Object
+	public sealed partial class Method : Java.Lang.Object
 	{
 		internal Method (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("java/lang/reflect/Field", DoNotGenerateAcw = true)]
-	public sealed class Field : Java.Lang.Object
+	public sealed partial class Field : Java.Lang.Object
 	{
 		internal Field (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -79,7 +79,7 @@ namespace Java.Lang.Reflect
 namespace Java.Security
 {
 	[Register ("java/security/PublicKey", "", "")]
-	public interface IPublicKey : IJavaObject
+	public partial interface IPublicKey : IJavaObject
 	{
 	}
 }
@@ -87,7 +87,7 @@ namespace Java.Security
 namespace Java.Nio.Charset
 {
 	[Register ("java/nio/charset/Charset", DoNotGenerateAcw = true)]
-	public abstract class Charset : Java.Lang.Object
+	public abstract partial class Charset : Java.Lang.Object
 	{
 		protected Charset (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -96,7 +96,7 @@ namespace Java.Nio.Charset
 namespace Android.Database.Sqlite
 {
 	[Register ("android/database/sqlite/SQLiteDatabase", DoNotGenerateAcw = true)]
-	public sealed class SQLiteDatabase : Java.Lang.Object
+	public sealed partial class SQLiteDatabase : Java.Lang.Object
 	{
 		internal SQLiteDatabase (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}

@@ -5,7 +5,7 @@ using Android.Runtime;
 namespace Org.Json
 {
 	[Register ("org/json/JSONObject", DoNotGenerateAcw = true)]
-	public class JSONObject : Java.Lang.Object
+	public partial class JSONObject : Java.Lang.Object
 	{
 		public JSONObject () { }
 		protected JSONObject (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }

@@ -76,7 +76,7 @@ namespace Android.Runtime
 		public static Delegate CreateDelegate (Delegate dlg) => dlg;
 	}
 
-	public static class JNIEnv
+	public static partial class JNIEnv
 	{
 		static readonly List<(string Class, string Name, string Signature)> methods = new List<(string, string, string)> ();
 

@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace Android.Runtime
 {
 	[Register ("java/util/ArrayList", DoNotGenerateAcw = true)]
-	public class JavaList : Java.Lang.Object
+	public partial class JavaList : Java.Lang.Object
 	{
 		public static IList FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
 		{
@@ -43,7 +43,7 @@ namespace Android.Runtime
 	}
 
 	[Register ("java/util/HashMap", DoNotGenerateAcw = true)]
-	public class JavaDictionary : Java.Lang.Object
+	public partial class JavaDictionary : Java.Lang.Object
 	{
 		public static IDictionary FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
 		{
