@@ -8,7 +8,7 @@ using System.Collections.Generic;
 namespace Android.Runtime
 {
 	[Register ("java/util/ArrayList", DoNotGenerateAcw = true)]
-	public class JavaList : Java.Lang.Object
+	public partial class JavaList : Java.Lang.Object
 	{
 		public static IList FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
 		{
@@ -43,7 +43,7 @@ namespace Android.Runtime
 	}
 
 	[Register ("java/util/HashMap", DoNotGenerateAcw = true)]
-	public class JavaDictionary : Java.Lang.Object
+	public partial class JavaDictionary : Java.Lang.Object
 	{
 		public static IDictionary FromJniHandle (IntPtr handle, JniHandleOwnership transfer)
 		{
@@ -75,5 +75,12 @@ namespace Android.Runtime
 		}
 
 		public static IntPtr ToLocalJniHandle (IDictionary<K, V> items) => JavaHost.ToHandle (items == null ? null : items as IDictionary ?? new Dictionary<K, V> (items));
+	}
+
+	/// A Java array seen as an IList.
+	public static class JavaArray<T>
+	{
+		public static IList<T> FromJniHandle (IntPtr handle, JniHandleOwnership transfer) => (T []) JNIEnv.GetArray (handle, transfer, typeof (T));
+		public static IntPtr ToLocalJniHandle (IList<T> value) => value == null ? IntPtr.Zero : JNIEnv.NewArray (value as T [] ?? new List<T> (value).ToArray ());
 	}
 }
