@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Threading;
 using System.Threading.Tasks;
-using Elmedex.Conex.Domain.Models.ContentStack;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 using Elmedex.ConEx.Domain.Models.Culture;
 using Elmedex.ConEx.Services.ApiGateway;
 using Elmedex.ConEx.Services.Persistence;

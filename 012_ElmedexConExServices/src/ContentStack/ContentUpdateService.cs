@@ -1,7 +1,7 @@
 using System;
 using System.Linq;
 using System.Threading.Tasks;
-using Elmedex.Conex.Domain.Models.ContentStack;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 using Elmedex.ConEx.Domain.Models.Culture;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Persistence;

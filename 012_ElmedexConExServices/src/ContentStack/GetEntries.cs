@@ -1,4 +1,4 @@
-using Elmedex.Conex.Domain.Models.ContentStack;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 

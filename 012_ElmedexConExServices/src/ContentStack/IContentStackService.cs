@@ -1,4 +1,4 @@
-using Elmedex.Conex.Domain.Models.ContentStack;
+using Elmedex.ConEx.Domain.Models.ContentStack;
 using System.Collections.Generic;
 using System.Threading.Tasks;
 

@@ -49,6 +49,28 @@ namespace Elmedex.ConEx.Services.Durables
             return await SendAsync<T>(HttpMethod.Delete, GetUrl(method), body, clt);
         }
 
+        public async Task<byte[]> DownloadAsync(string method, CancellationToken cancellationToken = default(CancellationToken), string acceptHeader = null)
+        {
+            var client = new HttpClient(_authService.HttpMessageHandler, false);
+
+            var requestMessage = new HttpRequestMessage { RequestUri = new Uri(GetUrl(method)), Method = HttpMethod.Get };
+            if (acceptHeader != null)
+            {
+                requestMessage.Headers.Accept.ParseAdd(acceptHeader);
+            }
+
+            var responseMessage = await client.SendAsync(requestMessage, cancellationToken).ConfigureAwait(false);
+
+            if (responseMessage.IsSuccessStatusCode)
+            {
+                return await responseMessage.Content.ReadAsByteArrayAsync();
+            }
+            else
+            {
+                throw GetException(await responseMessage.Content.ReadAsStringAsync(), null, responseMessage.StatusCode);
+            }
+        }
+
         private string GetUrl(string method)
         {
             return $"https://{_config.Host}/api/{method}";

@@ -7,7 +7,6 @@ namespace Elmedex.ConEx.Services.Notifications
     using System;
     using System.Threading;
     using System.Threading.Tasks;
-    using Domain.Notifications;
 
     /// <summary>
     /// The struct and IComparable constraints match the storage service's, so both work with the

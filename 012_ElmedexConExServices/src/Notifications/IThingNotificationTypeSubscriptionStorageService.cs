@@ -7,7 +7,6 @@ namespace Elmedex.ConEx.Services.Notifications
     using System;
     using System.Threading.Tasks;
 
-    using Domain.Notifications;
 
     public interface IThingNotificationTypeSubscriptionStorageService<TNotificationType>
         where TNotificationType : struct, IComparable

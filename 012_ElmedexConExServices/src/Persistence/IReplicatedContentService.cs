@@ -4,7 +4,7 @@
  */
 namespace Elmedex.ConEx.Services.Persistence
 {
-    using Conex.Domain.Models;
+    using ConEx.Domain.Models;
 
     public interface IReplicatedContentService : IPersistenceService<ReplicatedContent>
     {

@@ -1,4 +1,4 @@
-using Elmedex.Conex.Domain.Models;
+using Elmedex.ConEx.Domain.Models;
 
 namespace Elmedex.ConEx.Services.Persistence
 {

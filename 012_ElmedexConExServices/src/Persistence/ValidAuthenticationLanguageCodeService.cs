@@ -1,7 +1,7 @@
 using Elmedex.ConEx.Services.Implementation.Persistence;
 using System.Collections.Generic;
 using System.Linq;
-using Elmedex.Conex.Domain.Models;
+using Elmedex.ConEx.Domain.Models;
 using Elmedex.ConEx.Domain.Models;
 using Elmedex.ConEx.Services.Culture;
 

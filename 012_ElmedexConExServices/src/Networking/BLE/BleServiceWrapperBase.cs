@@ -5,7 +5,7 @@
  * Each discovered characteristic that matches a registered state is initialized, and once every
  * state needed by CurrentProtectionLevel is ready, Attached fires and may start a background sync.
  * Cancelling the source, Detach or Dispose tears down the states and the service, raises Detached
- * and resets the level to OUT_OF_BAND, so Attach must run before anything that needs the service.
+ * and resets the level to None, so Attach must run before anything that needs the service.
  */
 using Elmedex.ConEx.Domain.Exceptions.BLE;
 using Elmedex.ConEx.Domain.Networking.BLE;
@@ -76,7 +76,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
         /// </summary>
         public virtual bool IsAttached(CharacteristicProtectionLevel protectionLevel)
         {
-            if (protectionLevel.Equals(CharacteristicProtectionLevel.OUT_OF_BAND))
+            if (protectionLevel.Equals(CharacteristicProtectionLevel.None))
             {
                 // no additional characteristics required
                 return true;
@@ -115,7 +115,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
 
         /// <summary>
         /// Ends when Attached or Detached fires, or at once if already attached at
-        /// CurrentProtectionLevel, with no timeout. After Detach the level is OUT_OF_BAND, for
+        /// CurrentProtectionLevel, with no timeout. After Detach the level is None, for
         /// which IsAttached is always true, so the wait ends immediately.
         /// </summary>
         public virtual async Task WaitForConnect()
@@ -157,7 +157,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
         /// Throws unless CanAttach accepts the service. A different service first detaches the old
         /// one, raising Detached; the same service is reused.
         /// </summary>
-        public virtual async Task Attach(IService service, CancellationToken cancellationToken = default(CancellationToken), CharacteristicProtectionLevel protection = CharacteristicProtectionLevel.FULLY_BONDED)
+        public virtual async Task Attach(IService service, CancellationToken cancellationToken = default(CancellationToken), CharacteristicProtectionLevel protection = CharacteristicProtectionLevel.All)
         {
             if (CanAttach(service) == false)
             {
@@ -204,7 +204,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
         /// For subclasses before using a characteristic: returns at once when the level is ready,
         /// otherwise runs discovery for it.
         /// </summary>
-        protected virtual async Task EnsureAccess(CharacteristicProtectionLevel protection = CharacteristicProtectionLevel.FULLY_BONDED)
+        protected virtual async Task EnsureAccess(CharacteristicProtectionLevel protection = CharacteristicProtectionLevel.All)
         {
             if (IsAttached(protection))
             {
@@ -219,7 +219,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
         /// </summary>
         /// <returns>The EnableCharacteristics.</returns>
         /// <param name="protection">Protection.</param>
-        public virtual async Task EnableCharacteristics(CharacteristicProtectionLevel protection = CharacteristicProtectionLevel.FULLY_BONDED)
+        public virtual async Task EnableCharacteristics(CharacteristicProtectionLevel protection = CharacteristicProtectionLevel.All)
         {
             ThrowIfNoService();
 
@@ -303,7 +303,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
             }
 
             Detached?.Invoke(this, new EventArgs());
-            CurrentProtectionLevel =  CharacteristicProtectionLevel.OUT_OF_BAND;
+            CurrentProtectionLevel =  CharacteristicProtectionLevel.None;
         }
 
         /// <summary>
@@ -336,7 +336,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
         /// </summary>
         protected CancellationTokenSource CancellationSource { get; private set; }
         /// <summary>
-        /// Protection bits accumulated by EnableCharacteristics; Detach resets them to OUT_OF_BAND.
+        /// Protection bits accumulated by EnableCharacteristics; Detach resets them to None.
         /// </summary>
         protected CharacteristicProtectionLevel CurrentProtectionLevel { get; private set; }
 

@@ -7,10 +7,14 @@ namespace Elmedex.ConEx.Services.Networking.Mqtt
 {
     using Elmedex.ConEx.Domain.Networking.Mqtt.Events;
     using System;
+    using System.Threading;
     using System.Threading.Tasks;
 
     public interface IMqttClientService
     {
+        /// <summary>Connects before the service is first handed out; fails when the broker cannot be reached or refuses.</summary>
+        Task Initialize(CancellationToken cancellationToken);
+
         byte Connect();
         void Disconnect();
 

@@ -3,8 +3,11 @@
  */
 namespace Elmedex.ConEx.Services.Networking.Mqtt
 {
+    using System.Threading;
+    using System.Threading.Tasks;
+
     public interface IMqttClientServiceManager
     {
-        IMqttClientService GetMqttClientService(string broker);
+        Task<IMqttClientService> GetMqttClientService(string broker, CancellationToken cancellationToken);
     }
 }
