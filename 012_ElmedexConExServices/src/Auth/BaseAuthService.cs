@@ -62,7 +62,7 @@ namespace Elmedex.ConEx.Services.Auth
                 if (!stsCredtialsNotExpired)
                 {
                     var url = GetCredentials.BuildUrl();
-                    var response = await _apiGatewayService.GetAsync<GetCredentials.Response>(url, clt, suppressAuthCheck: false);
+                    var response = await _apiGatewayService.GetAsync<GetCredentials.Response>(url, clt, isAnonymous: false);
 
                     _context.StsCredentials.AccessKey = response.StsCredentials.AccessKey;
                     _context.StsCredentials.SecretKey = response.StsCredentials.SecretKey;

@@ -177,7 +177,7 @@ namespace Elmedex.ConEx.Services.Auth
 			await InitializeAsync(suppressException: false);
 
 			var additionalParams = _config.GetAdditionalAuthorizeUrlParams();
-			_state = await _oidcClient.PrepareLoginAsync(additionalParams);
+			_state = await _oidcClient.PrepareLoginAsync(new Parameters(additionalParams));
 
 			_loginTcs = new TaskCompletionSource<string>();
 			cancellationToken.Register(() => _loginTcs.TrySetCanceled());

@@ -47,8 +47,8 @@ namespace Elmedex.ConEx.Services.Culture
             if (supportedCulture != null)
             {
                 _currentCulturePreference = new CulturePreference(locale, GetCultureInfo(locale));
-                _preferenceService.SetUserPreference(UserPreferenceType.LanguageCode, locale.LanguageCode);
-                _preferenceService.SetUserPreference(UserPreferenceType.CountryCode, locale.CountryCode);
+                _preferenceService.SetUserPreference(UserPreferenceType.SelectedLanguageCode, locale.LanguageCode);
+                _preferenceService.SetUserPreference(UserPreferenceType.SelectedCountryCode, locale.CountryCode);
                 SetThreadCultureInfo(_currentCulturePreference.CultureInfo);
                 try
                 {
@@ -65,8 +65,8 @@ namespace Elmedex.ConEx.Services.Culture
         {
             if (_currentCulturePreference == null)
             {
-                var languagePreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.LanguageCode);
-                var countryPreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.CountryCode);
+                var languagePreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.SelectedLanguageCode);
+                var countryPreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.SelectedCountryCode);
                 Locale locale;
                 if (languagePreference?.Value != null && countryPreference?.Value != null)
                 {
@@ -105,7 +105,7 @@ namespace Elmedex.ConEx.Services.Culture
                 return _currentCulturePreference.Locale.LanguageCode;
             }
 
-            var languagePreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.LanguageCode);
+            var languagePreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.SelectedLanguageCode);
             if (languagePreference != null)
             {
                 return languagePreference.Value;
@@ -121,7 +121,7 @@ namespace Elmedex.ConEx.Services.Culture
                 return _currentCulturePreference.Locale.CountryCode;
             }
 
-            var countryPreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.CountryCode);
+            var countryPreference = _preferenceService.GetByUserPreferenceType(UserPreferenceType.SelectedCountryCode);
             if (countryPreference != null)
             {
                 return countryPreference.Value;

@@ -2,7 +2,6 @@ using Elmedex.ConEx.Services.Implementation.Persistence;
 using System.Collections.Generic;
 using System.Linq;
 using Elmedex.ConEx.Domain.Models;
-using Elmedex.ConEx.Domain.Models;
 using Elmedex.ConEx.Services.Culture;
 
 namespace Elmedex.ConEx.Services.Persistence

@@ -36,7 +36,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
         {
             await bleDevice.AwaitCharacteristicDiscovery(ServiceId, "04315200-0004-FFFF-2621-3775EDC659AD", cancellationToken);
 
-            var forgetNetwork = new DesiredNetwork { Ssid = string.Empty, Password = string.Empty, SecurityType = Domain.Provisioning.Enums.SecurityType.None };
+            var forgetNetwork = new DesiredNetwork { Ssid = string.Empty, Password = string.Empty, SecurityType = Domain.Provisioning.Enums.SecurityType.Invalid };
             byte[] bytes = _serializationFactory.Serialize(forgetNetwork);
             bleDevice.Write(ServiceId, "04315200-0004-FFFF-2621-3775EDC659AD", bytes, cancellationToken);
         }
@@ -313,7 +313,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
 
                 var status = (Domain.Provisioning.Enums.RequestStatus)(sbyte)bytes[0];
 
-                if (status == Domain.Provisioning.Enums.RequestStatus.InProgress)
+                if (status == Domain.Provisioning.Enums.RequestStatus.Pending)
                 {
                     return;
                 }

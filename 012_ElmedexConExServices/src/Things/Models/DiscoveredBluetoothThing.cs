@@ -15,5 +15,8 @@ namespace Elmedex.ConEx.Services.Things.Models
         {
             BleDevice = bleDevice;
         }
+
+        /// <summary>The service whose scan found this thing.</summary>
+        public object BluetoothThingsService { get; set; }
     }
 }

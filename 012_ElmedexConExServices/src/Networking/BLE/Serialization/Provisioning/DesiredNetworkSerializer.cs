@@ -29,7 +29,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE.Serialization.Provisioning
 
             int passwordLength = 0;
 
-            if (securityType != Domain.Provisioning.Enums.SecurityType.OPEN)
+            if (securityType != Domain.Provisioning.Enums.SecurityType.Open)
             {
                 // The password length sits right after the SSID, at index ssidLength + 2.
                 passwordLength = data[ssidLength + 2];
