@@ -50,14 +50,14 @@ namespace Elmedex.ConEx.Services.Commands
         {
             OnStart();
             
+            _numAttempts = 0;
             bool complete = await AttemptExecuteAsync(parameter);
 
-            _numAttempts = 0;
             while (!complete && _numAttempts < MaximumRetries)
             {
                 await Task.Delay(Delays[_numAttempts]);
-                complete = await AttemptExecuteAsync(parameter);
                 _numAttempts++;
+                complete = await AttemptExecuteAsync(parameter);
             }
             
             OnComplete();
