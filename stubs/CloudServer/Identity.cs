@@ -91,12 +91,8 @@ public sealed class Identity
             ["userinfo_endpoint"] = Issuer(c) + "/userinfo",
             ["end_session_endpoint"] = Issuer(c) + "/logout",
             ["jwks_uri"] = Issuer(c) + "/jwks",
-            ["registration_page"] = Issuer(c) + "/register",
             ["response_types_supported"] = new JsonArray("code"),
-            ["grant_types_supported"] = new JsonArray("authorization_code", "refresh_token"),
             ["code_challenge_methods_supported"] = new JsonArray("S256", "plain"),
-            ["id_token_signing_alg_values_supported"] = new JsonArray("RS256"),
-            ["subject_types_supported"] = new JsonArray("public"),
             ["token_endpoint_auth_methods_supported"] = new JsonArray("none", "client_secret_post"),
         }));
 

@@ -66,8 +66,7 @@ public sealed class Providers
         JsonObject V(double v, string u) => new() { ["value"] = Math.Round(v, 1), ["units"] = u };
         return new JsonObject
         {
-            ["datetime"] = t.ToString("yyyy-MM-ddTHH:00:00Z", CultureInfo.InvariantCulture), ["is_day_time"] = solarHour is >= 6 and < 18,
-            ["icon_code"] = icon, ["weather_text"] = text, ["temperature"] = V(temp, "C"), ["feels_like_temperature"] = V(temp - 2 * f, "C"),
+            ["is_day_time"] = solarHour is >= 6 and < 18, ["icon_code"] = icon, ["weather_text"] = text, ["temperature"] = V(temp, "C"),
             ["relative_humidity"] = Math.Round(35 + 55 * Field(lat, lon, Hour(t), 13)), ["cloud_cover"] = clouds,
             ["precipitation"] = new JsonObject { ["precipitation_probability"] = rain, ["total_precipitation"] = V(rain / 20.0, "mm") },
             ["wind"] = new JsonObject { ["speed"] = V(30 * f, "km/h"), ["direction"] = Math.Round(360 * Field(lat, lon, Hour(t), 17)) },

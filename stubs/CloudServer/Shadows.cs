@@ -147,9 +147,9 @@ public sealed class Shadows
     }
 
     /// <summary>What a freshly registered purifier reports when it first connects.</summary>
-    public static JsonObject FirstReport(string wifiVersion) => new()
+    public static JsonObject FirstReport() => new()
     {
-        ["system"] = new JsonObject { ["connected"] = true, ["childLock"] = false, ["custom"] = new JsonObject { ["mode"] = Standby }, ["wifiFirmwareVersion"] = wifiVersion },
+        ["system"] = new JsonObject { ["connected"] = true, ["childLock"] = false, ["custom"] = new JsonObject { ["mode"] = Standby } },
         ["display"] = new JsonObject { ["speed"] = 1, ["dust"] = 1 },
         ["detailModeSeconds"] = 0,
     };

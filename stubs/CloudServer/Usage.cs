@@ -23,7 +23,7 @@ public static class Usage
     }
 
     /// <summary>Hourly samples in the field names of the app's indoor air quality sample.</summary>
-    public static JsonArray History(ThingRec t, long start, long end, int perThing)
+    public static IEnumerable<JsonNode> History(ThingRec t, long start, long end, int perThing)
     {
         var items = new List<JsonObject>();
         var first = t.History.Count > 0 ? t.History[0].T : end;
@@ -44,7 +44,7 @@ public static class Usage
             for (var l = 1; l <= 5; l++) item[$"dustLevel{l}TimeSample"] = dust[l];
             items.Add(item);
         }
-        return new JsonArray(items.Skip(perThing > 0 ? Math.Max(0, items.Count - perThing) : 0).ToArray<JsonNode>());
+        return items.Skip(perThing > 0 ? Math.Max(0, items.Count - perThing) : 0);
     }
 
     /// <summary>Monthly metrics for the given periods (yyyyMM), or for every month with telemetry.</summary>
