@@ -18,7 +18,7 @@ namespace Elmedex.ConEx.Services.Client.AppUpdate
         }
 
         public static bool IsUpToDate { get; set; } = true;
-        public static Urgency Urgency { get; set; } = Urgency.Normal;
+        public static Urgency Urgency { get; set; } = Urgency.Minor;
         public static DateTime ReleaseDate { get; set; } = DateTime.UtcNow.AddDays(-10);
         public static string ReleaseNotes { get; set; } = "This app update includes the ability to register your Sky unit with a single touch!\n\nTake advantage of these new features and various other enhancements!";
 
