@@ -9,7 +9,7 @@ using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
 using Amazon.CognitoIdentity;
-using Amazon.CognitoIdentity.Model;
+using Amazon.Runtime;
 
 namespace Amazon.CognitoSync.SyncManager
 {
@@ -120,7 +120,7 @@ namespace Amazon.CognitoSync.SyncManager
 
                 var identityId = await _credentials.GetIdentityIdAsync().ConfigureAwait(false);
                 if (string.IsNullOrEmpty(identityId))
-                    throw new NotAuthorizedException("There is no signed-in identity to synchronize for.");
+                    throw new AmazonServiceException("There is no identity to synchronize for: the user is signed out.");
 
                 cancellationToken.ThrowIfCancellationRequested();
 
