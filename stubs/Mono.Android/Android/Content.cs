@@ -6,21 +6,21 @@ using Android.Runtime;
 namespace Android.Content
 {
 	[Register ("android/content/Context", DoNotGenerateAcw = true)]
-	public abstract class Context : Java.Lang.Object
+	public abstract partial class Context : Java.Lang.Object
 	{
 		protected Context () { }
 		protected Context (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("android/content/ContextWrapper", DoNotGenerateAcw = true)]
-	public class ContextWrapper : Context
+	public partial class ContextWrapper : Context
 	{
 		public ContextWrapper () { }
 		protected ContextWrapper (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("android/content/Intent", DoNotGenerateAcw = true)]
-	public class Intent : Java.Lang.Object
+	public partial class Intent : Java.Lang.Object
 	{
 		public Intent () { }
 		protected Intent (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -30,14 +30,14 @@ namespace Android.Content
 namespace Android.App
 {
 	[Register ("android/app/Activity", DoNotGenerateAcw = true)]
-	public class Activity : Android.Content.ContextWrapper
+	public partial class Activity : Android.Content.ContextWrapper
 	{
 		public Activity () { }
 		protected Activity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 
 	[Register ("android/app/Application", DoNotGenerateAcw = true)]
-	public class Application : Android.Content.ContextWrapper
+	public partial class Application : Android.Content.ContextWrapper
 	{
 		public Application () { }
 		protected Application (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -47,7 +47,7 @@ namespace Android.App
 namespace Android.OS
 {
 	[Register ("android/os/Bundle", DoNotGenerateAcw = true)]
-	public sealed class Bundle : Java.Lang.Object
+	public sealed partial class Bundle : Java.Lang.Object
 	{
 		public Bundle () { }
 		internal Bundle (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
@@ -57,7 +57,7 @@ namespace Android.OS
 namespace Android.Net
 {
 	[Register ("android/net/Uri", DoNotGenerateAcw = true)]
-	public class Uri : Java.Lang.Object
+	public partial class Uri : Java.Lang.Object
 	{
 		protected Uri (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
@@ -66,7 +66,7 @@ namespace Android.Net
 namespace Android.Views
 {
 	[Register ("android/view/View", DoNotGenerateAcw = true)]
-	public class View : Java.Lang.Object
+	public partial class View : Java.Lang.Object
 	{
 		public View (Android.Content.Context context) { Context = context; }
 		protected View (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }

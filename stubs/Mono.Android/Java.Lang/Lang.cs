@@ -35,7 +35,7 @@ namespace Java.Lang
 	}
 
 	[Register ("java/lang/Class", DoNotGenerateAcw = true)]
-	public sealed class Class : Object
+	public sealed partial class Class : Object
 	{
 		internal Class (IntPtr handle, JniHandleOwnership transfer) : base (handle, transfer) { }
 
