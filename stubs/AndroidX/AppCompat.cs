@@ -1,4 +1,4 @@
-// Stands in for AndroidX appcompat, core and fragment: AppCompatActivity, AppCompatButton,
+// Stands in for AndroidX appcompat, core and fragment: AppCompatButton,
 // NotificationManagerCompat (which hands on to the system notification service) and a
 // FragmentTransaction that keeps the animations and fragments it was given.
 using System;
@@ -6,15 +6,6 @@ using System.Collections.Generic;
 using Android.App;
 using Android.Content;
 using Android.Runtime;
-
-namespace AndroidX.AppCompat.App
-{
-	public class AppCompatActivity : Activity
-	{
-		public AppCompatActivity () { }
-		protected AppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
-	}
-}
 
 namespace AndroidX.AppCompat.Widget
 {
@@ -43,10 +34,6 @@ namespace AndroidX.Core.App
 
 namespace AndroidX.Fragment.App
 {
-	public class Fragment : Java.Lang.Object
-	{
-	}
-
 	public class FragmentTransaction : Java.Lang.Object
 	{
 		readonly List<(int ContainerId, Fragment Fragment)> replaced = new List<(int, Fragment)> ();

@@ -43,7 +43,7 @@ namespace Android.App
 	{
 		Window window;
 
-		public virtual Window Window => window ??= new Window ();
+		public virtual Window Window => window ??= new PhoneWindow ();
 		public virtual IWindowManager WindowManager => (IWindowManager) GetSystemService (WindowService);
 		public virtual Intent Intent { get; set; } = new Intent (Android.Content.Intent.ActionMain);
 		public bool IsFinishing { get; private set; }
@@ -82,18 +82,11 @@ namespace Android.App
 
 	/// A window of its own over the activity: Show hands its content to the window manager,
 	/// Dismiss takes it away.
-	public class Dialog : Java.Lang.Object
+	public partial class Dialog
 	{
-		readonly Android.Content.Context context;
 		View content;
 
-		public Dialog (Android.Content.Context context)
-		{
-			this.context = context;
-			Window = new Window ();
-		}
-
-		public Window Window { get; }
+		public Window Window { get; } = new PhoneWindow ();
 		public bool IsShowing { get; private set; }
 		public bool Cancelable { get; private set; } = true;
 
@@ -101,7 +94,7 @@ namespace Android.App
 		public void SetCancelable (bool flag) => Cancelable = flag;
 		public void SetContentView (View view) => content = view;
 
-		WindowManager Manager => (WindowManager) context.GetSystemService (Android.Content.Context.WindowService);
+		WindowManager Manager => (WindowManager) Context.GetSystemService (Android.Content.Context.WindowService);
 
 		public void Show ()
 		{

@@ -92,7 +92,7 @@ namespace Java.Util
 
 namespace Java.Lang.Reflect
 {
-	public sealed class Field : Java.Lang.Object
+	public sealed partial class Field
 	{
 		readonly FieldInfo field;
 
