@@ -2,7 +2,6 @@ using System;
 using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Bootstrapping;
-using Elmedex.ConEx.Services.Droid.Views;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Views;
 using Xamarin.Forms;

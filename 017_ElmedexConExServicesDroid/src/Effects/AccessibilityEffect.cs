@@ -11,6 +11,7 @@ using AWidget = Android.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportEffect(typeof(Elmedex.ConEx.Services.Droid.Effects.AccessibilityEffect), "AccessibilityEffect")]
 namespace Elmedex.ConEx.Services.Droid.Effects
 {
 	public class AccessibilityEffect : PlatformEffect

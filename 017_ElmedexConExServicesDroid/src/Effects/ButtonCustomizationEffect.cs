@@ -12,7 +12,7 @@ using Button = Android.Widget.Button;
 using Application = Android.App.Application;
 using TextAlignment = Xamarin.Forms.TextAlignment;
 
-[assembly: ExportEffect(typeof(ButtonCustomizationEffect), "ButtonCustomizationEffect")]
+[assembly: ExportEffect(typeof(ButtonCustomizationEffect), "ButtonCustomization")]
 
 namespace Elmedex.ConEx.Services.Droid.Effects
 {

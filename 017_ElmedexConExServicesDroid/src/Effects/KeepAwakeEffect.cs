@@ -6,7 +6,7 @@ using Elmedex.ConEx.Services.Droid.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportEffect(typeof(KeepAwakeEffect), "KeepAwakeEffect")]
+[assembly: ExportEffect(typeof(KeepAwakeEffect), "KeepAwake")]
 namespace Elmedex.ConEx.Services.Droid.Effects
 {
 	/// <summary>

@@ -7,8 +7,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Label = Xamarin.Forms.Label;
 
-[assembly: ResolutionGroupName("Elmedex")]
-[assembly: ExportEffect(typeof(KerningEffect), "KerningEffect")]
+[assembly: ResolutionGroupName("Elmedex.Conex")]
+[assembly: ExportEffect(typeof(KerningEffect), "Kerning")]
 
 namespace Elmedex.ConEx.Services.Droid.Effects
 {

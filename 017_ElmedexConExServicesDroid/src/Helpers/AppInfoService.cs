@@ -6,7 +6,6 @@ using Elmedex.ConEx.Services.Helpers;
 using Android.App;
 using Android.Content;
 using Android.Content.PM;
-using Android.Media;
 using Java.Interop;
 using Java.Lang;
 

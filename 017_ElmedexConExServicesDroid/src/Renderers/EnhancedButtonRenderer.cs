@@ -5,6 +5,7 @@ using Elmedex.ConEx.Services.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(EnhancedButton), typeof(EnhancedButtonRenderer))]
 namespace Elmedex.ConEx.Services.Droid.Renderers
 {
     public class EnhancedButtonRenderer : ButtonRenderer

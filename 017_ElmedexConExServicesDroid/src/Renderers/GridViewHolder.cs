@@ -4,6 +4,7 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AndroidX.RecyclerView.Widget;
+using View = Android.Views.View;
 
 namespace Elmedex.ConEx.Services.Droid.Renderers
 {

@@ -13,7 +13,9 @@ using GridView = Elmedex.ConEx.Services.Views.GridView;
 using PopupMenu = Android.Widget.PopupMenu;
 using View = Android.Views.View;
 using ViewGroup = Android.Views.ViewGroup;
+using PropertyChangingEventArgs = Xamarin.Forms.PropertyChangingEventArgs;
 
+[assembly: ExportRenderer(typeof(GridView), typeof(GridViewRenderer))]
 namespace Elmedex.ConEx.Services.Droid.Renderers
 {
     public class GridViewRenderer : ViewRenderer<GridView, SwipeRefreshLayout>

@@ -4,6 +4,7 @@ using Elmedex.ConEx.Services.Droid.Renderers;
 using Xamarin.Forms.Platform.Android;
 using Label = Xamarin.Forms.Label;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(Elmedex.ConEx.Services.Views.MaxLinesLabel), typeof(MaxLinesLabelRenderer))]
 namespace Elmedex.ConEx.Services.Droid.Renderers
 {
     public class MaxLinesLabelRenderer : LabelRenderer

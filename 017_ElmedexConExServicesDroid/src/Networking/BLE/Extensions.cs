@@ -19,11 +19,11 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
                 case State.Connecting:
                 case State.Connected:
                 case State.On:
-                    return BleConnectivityStatus.On;
+                    return BleConnectivityStatus.PoweredOn;
                 case State.Off:
                 case State.TurningOn:
                 case State.TurningOff:
-                    return BleConnectivityStatus.Off;
+                    return BleConnectivityStatus.PoweredOff;
             }
 
             return BleConnectivityStatus.Unknown;
