@@ -20,7 +20,7 @@ namespace Elmedex.ConEx.Services.Droid.Effects
 		{
 			var enabled = (Views.KeepAwake)Element.Effects
 			                                      .FirstOrDefault(x => x is Views.KeepAwake);
-			if (enabled == Views.KeepAwake.Off)
+			if (enabled == null)
 				return;
 
 			_page = Element as Page;

@@ -48,7 +48,7 @@ namespace Elmedex.ConEx.Services.Droid.Helpers
             var metrics = Application.Context.Resources.DisplayMetrics;
 
             // Height is measured in density-independent pixels. For example, 2400 px at density 3
-            // is 800 dp, which is Medium; exactly 600 or 1080 dp also counts as Medium.
+            // is 800 dp, which is Normal; exactly 600 or 1080 dp also counts as Normal.
             var heightDp = metrics.HeightPixels / metrics.Density;
 
             if (heightDp < 600)
@@ -60,7 +60,7 @@ namespace Elmedex.ConEx.Services.Droid.Helpers
                 return DeviceSize.Large;
             }
 
-            return DeviceSize.Medium;
+            return DeviceSize.Normal;
         }
 
         public bool IsInternetConnected()

@@ -83,7 +83,7 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 
                 var width = context.FromPixels(GetSize(widthMeasureSpec));
                 var height = element.Measure(width, double.PositiveInfinity, MeasureFlags.IncludeMargins).Request.Height;
-                Layout.LayoutChildIntoBoundingRegion(element, new Rectangle(0, 0, width, height));
+                Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(element, new Rectangle(0, 0, width, height));
 
                 // Convert to pixels
                 int measuredWidth = MakeMeasureSpec((int)context.ToPixels(width), MeasureSpecMode.Exactly);

@@ -76,7 +76,6 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 				{
 					//we haven't added any of the other Android-supported modes to LayerView.BlendingMode yet
 					//but PorterDuff.Mode defines a ton of options (see here: https://developer.android.com/reference/android/graphics/PorterDuff.Mode)
-					case BlendingMode.Auto: //never implictly shown on a layer since we're assigning a default value in LayerView's AddLayer() method
 					case BlendingMode.Normal:
 						break;
 					case BlendingMode.Multiply:
