@@ -1,3 +1,5 @@
+using System.Threading;
+using System.Threading.Tasks;
 using Elmedex.ConEx.Domain.Networking.BLE;
 using Elmedex.ConEx.Services.Networking.BLE;
 
@@ -12,6 +14,13 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 service.Id == "04315210-0000-FFFF-2621-3775EDC659AD".ToGuid() ||
                 service.Id == "04311003-0000-FFFF-2621-3775EDC659AD".ToGuid() ||
                 service.Id == "04311002-0000-FFFF-2621-3775EDC659AD".ToGuid();
+        }
+
+        // The firmware update service awaits discovery and goes on with the characteristic found.
+        public static async Task<ICharacteristic> AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
+        {
+            await BleDeviceExtensions.AwaitCharacteristicDiscovery(device, serviceId, characteristicId, cancellationToken);
+            return device.GetService(serviceId).GetCharacteristic(characteristicId);
         }
     }
 }

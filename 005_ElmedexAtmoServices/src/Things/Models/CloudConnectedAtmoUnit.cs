@@ -442,7 +442,7 @@ namespace Elmedex.Atmo.Services.Things.Models
         {
             var payload = JsonConvert.SerializeObject(new { state = new { desired = values } });
             _logger.Debug("[CloudConnectedAtmoUnit] Sending message: " + payload);
-            Publish(ThingId, payload);
+            Publish(string.Format(ThingShadowUpdatePattern, ThingId), payload);
         }
         
         #endregion Methods
