@@ -7,5 +7,6 @@ namespace Elmedex.Atmo.Domain.Enums
         Connecting,
         Connected,
         FirmwareUpdating,
+        Reconnecting,
     }
 }

@@ -4,5 +4,6 @@ namespace Elmedex.Atmo.Domain.Enums
     {
         Bluetooth = 0,
         Cloud = 1,
+        None = 2,
     }
 }

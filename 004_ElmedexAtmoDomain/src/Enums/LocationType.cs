@@ -26,5 +26,10 @@ namespace Elmedex.Atmo.Domain.Enums
         /// List all atmo units from recently viewed location.
         /// </summary>
         RecentlyViewed,
+
+        /// <summary>
+        /// A location picked on the map or found by search, neither saved nor a unit's.
+        /// </summary>
+        Arbitrary,
     }
 }
