@@ -18,9 +18,9 @@ namespace Elmedex.Atmo.Services.AirQuality
 
         public static double Temperature { get; set; } = 71;
 
-        public static TemperatureUnits TemperatureUnits { get; set; } = TemperatureUnits.FAHRENHEIT;
+        public static TemperatureUnits TemperatureUnits { get; set; } = TemperatureUnits.F;
 
-        public static WeatherIconCode WeatherIconCode { get; set; } = WeatherIconCode.ThunderstormsRainy;
+        public static WeatherIconCode WeatherIconCode { get; set; } = WeatherIconCode.RainThunderstormsLikely;
 
         public static bool IsDayTime { get; set; } = true;
 
@@ -131,20 +131,20 @@ namespace Elmedex.Atmo.Services.AirQuality
             {
                 switch (param)
                 {
-                    case (OutdoorAirQualityParameters.OAQ):
+                    case (OutdoorAirQualityParameters.AirQuality):
                         data.AirQuality = MockOAQConditions();
                         break;
-                    case (OutdoorAirQualityParameters.AirQualityForecast):
+                    case (OutdoorAirQualityParameters.AirQualityHourly):
                         data.AirQualityForecast = MockAirQualityForecast(AirQualityForecastLimit);
                         break;
-                    case (OutdoorAirQualityParameters.PollenConditions):
+                    case (OutdoorAirQualityParameters.Pollen):
                         data.Pollen = MockPollenConditions();
                         break;
-                    case (OutdoorAirQualityParameters.WeatherConditions):
+                    case (OutdoorAirQualityParameters.WeatherCurrent):
                         data.Weather = MockWeatherConditions();
                         break;
-                    case (OutdoorAirQualityParameters.WeatherDailyForecasts):
-                    case (OutdoorAirQualityParameters.WeatherHourlyForecasts):
+                    case (OutdoorAirQualityParameters.WeatherForecastsDaily):
+                    case (OutdoorAirQualityParameters.WeatherForecastToday):
                         data.WeatherForecast = MockWeatherForecast();
                         break;
                 }
@@ -201,7 +201,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                     Pollutants = new Dictionary<string, Pollutant>
                     {
                         {
-                            PollutantType.CO.ToString(),
+                            PollutantType.co.ToString(),
                             new Pollutant
                             {
                                 FullName = "Carbon monoxide",
@@ -214,7 +214,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            PollutantType.NO2.ToString(),
+                            PollutantType.no2.ToString(),
                             new Pollutant
                             {
                                 FullName = "Nitrogen dioxide",
@@ -227,7 +227,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            PollutantType.O3.ToString(),
+                            PollutantType.o3.ToString(),
                             new Pollutant
                             {
                                 FullName = "Ozone",
@@ -240,7 +240,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            PollutantType.P10.ToString(),
+                            PollutantType.pm10.ToString(),
                             new Pollutant
                             {
                                 FullName = "Inhalable particulate matter (<10µm)",
@@ -253,7 +253,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            PollutantType.P25.ToString(),
+                            PollutantType.pm25.ToString(),
                             new Pollutant
                             {
                                 FullName = "Inhalable particulate matter (<2.5µm)",
@@ -266,7 +266,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            PollutantType.SO2.ToString(),
+                            PollutantType.so2.ToString(),
                             new Pollutant
                             {
                                 FullName = "Sulfur dioxide",
@@ -290,7 +290,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                     Pollens = new Dictionary<string, Pollen>
                     {
                         {
-                            Domain.Enums.PollenType.Olive.ToString(),
+                            Domain.Enums.PollenType.tree.ToString(),
                             new Pollen
                             {
                                 DisplayName = "Low",
@@ -305,7 +305,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            Domain.Enums.PollenType.Grass.ToString(),
+                            Domain.Enums.PollenType.grass.ToString(),
                             new Pollen
                             {
                                 DisplayName = "Very High",
@@ -320,7 +320,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             }
                         },
                         {
-                            Domain.Enums.PollenType.Weed.ToString(),
+                            Domain.Enums.PollenType.weed.ToString(),
                             new Pollen
                             {
                                 DisplayName = "High",
@@ -363,7 +363,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                         Pollutants = new Dictionary<string, Pollutant>
                         {
                             {
-                                PollutantType.CO.ToString(),
+                                PollutantType.co.ToString(),
                                 new Pollutant
                                 {
                                     FullName = "Carbon monoxide",
@@ -376,7 +376,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                                 }
                             },
                             {
-                                PollutantType.NO2.ToString(),
+                                PollutantType.no2.ToString(),
                                 new Pollutant
                                 {
                                     FullName = "Nitrogen dioxide",
@@ -389,7 +389,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                                 }
                             },
                             {
-                                PollutantType.O3.ToString(),
+                                PollutantType.o3.ToString(),
                                 new Pollutant
                                 {
                                     FullName = "Ozone",
@@ -402,7 +402,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                                 }
                             },
                             {
-                                PollutantType.P10.ToString(),
+                                PollutantType.pm10.ToString(),
                                 new Pollutant
                                 {
                                     FullName = "Inhalable particulate matter (<10µm)",
@@ -415,7 +415,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                                 }
                             },
                             {
-                                PollutantType.P25.ToString(),
+                                PollutantType.pm25.ToString(),
                                 new Pollutant
                                 {
                                     FullName = "Inhalable particulate matter (<2.5µm)",
@@ -428,7 +428,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                                 }
                             },
                             {
-                                PollutantType.SO2.ToString(),
+                                PollutantType.so2.ToString(),
                                 new Pollutant
                                 {
                                     FullName = "Sulfur dioxide",

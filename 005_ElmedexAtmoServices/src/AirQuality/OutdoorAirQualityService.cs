@@ -309,14 +309,14 @@ namespace Elmedex.Atmo.Services.AirQuality
                 {
                     case OutdoorAirQualityParameters.AirQuality:
                         return data.AirQuality == null;
-                    case OutdoorAirQualityParameters.AirQualityForecast:
+                    case OutdoorAirQualityParameters.AirQualityHourly:
                         return data.AirQualityForecast == null;
                     case OutdoorAirQualityParameters.Pollen:
                         return data.Pollen == null;
-                    case OutdoorAirQualityParameters.Weather:
+                    case OutdoorAirQualityParameters.WeatherCurrent:
                         return data.Weather == null;
-                    case OutdoorAirQualityParameters.WeatherForecast:
-                    case OutdoorAirQualityParameters.WeatherForecast2:
+                    case OutdoorAirQualityParameters.WeatherForecastsDaily:
+                    case OutdoorAirQualityParameters.WeatherForecastToday:
                         return data.WeatherForecast == null;
                     default:
                         return true;
@@ -337,17 +337,17 @@ namespace Elmedex.Atmo.Services.AirQuality
                     case OutdoorAirQualityParameters.AirQuality:
                         data.AirQuality = response?.AirQualityResponse?.AirQualityConditions ?? data.AirQuality;
                         break;
-                    case OutdoorAirQualityParameters.AirQualityForecast:
+                    case OutdoorAirQualityParameters.AirQualityHourly:
                         data.AirQualityForecast = response?.AirQualityForecast?.Response?.Data ?? data.AirQualityForecast;
                         break;
                     case OutdoorAirQualityParameters.Pollen:
                         data.Pollen = response?.PollenResponse?.Data?.PollenConditions[0] ?? data.Pollen;
                         break;
-                    case OutdoorAirQualityParameters.Weather:
+                    case OutdoorAirQualityParameters.WeatherCurrent:
                         data.Weather = response?.WeatherCurrent?.WeatherConditions ?? data.Weather;
                         break;
-                    case OutdoorAirQualityParameters.WeatherForecast:
-                    case OutdoorAirQualityParameters.WeatherForecast2:
+                    case OutdoorAirQualityParameters.WeatherForecastsDaily:
+                    case OutdoorAirQualityParameters.WeatherForecastToday:
                         data.WeatherForecast = response?.WeatherForecast?.Response?.Forecasts ?? data.WeatherForecast;
                         break;
                 }

@@ -48,12 +48,12 @@ namespace Elmedex.Atmo.Services.ApiGateway
             {
                 case OutdoorAirQualityParameters.Pollen:
                     return "pollen_daily";
-                case OutdoorAirQualityParameters.Weather:
+                case OutdoorAirQualityParameters.WeatherCurrent:
                     return "weather_current";
-                case OutdoorAirQualityParameters.WeatherForecast:
-                case OutdoorAirQualityParameters.WeatherForecast2:
+                case OutdoorAirQualityParameters.WeatherForecastsDaily:
+                case OutdoorAirQualityParameters.WeatherForecastToday:
                     return "weather_forecasts_daily";
-                case OutdoorAirQualityParameters.AirQualityForecast:
+                case OutdoorAirQualityParameters.AirQualityHourly:
                     return "air_quality_hourly";
                 default:
                     return "air_quality";

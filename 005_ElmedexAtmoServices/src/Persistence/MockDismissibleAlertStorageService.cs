@@ -8,7 +8,7 @@ namespace Elmedex.Atmo.Services.Persistence
     {
         private static IDictionary<AlertType, bool> Map { get; set; } = new Dictionary<AlertType, bool>
         {
-            {AlertType.AlertAcceptFanControlChange, false}
+            {AlertType.VoiceChannelAvailable_Alexa, false}
         };
 
         public static void SetShouldDisplayAlert(AlertType alertType, bool shouldDisplayAlert)

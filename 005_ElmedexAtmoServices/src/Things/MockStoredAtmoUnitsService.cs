@@ -20,7 +20,7 @@ namespace Elmedex.Atmo.Services.Things
 		    new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 1, Name = "Prompt Test", SerialNumber = "17153A03803676AAD", Location = Location.Office, CloudId = "17153A03803676AAD"},
 		    new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 1, Name = "Filter Test", SerialNumber = "17160A01663245AAD", Location = Location.Office, CloudId = "17160A01663245AAD"},
 		    
-			new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 1, Name = "MINI Unit", SerialNumber = "18086A00733676EAD", Location = Location.Desk, CloudId = "18086A00733676EAD"},
+			new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 1, Name = "MINI Unit", SerialNumber = "18086A00733676EAD", Location = Location.Office, CloudId = "18086A00733676EAD"},
 			new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 2, Name = "Alex's Room", SerialNumber = "18085A04553245EAD", Location = Location.Bedroom, LastConnected = DateTime.Now.AddDays(-2), CloudId = "18085A04553245EAD"},
 			new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 3, Name = "Grandma's House", SerialNumber = "18083A02063245EAD", Location = Location.Other, CloudId = "18083A02063245EAD"},
 			new AtmoUnit() { Id = Guid.NewGuid(), ListIndex = 4, Name = "Demo Unit 1", SerialNumber = "18084A04713245EAD", Location = Location.Bedroom, LastConnected = DateTime.Now.AddMinutes(-50), BluetoothId = Guid.NewGuid()},

@@ -39,8 +39,8 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             statusChar.StartUpdates(cancellationToken);
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppStart, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppData, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.EraseNvmApplicationArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.WriteNvmApplicationArea, cancellationToken, progress, NumRetries);
 
             int iApp = 0;
             int appAddressOffset = 0;
@@ -56,12 +56,12 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                     }
 
                     iApp++;
-                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.UpgradeAppData, Math.Min(1.0, iApp / numAppLines)));
+                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.WriteNvmApplicationArea, Math.Min(1.0, iApp / numAppLines)));
                 }
             }
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppComplete, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppRestart, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.VerifyNvmApplicationArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpdateApplicationFirmware, cancellationToken, progress, NumRetries);
             statusChar.StopUpdates(cancellationToken);
         }
 
@@ -73,8 +73,8 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             statusChar.StartUpdates(cancellationToken);
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioStart, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioData, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.EraseNvmRadioArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.WriteNvmRadioArea, cancellationToken, progress, NumRetries);
 
             int iRadio = 0;
             int radioAddressOffset = 0;
@@ -90,12 +90,12 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                     }
 
                     iRadio++;
-                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.UpgradeRadioData, Math.Min(1.0, iRadio / (double)numRadioLines)));
+                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.WriteNvmRadioArea, Math.Min(1.0, iRadio / (double)numRadioLines)));
                 }
             }
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioComplete, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioRestart, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.VerifyNvmRadioArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpdateRadioFirmware, cancellationToken, progress, NumRetries);
             statusChar.StopUpdates(cancellationToken);
         }
 
@@ -107,9 +107,9 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             statusChar.StartUpdates(cancellationToken);
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppStart, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioStart, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppData, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.EraseNvmApplicationArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.EraseNvmRadioArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.WriteNvmApplicationArea, cancellationToken, progress, NumRetries);
 
             int iApp = 0;
             int appAddressOffset = 0;
@@ -127,12 +127,12 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                     }
 
                     iApp++;
-                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.UpgradeAppData, Math.Min(1.0, iApp / numAppLines)));
+                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.WriteNvmApplicationArea, Math.Min(1.0, iApp / numAppLines)));
                     _stopwatch.Stop();
                 }
             }
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioData, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.WriteNvmRadioArea, cancellationToken, progress, NumRetries);
 
             int iRadio = 0;
             int radioAddressOffset = 0;
@@ -148,13 +148,13 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                     }
 
                     iRadio++;
-                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.UpgradeRadioData, Math.Min(1.0, iRadio / numRadioLines)));
+                    progress?.Report(new FirmwareUpdateProgress(FirmwareUpdateCommand.WriteNvmRadioArea, Math.Min(1.0, iRadio / numRadioLines)));
                 }
             }
 
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppComplete, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeRadioComplete, cancellationToken, progress, NumRetries);
-            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpgradeAppAndRadioRestart, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.VerifyNvmApplicationArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.VerifyNvmRadioArea, cancellationToken, progress, NumRetries);
+            await WriteCommandAsync(cmdChar, statusChar, FirmwareUpdateCommand.UpdateAppAndRadioFirmware, cancellationToken, progress, NumRetries);
             statusChar.StopUpdates(cancellationToken);
         }
 
@@ -172,13 +172,13 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 var status = _serializationFactory.Deserialize<FirmwareUpdateStatus>((byte[])statusChar.Value);
                 switch (status.StatusCode)
                 {
-                    case FirmwareUpdateStatusCode.Success:
+                    case FirmwareUpdateStatusCode.CommandComplete:
                         statusChar.ValueUpdated -= h;
                         tcs.TrySetResult(true);
                         break;
 
-                    case FirmwareUpdateStatusCode.Pending:
-                        if (new[] { FirmwareUpdateCommand.UpgradeAppRestart, FirmwareUpdateCommand.UpgradeRadioRestart, FirmwareUpdateCommand.UpgradeAppAndRadioRestart }.Contains(command))
+                    case FirmwareUpdateStatusCode.CommandInProgress:
+                        if (new[] { FirmwareUpdateCommand.UpdateApplicationFirmware, FirmwareUpdateCommand.UpdateRadioFirmware, FirmwareUpdateCommand.UpdateAppAndRadioFirmware }.Contains(command))
                         {
                             statusChar.ValueUpdated -= h;
                             tcs.TrySetResult(true);
@@ -186,9 +186,9 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
                         break;
 
-                    case FirmwareUpdateStatusCode.Error:
-                    case FirmwareUpdateStatusCode.InvalidCommand:
-                    case FirmwareUpdateStatusCode.InvalidData:
+                    case FirmwareUpdateStatusCode.CommandFailed:
+                    case FirmwareUpdateStatusCode.CommandRejected:
+                    case FirmwareUpdateStatusCode.InvalidDataAddress:
                         statusChar.ValueUpdated -= h;
                         tcs.TrySetException(new Exception($"Unable to send {command} command ({status.StatusCode})"));
                         break;
@@ -227,19 +227,19 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 var status = _serializationFactory.Deserialize<FirmwareUpdateStatus>((byte[])statusChar.Value);
                 switch (status.StatusCode)
                 {
-                    case FirmwareUpdateStatusCode.Success:
+                    case FirmwareUpdateStatusCode.CommandComplete:
                         statusChar.ValueUpdated -= h;
                         tcs.TrySetResult(true);
                         break;
 
-                    case FirmwareUpdateStatusCode.Pending:
-                    case FirmwareUpdateStatusCode.ReceivedInvalidData:
+                    case FirmwareUpdateStatusCode.CommandInProgress:
+                    case FirmwareUpdateStatusCode.Busy:
                         break;
 
-                    case FirmwareUpdateStatusCode.Error:
-                    case FirmwareUpdateStatusCode.InvalidCommand:
-                    case FirmwareUpdateStatusCode.InvalidData:
-                    case FirmwareUpdateStatusCode.InvalidCRC:
+                    case FirmwareUpdateStatusCode.CommandFailed:
+                    case FirmwareUpdateStatusCode.CommandRejected:
+                    case FirmwareUpdateStatusCode.InvalidDataAddress:
+                    case FirmwareUpdateStatusCode.Invalid:
                         statusChar.ValueUpdated -= h;
                         tcs.TrySetException(new Exception($"Unable to write data at address 0x{data.Address.ToString("X8")} ({status.StatusCode})"));
                         break;

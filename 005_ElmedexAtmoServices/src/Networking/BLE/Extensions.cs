@@ -16,11 +16,10 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 service.Id == "04311002-0000-FFFF-2621-3775EDC659AD".ToGuid();
         }
 
-        // The firmware update service awaits discovery and goes on with the characteristic found.
-        public static async Task<ICharacteristic> AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
+        // 011 and 012 both extend the device this way; callers here go on with the characteristic 011's form hands back.
+        public static Task<ICharacteristic> AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
         {
-            await BleDeviceExtensions.AwaitCharacteristicDiscovery(device, serviceId, characteristicId, cancellationToken);
-            return device.GetService(serviceId).GetCharacteristic(characteristicId);
+            return ConnectedBleDeviceExtensions.AwaitCharacteristicDiscovery(device, serviceId, characteristicId, cancellationToken);
         }
     }
 }

@@ -86,38 +86,38 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 AuthenticationMessage outgoing;
                 switch (incomingMessage.MessageType)
                 {
-                    case AuthenticationMessageType.REQ_ANON_PH1:
+                    case AuthenticationMessageType.RequestAnonymousKeyExchange:
                         outgoing = Handle_RequestAnonymousKeyExchange(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_ANON_PH2_A:
+                    case AuthenticationMessageType.RequestAnonymousKeyAVerify:
                         outgoing = Handle_RequestAnonymousKeyAVerify(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_ANON_PH2_B:
+                    case AuthenticationMessageType.RequestAnonymousKeyBVerify:
                         outgoing = Handle_RequestAnonymousKeyBVerify(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_AUTH_PH0:
+                    case AuthenticationMessageType.RequestAuthKeyExchangeInit:
                         outgoing = Handle_RequestAuthKeyExchangeInit(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_AUTH_PH1:
+                    case AuthenticationMessageType.RequestAuthKeyExchange:
                         outgoing = Handle_RequestAuthKeyExchange(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_AUTH_PH2_A:
+                    case AuthenticationMessageType.RequestAuthKeyAVerify:
                         outgoing = Handle_RequestAuthKeyAVerify(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_AUTH_PH2_B:
+                    case AuthenticationMessageType.RequestAuthKeyBVerify:
                         outgoing = Handle_RequestAuthKeyBVerify(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_INIT_PH0:
+                    case AuthenticationMessageType.RequestAuthPairingMode:
                         outgoing = Handle_RequestAuthPairingMode(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_INIT_PH1:
+                    case AuthenticationMessageType.RequestAuthChallenge:
                         outgoing = Handle_RequestAuthChallenge(incomingMessage);
                         await Task.Delay(3000); // simulate delay as Atmo computes shared secret
                         break;
-                    case AuthenticationMessageType.REQ_INIT_PH2:
+                    case AuthenticationMessageType.RequestAuthCertificate:
                         outgoing = Handle_RequestAuthCertificate(incomingMessage);
                         break;
-                    case AuthenticationMessageType.REQ_INIT_PH3:
+                    case AuthenticationMessageType.RequestAuthCertificateAck:
                         outgoing = Handle_RequestAuthCertificateAck(incomingMessage);
                         break;
                     default:
@@ -143,10 +143,10 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 var atmoPublicKey = keyExchange.GetPublicData();
                 _sharedKey = keyExchange.CalculateSharedKey(incomingMessage.Payload);
                 var data = new byte[1 + atmoPublicKey.Length];
-                data[0] = (byte)AuthenticationMessageStatus.SUCCESS;
+                data[0] = (byte)AuthenticationMessageStatus.Success;
                 Buffer.BlockCopy(atmoPublicKey, 0, data, 1, atmoPublicKey.Length);
 
-                return new AuthenticationMessage(AuthenticationMessageType.RES_ANON_PH1, data);
+                return new AuthenticationMessage(AuthenticationMessageType.StatusAnonymousKeyExchange, data);
             }
         }
 
@@ -154,14 +154,14 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         {
             var unencrypted = _authenticationMessageEncrypter.Decrypt(_sharedKey, incomingMessage);
             var digest = _digest.Hash(_sharedKey);
-            var status = digest.SequenceEqual(unencrypted.Payload) ? AuthenticationMessageStatus.SUCCESS : AuthenticationMessageStatus.ERR_INVALID_KEY_VERIFY;
+            var status = digest.SequenceEqual(unencrypted.Payload) ? AuthenticationMessageStatus.Success : AuthenticationMessageStatus.VerificationError;
 
             var data = new byte[1 + digest.Length];
             data[0] = (byte)status;
             Buffer.BlockCopy(digest, 0, data, 1, digest.Length);
 
             var unencryptedVerifyA = new AuthenticationMessage(
-                AuthenticationMessageType.RES_ANON_PH2_A,
+                AuthenticationMessageType.StatusAnonymousKeyAVerify,
                 data
             );
 
@@ -172,7 +172,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         private AuthenticationMessage Handle_RequestAnonymousKeyBVerify(AuthenticationMessage incomingMessage)
         {
             var verifyB = new AuthenticationMessage(
-                AuthenticationMessageType.RES_ANON_PH2_B,
+                AuthenticationMessageType.StatusAnonymousKeyBVerify,
                 incomingMessage.Payload[0] // Echo transaction id
             );
             return verifyB;
@@ -181,8 +181,8 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         {
             _certificate = incomingMessage.Payload;
             var init = new AuthenticationMessage(
-                AuthenticationMessageType.RES_AUTH_PH0,
-                (byte)AuthenticationMessageStatus.SUCCESS
+                AuthenticationMessageType.StatusAuthKeyExchangeInit,
+                (byte)AuthenticationMessageStatus.Success
             );
             return init;
         }
@@ -200,14 +200,14 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 }
                 catch (SignatureException)
                 {
-                    return new AuthenticationMessage(AuthenticationMessageType.RES_AUTH_PH1, (byte)AuthenticationMessageStatus.ERR_CERT_INVALID_SIGNATURE);
+                    return new AuthenticationMessage(AuthenticationMessageType.StatusAuthKeyExchange, unchecked((byte)AuthenticationMessageStatus.VerificationError));
                 }
 
                 var data = new byte[atmoPublicData.Length + 1];
-                data[0] = (byte)AuthenticationMessageStatus.SUCCESS;
+                data[0] = (byte)AuthenticationMessageStatus.Success;
                 Buffer.BlockCopy(atmoPublicData, 0, data, 1, atmoPublicData.Length);
 
-                return new AuthenticationMessage(AuthenticationMessageType.RES_AUTH_PH1, data);
+                return new AuthenticationMessage(AuthenticationMessageType.StatusAuthKeyExchange, data);
             }
         }
 
@@ -215,14 +215,14 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         {
             var unencrypted = _authenticationMessageEncrypter.Decrypt(_sharedKey, incomingMessage);
             var digest = _digest.Hash(_sharedKey);
-            var status = digest.SequenceEqual(unencrypted.Payload) ? AuthenticationMessageStatus.SUCCESS : AuthenticationMessageStatus.ERR_INVALID_KEY_VERIFY;
+            var status = digest.SequenceEqual(unencrypted.Payload) ? AuthenticationMessageStatus.Success : AuthenticationMessageStatus.VerificationError;
 
             var data = new byte[1 + digest.Length];
             data[0] = (byte)status;
             Buffer.BlockCopy(digest, 0, data, 1, digest.Length);
 
             var unencryptedVerifyA = new AuthenticationMessage(
-                AuthenticationMessageType.RES_AUTH_PH2_A,
+                AuthenticationMessageType.StatusAuthKeyAVerify,
                 data
             );
 
@@ -233,7 +233,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         private AuthenticationMessage Handle_RequestAuthKeyBVerify(AuthenticationMessage incomingMessage)
         {
             var verifyB = new AuthenticationMessage(
-                AuthenticationMessageType.RES_AUTH_PH2_B,
+                AuthenticationMessageType.StatusAuthKeyBVerify,
                 incomingMessage.Payload[0] // Echo transaction id
             );
             return verifyB;
@@ -241,15 +241,15 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
         private AuthenticationMessage Handle_RequestAuthPairingMode(AuthenticationMessage incomingMessage)
         {
-            return new AuthenticationMessage(AuthenticationMessageType.RES_INIT_PH0, (byte)AuthenticationMessageStatus.SUCCESS);
+            return new AuthenticationMessage(AuthenticationMessageType.StatusAuthPairingMode, (byte)AuthenticationMessageStatus.Success);
         }
         private AuthenticationMessage Handle_RequestAuthChallenge(AuthenticationMessage incomingMessage)
         {
             if(IsExchangeTimeoutError)
             {
-                return new AuthenticationMessage(AuthenticationMessageType.RES_INIT_PH1, (byte)AuthenticationMessageStatus.ERR_HMAC_VERIFY_FAILURE);
+                return new AuthenticationMessage(AuthenticationMessageType.StatusAuthChallenge, unchecked((byte)AuthenticationMessageStatus.Timeout));
             }
-            return new AuthenticationMessage(AuthenticationMessageType.RES_INIT_PH1, (byte)AuthenticationMessageStatus.SUCCESS);
+            return new AuthenticationMessage(AuthenticationMessageType.StatusAuthChallenge, (byte)AuthenticationMessageStatus.Success);
         }
         private AuthenticationMessage Handle_RequestAuthCertificate(AuthenticationMessage incomingMessage)
         {
@@ -258,15 +258,15 @@ namespace Elmedex.Atmo.Services.Networking.BLE
             var data = new byte[1 + certificate.Length];
             if (IsExchangeError)
             {
-                data[0] = (byte)AuthenticationMessageStatus.ERR_BONDED_LIMIT;
+                data[0] = unchecked((byte)AuthenticationMessageStatus.ParameterOutOfBounds);
             }
             else
             {
-                data[0] = (byte)AuthenticationMessageStatus.SUCCESS;
+                data[0] = (byte)AuthenticationMessageStatus.Success;
             }
             Buffer.BlockCopy(certificate, 0, data, 1, certificate.Length);
             var unencryptedCertificate = new AuthenticationMessage(
-                AuthenticationMessageType.RES_INIT_PH2,
+                AuthenticationMessageType.StatusAuthCertificate,
                 data
             );
             return _authenticationMessageEncrypter.Encrypt(_sharedKey, unencryptedCertificate);
@@ -274,7 +274,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         
         private AuthenticationMessage Handle_RequestAuthCertificateAck(AuthenticationMessage incomingMessage)
         {
-            return new AuthenticationMessage(AuthenticationMessageType.RES_INIT_PH3, (byte)AuthenticationMessageStatus.SUCCESS);
+            return new AuthenticationMessage(AuthenticationMessageType.StatusAuthCertificateAck, (byte)AuthenticationMessageStatus.Success);
         }
 
         [Conditional("DEBUG")]

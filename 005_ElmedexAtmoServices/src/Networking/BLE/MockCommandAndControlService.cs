@@ -52,25 +52,23 @@ namespace Elmedex.Atmo.Services.Networking.BLE
             UInt16 buttonPressed = (UInt16)((data[0] << 8) | data[1]);
             switch ((RemoteButton)buttonPressed)
             {
-                case RemoteButton.Boost:
+                case RemoteButton.Turbo:
                     Handle(OperatingMode.Turbo); break;
-                case RemoteButton.Sleep:
-                    Handle(OperatingMode.Sleep); break;
+                case RemoteButton.Night:
+                    Handle(OperatingMode.Night); break;
                 case RemoteButton.Auto:
                     Handle(OperatingMode.Auto); break;
                 case RemoteButton.Manual:
                     Handle(OperatingMode.Manual); break;
-                case RemoteButton.AllergyMode:
-                    Handle(OperatingMode.AllergyMode); break;
-                case RemoteButton.FanSpeed1:
+                case RemoteButton.Speed1:
                     Handle(1); break;
-                case RemoteButton.FanSpeed2:
+                case RemoteButton.Speed2:
                     Handle(2); break;
-                case RemoteButton.FanSpeed3:
+                case RemoteButton.Speed3:
                     Handle(3); break;
-                case RemoteButton.FanSpeed4:
+                case RemoteButton.Speed4:
                     Handle(4); break;
-                case RemoteButton.FanSpeed5:
+                case RemoteButton.Speed5:
                     Handle(5); break;
             }
 
@@ -97,12 +95,6 @@ namespace Elmedex.Atmo.Services.Networking.BLE
             {
                 // this delays setting the fan speed according to the responses seen in testing
                 var timeout = 100 * Math.Pow(2, (byte)fanSpeed);
-
-                // If in allergy mode, fan speed does not change
-                if (MockConstants.State.OperatingMode == OperatingMode.AllergyMode)
-                {
-                    return;
-                }
 
                 await Task.Delay(TimeSpan.FromMilliseconds(timeout));
                 MockConstants.State.FanSpeed = fanSpeed;

@@ -280,8 +280,8 @@ namespace Elmedex.Atmo.Services.Things.Models
                 {
                     // Send key exchange initiation request
                     byte[] publicData = keyExchange.GetPublicData();
-                    var initiateRequest = new AuthenticationMessage(AuthenticationMessageType.KEY_EXCHANGE_INITIATION_REQUEST, publicData);
-                    AuthenticationMessage initiateResponse = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, initiateRequest, AuthenticationMessageType.KEY_EXCHANGE_INITIATION_RESPONSE, cancellationToken, timeout);
+                    var initiateRequest = new AuthenticationMessage(AuthenticationMessageType.RequestAnonymousKeyExchange, publicData);
+                    AuthenticationMessage initiateResponse = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, initiateRequest, AuthenticationMessageType.StatusAnonymousKeyExchange, cancellationToken, timeout);
                     if ((sbyte)initiateResponse.Payload[0] != (sbyte)AuthenticationMessageStatus.Success)
                     {
                         throw new BleSecurityException("Key exchange initation failed");
@@ -293,10 +293,10 @@ namespace Elmedex.Atmo.Services.Things.Models
                     // Calculate shared key and send key A verification
                     byte[] sharedKey = keyExchange.CalculateSharedKey(devicePublicData);
                     byte[] aHash = _digest.Hash(sharedKey);
-                    var keyExchangeAMessage = new AuthenticationMessage(AuthenticationMessageType.KEY_EXCHANGE_A_VERIFICATION_REQUEST, aHash);
+                    var keyExchangeAMessage = new AuthenticationMessage(AuthenticationMessageType.RequestAnonymousKeyAVerify, aHash);
                     AuthenticationMessage encryptedKeyExchangeAMessage = _authenticationMessageEncrypter.Encrypt(sharedKey, keyExchangeAMessage);
 
-                    AuthenticationMessage encryptedKeyExchangeAResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, encryptedKeyExchangeAMessage, AuthenticationMessageType.KEY_EXCHANGE_A_VERIFICATION_RESPONSE, cancellationToken, timeout);
+                    AuthenticationMessage encryptedKeyExchangeAResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, encryptedKeyExchangeAMessage, AuthenticationMessageType.StatusAnonymousKeyAVerify, cancellationToken, timeout);
                     AuthenticationMessage keyExchangeBMessage = _authenticationMessageEncrypter.Decrypt(sharedKey, encryptedKeyExchangeAResponseMessage);
                     var verificationStatus = (AuthenticationMessageStatus)(sbyte)keyExchangeBMessage.Payload[0];
                     if (verificationStatus != AuthenticationMessageStatus.Success)
@@ -309,14 +309,14 @@ namespace Elmedex.Atmo.Services.Things.Models
 
                     if (!bHash.SequenceEqual(aHash))
                     {
-                        var failBSecret = new AuthenticationMessage(AuthenticationMessageType.KEY_EXCHANGE_B_VERIFICATION_REQUEST, (byte)252);
+                        var failBSecret = new AuthenticationMessage(AuthenticationMessageType.RequestAnonymousKeyBVerify, (byte)252);
                         await _bleAuthenticationService.SendAsync(BleDevice, failBSecret, cancellationToken);
                         throw new BleSecurityException("Key B verification failed");
                     }
 
                     // Send key exchange B verification and encription key to the device
-                    var successBSecret = new AuthenticationMessage(AuthenticationMessageType.KEY_EXCHANGE_B_VERIFICATION_REQUEST, (byte)0);
-                    AuthenticationMessage keyExchangeBResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, successBSecret, AuthenticationMessageType.KEY_EXCHANGE_B_VERIFICATION_RESPONSE, cancellationToken, timeout);
+                    var successBSecret = new AuthenticationMessage(AuthenticationMessageType.RequestAnonymousKeyBVerify, (byte)0);
+                    AuthenticationMessage keyExchangeBResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, successBSecret, AuthenticationMessageType.StatusAnonymousKeyBVerify, cancellationToken, timeout);
                     var keyExchangeBResponseStatus = (AuthenticationMessageStatus)(sbyte)keyExchangeBResponseMessage.Payload[0];
                     if (keyExchangeBResponseStatus != AuthenticationMessageStatus.Success)
                     {
@@ -358,16 +358,16 @@ namespace Elmedex.Atmo.Services.Things.Models
                 using (keyExchange)
                 {
                     // Send pairing certificate and wait for validation
-                    var bleCertificateMessage = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_CERTIFICATE_VERIFY_REQUEST, certificate);
-                    var certificateStatus = (AuthenticationMessageStatus)(sbyte)(await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, bleCertificateMessage, AuthenticationMessageType.AUTH_PAIRING_CERTIFICATE_VERIFY_RESPONSE, cancellationToken, timeout)).Payload[0];
+                    var bleCertificateMessage = new AuthenticationMessage(AuthenticationMessageType.RequestAuthKeyExchangeInit, certificate);
+                    var certificateStatus = (AuthenticationMessageStatus)(sbyte)(await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, bleCertificateMessage, AuthenticationMessageType.StatusAuthKeyExchangeInit, cancellationToken, timeout)).Payload[0];
                     if (certificateStatus != AuthenticationMessageStatus.Success)
                     {
                         throw new BleSecurityException($"Certificate validation failed: {certificateStatus}");
                     }
 
                     byte[] publicData = keyExchange.GetPublicData();
-                    var keyAMessage = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_KEY_A_INIT_REQUEST, publicData);
-                    AuthenticationMessage keyAResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, keyAMessage, AuthenticationMessageType.AUTH_PAIRING_KEY_A_INIT_RESPONSE, cancellationToken, timeout);
+                    var keyAMessage = new AuthenticationMessage(AuthenticationMessageType.RequestAuthKeyExchange, publicData);
+                    AuthenticationMessage keyAResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, keyAMessage, AuthenticationMessageType.StatusAuthKeyExchange, cancellationToken, timeout);
                     var statusKeyA = (AuthenticationMessageStatus)(sbyte)keyAResponseMessage.Payload[0];
                     if (statusKeyA != AuthenticationMessageStatus.Success)
                     {
@@ -380,10 +380,10 @@ namespace Elmedex.Atmo.Services.Things.Models
                     byte[] sharedKey = keyExchange.CalculateSharedKey(devicePublicData);
                     byte[] aHash = _digest.Hash(sharedKey);
 
-                    var keyExchangeAMessage = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_KEY_A_VERIFY_REQUEST, aHash);
+                    var keyExchangeAMessage = new AuthenticationMessage(AuthenticationMessageType.RequestAuthKeyAVerify, aHash);
                     AuthenticationMessage encryptedKeyExchangeAMessage = _authenticationMessageEncrypter.Encrypt(sharedKey, keyExchangeAMessage);
 
-                    AuthenticationMessage encryptedKeyExchangeAResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, encryptedKeyExchangeAMessage, AuthenticationMessageType.AUTH_PAIRING_KEY_A_VERIFY_RESPONSE, cancellationToken, timeout);
+                    AuthenticationMessage encryptedKeyExchangeAResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, encryptedKeyExchangeAMessage, AuthenticationMessageType.StatusAuthKeyAVerify, cancellationToken, timeout);
                     AuthenticationMessage aKeyExchangeBMessage = _authenticationMessageEncrypter.Decrypt(sharedKey, encryptedKeyExchangeAResponseMessage);
                     var verificationStatus = (AuthenticationMessageStatus)(sbyte)aKeyExchangeBMessage.Payload[0];
                     if (verificationStatus != AuthenticationMessageStatus.Success)
@@ -396,13 +396,13 @@ namespace Elmedex.Atmo.Services.Things.Models
 
                     if (!bHash.SequenceEqual(aHash))
                     {
-                        var failBSecret = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_KEY_B_VERIFY_REQUEST, (byte)252);
+                        var failBSecret = new AuthenticationMessage(AuthenticationMessageType.RequestAuthKeyBVerify, (byte)252);
                         await _bleAuthenticationService.SendAsync(BleDevice, failBSecret, cancellationToken);
                         throw new BleSecurityException("Key B verification failed");
                     }
 
-                    var successBSecret = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_KEY_B_VERIFY_REQUEST, (byte)0);
-                    AuthenticationMessage aKeyExchangeBResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, successBSecret, AuthenticationMessageType.AUTH_PAIRING_KEY_B_VERIFY_RESPONSE, cancellationToken, timeout);
+                    var successBSecret = new AuthenticationMessage(AuthenticationMessageType.RequestAuthKeyBVerify, (byte)0);
+                    AuthenticationMessage aKeyExchangeBResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, successBSecret, AuthenticationMessageType.StatusAuthKeyBVerify, cancellationToken, timeout);
                     var keyExchangeBResponseStatus = (AuthenticationMessageStatus)(sbyte)aKeyExchangeBResponseMessage.Payload[0];
                     if (keyExchangeBResponseStatus != AuthenticationMessageStatus.Success)
                     {
@@ -435,21 +435,21 @@ namespace Elmedex.Atmo.Services.Things.Models
                 string serialNumber = await _bleDeviceInfoService.RetrieveSerialNumberAsync(BleDevice, cancellationToken, timeout);
 
                 // Send unit into auth pairing mode
-                var certificateRequest = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_MODE_REQUEST);
-                AuthenticationMessage certificateResponse = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, certificateRequest, AuthenticationMessageType.AUTH_PAIRING_MODE_RESPONSE, cancellationToken, timeout);
+                var certificateRequest = new AuthenticationMessage(AuthenticationMessageType.RequestAuthPairingMode);
+                AuthenticationMessage certificateResponse = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, certificateRequest, AuthenticationMessageType.StatusAuthPairingMode, cancellationToken, timeout);
                 if ((sbyte)certificateResponse.Payload[0] != (sbyte)AuthenticationMessageStatus.Success)
                 {
                     throw new BleSecurityException("Unable to send unit into auth pairing mode");
                 }
 
                 // Wait for user to complete physical access challenge
-                var physicalAccessChallengeRequest = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_PAC_REQUEST);
+                var physicalAccessChallengeRequest = new AuthenticationMessage(AuthenticationMessageType.RequestAuthChallenge);
                 if (onPhysicalAccessChallengeInitiated != null)
                 {
                     onPhysicalAccessChallengeInitiated();
                 }
 
-                var physicalAccessResponse = (sbyte)(await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, physicalAccessChallengeRequest, AuthenticationMessageType.AUTH_PAIRING_PAC_RESPONSE, cancellationToken, timeout)).Payload[0];
+                var physicalAccessResponse = (sbyte)(await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, physicalAccessChallengeRequest, AuthenticationMessageType.StatusAuthChallenge, cancellationToken, timeout)).Payload[0];
                 if (physicalAccessResponse == (sbyte)AuthenticationMessageStatus.Timeout)
                 {
                     throw new PhysicalAccessChallengeTimeoutException("Timed out before completing physical access challenge");
@@ -467,10 +467,10 @@ namespace Elmedex.Atmo.Services.Things.Models
 
                 // Send certifcate generation to the unit
                 byte[] certificateRequestData = _bleSecurityService.GenerateCertificateRequest(serialNumber);
-                var certificateValidationRequestMessage = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_CERTIFICATE_REQUEST, certificateRequestData);
+                var certificateValidationRequestMessage = new AuthenticationMessage(AuthenticationMessageType.RequestAuthCertificate, certificateRequestData);
                 AuthenticationMessage encryptedCertificateRequestMessage = _authenticationMessageEncrypter.Encrypt(_sharedKey, certificateValidationRequestMessage);
 
-                AuthenticationMessage encryptedCertificateResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, encryptedCertificateRequestMessage, AuthenticationMessageType.AUTH_PAIRING_CERTIFICATE_RESPONSE, cancellationToken, timeout);
+                AuthenticationMessage encryptedCertificateResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, encryptedCertificateRequestMessage, AuthenticationMessageType.StatusAuthCertificate, cancellationToken, timeout);
                 AuthenticationMessage decryptedCertificateResponseMessage = _authenticationMessageEncrypter.Decrypt(_sharedKey, encryptedCertificateResponseMessage);
                 if ((sbyte)decryptedCertificateResponseMessage.Payload[0] != (sbyte)AuthenticationMessageStatus.Success)
                 {
@@ -483,8 +483,8 @@ namespace Elmedex.Atmo.Services.Things.Models
                 _bleSecurityService.SetPairingCertificate(serialNumber, authCertificate);
 
                 // Send success on certificate processing
-                var bleCertificateProcessingStatusMessage = new AuthenticationMessage(AuthenticationMessageType.AUTH_PAIRING_CERTIFICATE_RESPONSE, (byte)0);
-                AuthenticationMessage bleCertificateProcessingStatusResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, bleCertificateProcessingStatusMessage, AuthenticationMessageType.AUTH_PAIRING_CERTIFICATE_RESPONSE_ACK, cancellationToken, timeout);
+                var bleCertificateProcessingStatusMessage = new AuthenticationMessage(AuthenticationMessageType.RequestAuthCertificateAck, (byte)0);
+                AuthenticationMessage bleCertificateProcessingStatusResponseMessage = await _bleAuthenticationService.SendAndReceiveAsync(BleDevice, bleCertificateProcessingStatusMessage, AuthenticationMessageType.StatusAuthCertificateAck, cancellationToken, timeout);
                 if ((sbyte)bleCertificateProcessingStatusResponseMessage.Payload[0] != (sbyte)AuthenticationMessageStatus.Success)
                 {
                     throw new BleSecurityException("Failed to acknowledge receipt of certificate");
@@ -511,7 +511,7 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         public Task<OperatingMode> ToggleAutoModeAsync(CancellationToken cancellationToken)
         {
-            return this.ToggleOperatingMode(OperatingMode.Automatic, SendRemoteButtonPress_Auto, cancellationToken);
+            return this.ToggleOperatingMode(OperatingMode.Auto, SendRemoteButtonPress_Auto, cancellationToken);
         }
 
         public Task<OperatingMode> ToggleTurboModeAsync(CancellationToken cancellationToken)

@@ -87,18 +87,18 @@ namespace Elmedex.Atmo.Services.Things.Models
         {
             var sent = true;
 
-            var button = RemoteButton.FanSpeed34;
+            var button = RemoteButton.Speed1;
 
             switch (fanSpeed)
             {
                 case 1:
-                    button = RemoteButton.FanSpeed34;
+                    button = RemoteButton.Speed1;
                     break;
                 case 2:
-                    button = RemoteButton.FanSpeed35;
+                    button = RemoteButton.Speed2;
                     break;
                 case 3:
-                    button = RemoteButton.FanSpeed36;
+                    button = RemoteButton.Speed3;
                     break;
                 default:
                     sent = false;

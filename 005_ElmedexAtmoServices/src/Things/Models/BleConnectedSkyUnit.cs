@@ -157,24 +157,24 @@ namespace Elmedex.Atmo.Services.Things.Models
         {
             var sent = true;
 
-            var button = RemoteButton.FanSpeed1;
+            var button = RemoteButton.Speed1;
 
             switch (fanSpeed)
             {
                 case 1:
-                    button = RemoteButton.FanSpeed1;
+                    button = RemoteButton.Speed1;
                     break;
                 case 2:
-                    button = RemoteButton.FanSpeed2;
+                    button = RemoteButton.Speed2;
                     break;
                 case 3:
-                    button = RemoteButton.FanSpeed3;
+                    button = RemoteButton.Speed3;
                     break;
                 case 4:
-                    button = RemoteButton.FanSpeed4;
+                    button = RemoteButton.Speed4;
                     break;
                 case 5:
-                    button = RemoteButton.FanSpeed5;
+                    button = RemoteButton.Speed5;
                     break;
                 default:
                     sent = false;

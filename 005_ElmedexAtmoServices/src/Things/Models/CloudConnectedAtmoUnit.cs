@@ -438,6 +438,16 @@ namespace Elmedex.Atmo.Services.Things.Models
             });
         }
         
+        /// <summary>
+        /// The cloud knows a remote button by its camel-case name, the fan speeds as fanSpeed1 to fanSpeed5.
+        /// </summary>
+        protected static string CloudButtonName(Enum button)
+        {
+            var name = button.ToString();
+            name = name.StartsWith("Speed") ? "fan" + name : name;
+            return char.ToLowerInvariant(name[0]) + name.Substring(1);
+        }
+
         protected virtual void SetDesired(IDictionary<string, object> values)
         {
             var payload = JsonConvert.SerializeObject(new { state = new { desired = values } });

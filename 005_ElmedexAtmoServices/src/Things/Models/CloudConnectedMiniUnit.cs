@@ -81,12 +81,12 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         protected override Task SendRemoteButtonPress_Power(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.power, cancellationToken);
+            return SendButtonPress(RemoteButton.Power, cancellationToken);
         }
 
         protected override Task SendRemoteButtonPress_Auto(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.auto, cancellationToken);
+            return SendButtonPress(RemoteButton.Auto, cancellationToken);
         }
 
         protected override Task SendRemoteButtonPress_Turbo(CancellationToken cancellationToken)
@@ -96,24 +96,24 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         protected override Task SendRemoteButtonPress_Night(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.night, cancellationToken);
+            return SendButtonPress(RemoteButton.Night, cancellationToken);
         }
 
         protected override async Task SendRemoteButtonPress_FanSpeed(int fanSpeed, CancellationToken cancellationToken)
         {
             var validFanSpeed = true;
-            var button = RemoteButton.fanSpeed1;
+            var button = RemoteButton.Speed1;
 
             switch (fanSpeed)
             {
                 case 1:
-                    button = RemoteButton.fanSpeed1;
+                    button = RemoteButton.Speed1;
                     break;
                 case 2:
-                    button = RemoteButton.fanSpeed2;
+                    button = RemoteButton.Speed2;
                     break;
                 case 3:
-                    button = RemoteButton.fanSpeed3;
+                    button = RemoteButton.Speed3;
                     break;
                 default:
                     validFanSpeed = false;
@@ -128,14 +128,14 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         protected override Task SendRemoteButtonPress_ChildLock(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.childLock, cancellationToken);
+            return SendButtonPress(RemoteButton.ChildLock, cancellationToken);
         }
 
         public Task SendButtonPress(RemoteButton button, CancellationToken cancellationToken)
         {
             return Task.Run(() =>
             {
-                SetDesired(new Dictionary<string, object>{{ "RemoteButton", button.ToString()}});
+                SetDesired(new Dictionary<string, object>{{ "RemoteButton", CloudButtonName(button)}});
             });
         }
     }

@@ -130,45 +130,45 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         protected override Task SendRemoteButtonPress_Power(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.power, cancellationToken);
+            return SendButtonPress(RemoteButton.Power, cancellationToken);
         }
 
         protected override Task SendRemoteButtonPress_Auto(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.auto, cancellationToken);
+            return SendButtonPress(RemoteButton.Auto, cancellationToken);
         }
 
         protected override Task SendRemoteButtonPress_Turbo(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.turbo, cancellationToken);
+            return SendButtonPress(RemoteButton.Turbo, cancellationToken);
         }
 
         protected override Task SendRemoteButtonPress_Night(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.night, cancellationToken);
+            return SendButtonPress(RemoteButton.Night, cancellationToken);
         }
 
         protected override async Task SendRemoteButtonPress_FanSpeed(int fanSpeed, CancellationToken cancellationToken)
         {
             var validFanSpeed = true;
-            var button = RemoteButton.fanSpeed1;
+            var button = RemoteButton.Speed1;
 
             switch (fanSpeed)
             {
                 case 1:
-                    button = RemoteButton.fanSpeed1;
+                    button = RemoteButton.Speed1;
                     break;
                 case 2:
-                    button = RemoteButton.fanSpeed2;
+                    button = RemoteButton.Speed2;
                     break;
                 case 3:
-                    button = RemoteButton.fanSpeed3;
+                    button = RemoteButton.Speed3;
                     break;
                 case 4:
-                    button = RemoteButton.fanSpeed4;
+                    button = RemoteButton.Speed4;
                     break;
                 case 5:
-                    button = RemoteButton.fanSpeed5;
+                    button = RemoteButton.Speed5;
                     break;
                 default:
                     validFanSpeed = false;
@@ -183,14 +183,14 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         protected override Task SendRemoteButtonPress_ChildLock(CancellationToken cancellationToken)
         {
-            return SendButtonPress(RemoteButton.childLock, cancellationToken);
+            return SendButtonPress(RemoteButton.ChildLock, cancellationToken);
         }
 
         public Task SendButtonPress(RemoteButton button, CancellationToken cancellationToken)
         {
             return Task.Run(() =>
             {
-                SetDesired(new Dictionary<string, object>{{ "RemoteButton", button.ToString()}});
+                SetDesired(new Dictionary<string, object>{{ "RemoteButton", CloudButtonName(button)}});
             });
         }
 

@@ -49,7 +49,7 @@ namespace Elmedex.Atmo.Services.Things.Models
             else
             {
                 Name = contentService.GetString("Placeholder_MySkyUnit");
-                Location = Location.living_room;
+                Location = Location.LivingRoom;
             }
         }
 

@@ -23,7 +23,7 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         protected override void SetDesired(IDictionary<string, object> values)
         {
-            if (values.TryGetValue("RemoteButton", out var rbObj) && Enum.TryParse(rbObj.ToString(), out RemoteButton b))
+            if (values.TryGetValue("RemoteButton", out var rbObj) && Enum.TryParse(rbObj.ToString().Replace("fanSpeed", "Speed"), true, out RemoteButton b))
             {
                 if (IsRemoteControlTimeout)
                 {
@@ -32,40 +32,40 @@ namespace Elmedex.Atmo.Services.Things.Models
 
                 switch (b)
                 {
-                    case RemoteButton.power:
-                        OperatingMode = OperatingMode == OperatingMode.Pause ? OperatingMode.Manual : OperatingMode.Pause;
+                    case RemoteButton.Power:
+                        OperatingMode = OperatingMode == OperatingMode.Standby ? OperatingMode.Manual : OperatingMode.Standby;
                         break;
-                    case RemoteButton.auto:
+                    case RemoteButton.Auto:
                         OperatingMode = OperatingMode == OperatingMode.Auto ? OperatingMode.Manual : OperatingMode.Auto;
                         break;
-                    case RemoteButton.manual:
+                    case RemoteButton.Manual:
                         OperatingMode = OperatingMode == OperatingMode.Manual ? OperatingMode.Auto : OperatingMode.Manual;
                         break;
-                    case RemoteButton.turbo:
+                    case RemoteButton.Turbo:
                         OperatingMode = OperatingMode == OperatingMode.Turbo ? OperatingMode.Manual : OperatingMode.Turbo;
 
                         break;
-                    case RemoteButton.fanSpeed1:
+                    case RemoteButton.Speed1:
                         OperatingMode = OperatingMode.Manual;
                         FanSpeed = 1;
                         break;
-                    case RemoteButton.fanSpeed2:
+                    case RemoteButton.Speed2:
                         OperatingMode = OperatingMode.Manual;
                         FanSpeed = 2;
                         break;
-                    case RemoteButton.fanSpeed3:
+                    case RemoteButton.Speed3:
                         OperatingMode = OperatingMode.Manual;
                         FanSpeed = 3;
                         break;
-                    case RemoteButton.fanSpeed4:
+                    case RemoteButton.Speed4:
                         OperatingMode = OperatingMode.Manual;
                         FanSpeed = 4;
                         break;
-                    case RemoteButton.fanSpeed5:
+                    case RemoteButton.Speed5:
                         OperatingMode = OperatingMode.Manual;
                         FanSpeed = 5;
                         break;
-                    case RemoteButton.childLock:
+                    case RemoteButton.ChildLock:
                         ChildLockEnabled = !ChildLockEnabled;
                         break;
                 }

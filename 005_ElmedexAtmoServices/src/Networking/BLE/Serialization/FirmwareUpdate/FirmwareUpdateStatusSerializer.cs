@@ -11,7 +11,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE.Serialization.FirmwareUpdate
         {
             if (data == null || !data.Any())
             {
-                return new FirmwareUpdateStatus(FirmwareUpdateStatusCode.Success);
+                return new FirmwareUpdateStatus(FirmwareUpdateStatusCode.CommandComplete);
             }
 
             var status = new FirmwareUpdateStatus((FirmwareUpdateStatusCode)data[0]);
