@@ -22,13 +22,13 @@ namespace Elmedex.ConEx.Services.Networking.BLE
             return Guid.Parse(uuid);
         }
 
-        public static async Task AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
+        public static async Task<ICharacteristic> AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
         {
             var service = await AwaitService(device, serviceId, cancellationToken);
 
             if (service.GetCharacteristic(characteristicId) != null)
             {
-                return;
+                return service.GetCharacteristic(characteristicId);
             }
 
             var characteristicGuid = characteristicId.ToGuid();
@@ -55,6 +55,8 @@ namespace Elmedex.ConEx.Services.Networking.BLE
             {
                 service.CharacteristicDiscovered -= onDiscovered;
             }
+
+            return service.GetCharacteristic(characteristicId);
         }
 
         public static void Write(this IConnectedBleDevice device, string serviceId, string characteristicId, byte[] data, CancellationToken cancellationToken)
