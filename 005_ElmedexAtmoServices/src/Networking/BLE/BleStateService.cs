@@ -2,6 +2,7 @@ using System;
 using System.Text;
 using System.Threading;
 using System.Threading.Tasks;
+using Elmedex.ConEx.Services.Networking.BLE;
 using Elmedex.ConEx.Domain.Networking.BLE;
 
 namespace Elmedex.Atmo.Services.Networking.BLE

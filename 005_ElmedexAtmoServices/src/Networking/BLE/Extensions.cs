@@ -1,5 +1,3 @@
-using System.Threading;
-using System.Threading.Tasks;
 using Elmedex.ConEx.Domain.Networking.BLE;
 using Elmedex.ConEx.Services.Networking.BLE;
 
@@ -14,12 +12,6 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                 service.Id == "04315210-0000-FFFF-2621-3775EDC659AD".ToGuid() ||
                 service.Id == "04311003-0000-FFFF-2621-3775EDC659AD".ToGuid() ||
                 service.Id == "04311002-0000-FFFF-2621-3775EDC659AD".ToGuid();
-        }
-
-        // 011 and 012 both extend the device this way; callers here go on with the characteristic 011's form hands back.
-        public static Task<ICharacteristic> AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
-        {
-            return ConnectedBleDeviceExtensions.AwaitCharacteristicDiscovery(device, serviceId, characteristicId, cancellationToken);
         }
     }
 }
