@@ -9,7 +9,11 @@ namespace Elmedex.Atmo.Services.Auth
 {
     public abstract class AtmoAuthConfig : AuthConfig
     {
-        private const string AppScheme = "amwayatmosphere://";
+        /// <summary>
+        /// The app's deep-link scheme with its "://": the platform sets it from the scheme its
+        /// entry activity takes view intents for.
+        /// </summary>
+        public static string AppScheme { get; set; }
 
         public override string ClientId => "atmo-app";
         public override string Scope => "openid profile email offline_access";

@@ -109,7 +109,7 @@ namespace Elmedex.ConEx.Services.Persistence.Migrations
                 {
                     migration.Up(_connection);
                     migration.DateExecuted = System.DateTime.UtcNow;
-                    _connection.Insert(migration);
+                    _connection.Insert(migration, typeof(Migration));
                 }
 
                 _connection.Commit();
