@@ -93,8 +93,10 @@ public sealed class Gateway
 
         g.MapGet("/things", Authed(async (c, a) =>
         {
+            // A type ending in '*' asks for every type it begins (the app lists "sky*").
             var type = c.Request.Query["thingType"].FirstOrDefault();
-            return Results.Json(_store.Read(s => new JsonArray(s.Things.Values.Where(t => t.Users.Contains(a.PartyId) && (type == null || t.ThingType == type)).Select(t =>
+            bool OfType(ThingRec t) => type == null || t.ThingType == type || type.EndsWith('*') && t.ThingType.StartsWith(type.TrimEnd('*'));
+            return Results.Json(_store.Read(s => new JsonArray(s.Things.Values.Where(t => t.Users.Contains(a.PartyId) && OfType(t)).Select(t =>
             {
                 var o = View(t, a, c.Request, Array.Empty<string>());
                 (o["thingType"], o["thingId"], o["broker"]) = (t.ThingType, t.ThingId, _broker);
@@ -109,22 +111,7 @@ public sealed class Gateway
         {
             var id = (string)c.Request.RouteValues["id"];
             var body = await Body(c.Request);
-            var (exists, others, isNew) = _store.Change(s =>
-            {
-                var isNew = !s.Things.TryGetValue(id, out var t);
-                if (isNew)
-                {
-                    // The purifier registers itself with the proof token the app has just written to it.
-                    t = s.Things[id] = new ThingRec { ThingId = id, ThingType = (string)body["thingType"] ?? "sky", Paired = Store.Now() };
-                    t.Attributes["hardware_version"] = id.Length >= 15 ? id.Substring(14, 1) : "";
-                    (t.Attributes["version_current"], t.Attributes["cohort"], t.Attributes["firmware_install_date"]) = ("0.0.0", "default", Store.Now().ToString());
-                }
-                t.ProofToken = (string)body["proofToken"] ?? t.ProofToken;
-                var exists = t.Users.Contains(a.PartyId);
-                if (!exists) t.Users.Add(a.PartyId);
-                return (exists, t.Users.Count - 1, isNew);
-            });
-            if (isNew) await _shadows.UpdateAsync(id, new JsonObject { ["reported"] = Shadows.FirstReport() });
+            var (exists, others) = await PairAsync(a, id, (string)body["thingType"], (string)body["proofToken"]);
             return Results.Json(new JsonObject { ["thingId"] = id, ["alreadyExists"] = exists, ["otherUsers"] = others });
         }));
 
@@ -227,6 +214,28 @@ public sealed class Gateway
             });
 
         MapDurables(app);
+    }
+
+    /// <summary>Pairs an account with a thing; a thing new to the cloud registers itself with the
+    /// proof token the app has just written to it and makes its first report.</summary>
+    public async Task<(bool Exists, int Others)> PairAsync(Account a, string id, string thingType, string proofToken)
+    {
+        var (exists, others, isNew) = _store.Change(s =>
+        {
+            var isNew = !s.Things.TryGetValue(id, out var t);
+            if (isNew)
+            {
+                t = s.Things[id] = new ThingRec { ThingId = id, ThingType = thingType ?? "sky", Paired = Store.Now() };
+                t.Attributes["hardware_version"] = id.Length >= 15 ? id.Substring(14, 1) : "";
+                (t.Attributes["version_current"], t.Attributes["cohort"], t.Attributes["firmware_install_date"]) = ("0.0.0", "default", Store.Now().ToString());
+            }
+            t.ProofToken = proofToken ?? t.ProofToken;
+            var exists = t.Users.Contains(a.PartyId);
+            if (!exists) t.Users.Add(a.PartyId);
+            return (exists, t.Users.Count - 1, isNew);
+        });
+        if (isNew) await _shadows.UpdateAsync(id, new JsonObject { ["reported"] = Shadows.FirstReport() });
+        return (exists, others);
     }
 
     /// <summary>Releases (firmware or app) of a thing type for a hardware version and cohort, newest

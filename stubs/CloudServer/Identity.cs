@@ -171,22 +171,24 @@ public sealed class Identity
             var f = (await c.Request.ReadFormAsync()).ToDictionary(x => x.Key, x => x.Value.ToString());
             var user = f.GetValueOrDefault("username")?.Trim() ?? "";
             if (user.Length == 0 || string.IsNullOrEmpty(f.GetValueOrDefault("password"))) return Page(RegisterForm(f, "A user name and a password are needed."));
-            var salt = Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
-            var created = _store.Change(s =>
-            {
-                if (s.Accounts.ContainsKey(user.ToLowerInvariant())) return false;
-                s.Accounts[user.ToLowerInvariant()] = new Account
-                {
-                    UserName = user, Salt = salt, PasswordHash = Hash(f["password"], salt), PartyId = Guid.NewGuid().ToString("N")[..12],
-                    Email = f.GetValueOrDefault("email") is { Length: > 0 } e ? e : user, FirstName = f.GetValueOrDefault("firstName"), LastName = f.GetValueOrDefault("lastName"),
-                };
-                return true;
-            });
-            if (!created) return Page(RegisterForm(f, "That user name is taken."));
+            if (Register(user, f["password"], f.GetValueOrDefault("email"), f.GetValueOrDefault("firstName"), f.GetValueOrDefault("lastName")) == null)
+                return Page(RegisterForm(f, "That user name is taken."));
             if (f.GetValueOrDefault("return_to") is { } to && to.StartsWith("/authorize")) return Results.Redirect(to);
             var back = f.GetValueOrDefault("redirect_uri");
             return string.IsNullOrEmpty(back) ? Page("<p>Your account is made. Sign in from the app.</p>") : Results.Redirect(back);
         });
+    }
+
+    /// <summary>Makes an account; null when the user name is taken.</summary>
+    public Account Register(string user, string password, string email, string firstName = null, string lastName = null)
+    {
+        var salt = Convert.ToHexString(RandomNumberGenerator.GetBytes(16));
+        var account = new Account
+        {
+            UserName = user, Salt = salt, PasswordHash = Hash(password, salt), PartyId = Guid.NewGuid().ToString("N")[..12],
+            Email = email is { Length: > 0 } ? email : user, FirstName = firstName, LastName = lastName,
+        };
+        return _store.Change(s => s.Accounts.TryAdd(user.ToLowerInvariant(), account)) ? account : null;
     }
 
     static IResult TokenError(string error) => Results.Json(new JsonObject { ["error"] = error }, statusCode: 400);

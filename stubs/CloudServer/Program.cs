@@ -10,7 +10,7 @@ namespace CloudServer;
 
 public static class CloudApp
 {
-    public sealed record Running(WebApplication App, ConnectProxy Proxy, Certs Certs, int HttpsPort);
+    public sealed record Running(WebApplication App, ConnectProxy Proxy, Certs Certs, int HttpsPort, Store Store, Identity Identity, Gateway Gateway);
 
     public static async Task Main(string[] args)
     {
@@ -47,13 +47,14 @@ public static class CloudApp
         app.MapMqtt("/mqtt");
         app.UseMqttServer(shadows.Attach);
         identity.Map(app);
-        new Gateway(store, identity, shadows, cfg["broker"] ?? "standin.iot.local").Map(app);
+        var gateway = new Gateway(store, identity, shadows, cfg["broker"] ?? "standin.iot.local");
+        gateway.Map(app);
         new Providers(store).Map(app);
 
         await app.StartAsync();
         var port = new Uri(app.Urls.First().Replace("*", "localhost").Replace("+", "localhost")).Port;
         var proxy = new ConnectProxy(int.Parse(cfg["proxy-port"] ?? (port + 1).ToString()), () => port);
         _ = proxy.RunAsync(app.Lifetime.ApplicationStopping);
-        return new Running(app, proxy, certs, port);
+        return new Running(app, proxy, certs, port, store, identity, gateway);
     }
 }
