@@ -40,7 +40,6 @@ using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Bootstrapping;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Internationalization;
-using Elmedex.ConEx.Services.Messages;
 using Elmedex.ConEx.Services.Persistence;
 using Elmedex.ConEx.Services.Views;
 using Elmedex.ConEx.Services.Views.Behaviors;

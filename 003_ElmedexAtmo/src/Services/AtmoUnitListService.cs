@@ -12,7 +12,6 @@ using Elmedex.Atmo.Domain.Notifications;
 using Elmedex.Atmo.Services;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Things;
-using Elmedex.Atmo.Services.Things.Sky;
 using Elmedex.Atmo.ViewModels;
 using Elmedex.Atmo.ViewModels.Unit;
 using Elmedex.ConEx.Domain.ApiGateway;

@@ -1,6 +1,5 @@
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Internationalization.Translators;
-using Elmedex.Atmo.Providers.ImageProviders;
 using Elmedex.ConEx.Domain.Internationalization;
 using Elmedex.ConEx.Services.Persistence;
 using Elmedex.ConEx.Services.Views;

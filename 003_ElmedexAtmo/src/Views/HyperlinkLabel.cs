@@ -1,4 +1,3 @@
-using Elmedex.Atmo.Providers.NavigationProviders;
 using Xamarin.Forms;
 
 namespace Elmedex.Atmo.Views

@@ -1,8 +1,6 @@
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.Views.Alerts;
-using Elmedex.ConEx.Domain.Events;
 using Elmedex.ConEx.Services.Bootstrapping;
-using Elmedex.ConEx.Services.Operations;
 using Autofac;
 using Xamarin.Essentials;
 using Xamarin.Forms;

@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.ComponentModel;
 using System.Threading.Tasks;
 using System.Windows.Input;
-using Elmedex.Atmo.PageModels.Unnumbered;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.ConEx.Domain;
 using Elmedex.ConEx.Domain.ViewModels;

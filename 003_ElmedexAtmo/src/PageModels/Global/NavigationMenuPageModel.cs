@@ -18,7 +18,6 @@ using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Culture;
-using Elmedex.ConEx.Services.Extensions;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Persistence;
 using Autofac;

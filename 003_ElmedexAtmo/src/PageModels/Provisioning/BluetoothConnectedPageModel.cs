@@ -107,19 +107,19 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             if (_flowType == ProvisioningFlowType.FactoryReset)
             {
-                var restoreFactorySettingsPageModel = _restoreFactorySettingsPageModelFactory.Invoke(_setupFlowService, cgp);
+                var restoreFactorySettingsPageModel = _restoreFactorySettingsPageModelFactory.Invoke(_setupFlowService, atmoUnit);
 				_setupFlowService.Push(restoreFactorySettingsPageModel);
             }
             else
             {
-                var networkSelectionInstructionsPageModel = _networkSelectionInstructionsPageModelFactory.Invoke(_setupFlowService, cgp);
+                var networkSelectionInstructionsPageModel = _networkSelectionInstructionsPageModelFactory.Invoke(_setupFlowService, atmoUnit);
 				_setupFlowService.Push(networkSelectionInstructionsPageModel);
             }
         }
 
         async Task Perform_Initialize(object parameter, CancellationToken cancellationToken)
         {
-			_registrationViewModel.Perform_Initialize(cgp.SerialNumber, cancellationToken);
+			_registrationViewModel.Perform_Initialize(atmoUnit.SerialNumber, cancellationToken);
 
 
 			await Task.Delay(TimeSpan.FromSeconds(MinDelaySeconds));

@@ -123,8 +123,8 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             foreach (var c in allConnectedUnits)
                 await c.DisconnectAsync();
 
-            var state = GetProvisioningFlowState();
-            var serialNumberInQuestion = state.CurrentProvisioningFlowType == ProvisioningFlowType.None
+            var state = _provisioningService.GetProvisioningFlowState();
+            var serialNumberInQuestion = state.CurrentProvisioningFlowType == ProvisioningFlowType.Full
                 ? string.Empty
                 : state.SerialNumberInQuestion;
             
@@ -133,7 +133,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             _connectedAtmoUnit.Disconnected += OnAtmoUnitDisconnected;
 
-            OnConnect();
+            _provisioningService.OnConnect();
 
             _discoveryFailCount = 0;
             _atmoUnitListService.NeedsRefreshed = true;
@@ -202,7 +202,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             catch (CharacteristicNotFoundException ex)
             {
                 _atmoUnitListService.NeedsRefreshed = false;
-                ShowUnitRestartRequiredAlert(_connectedAtmoUnit);
+                _provisioningService.ShowUnitRestartRequiredAlert(_connectedAtmoUnit);
             }
             finally
             {

@@ -11,13 +11,15 @@ using Elmedex.ConEx.Services.Persistence;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Things;
 using Elmedex.Atmo.ViewModels.Alerts;
+using Elmedex.Atmo.Domain.Analytics;
+using Elmedex.Atmo.Domain.Analytics.Pages;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
     public class BluetoothInstructionsPageModel : SetupPageModel
     {
-        public override string AnalyticsSection => AnalyticsSectionValues.Pairing;
-        public override string AnalyticsDetail => AnalyticDetailValues.Pairing.DurablePairing;
+        public override string AnalyticsSection => PageSections.Pairing;
+        public override string AnalyticsDetail => PageDetails.DurablePairing;
 
         private readonly IExternalNavigator _externalNavigator;
         private readonly IBluetoothAtmoUnitsService _bluetoothAtmoUnitsService;
@@ -67,13 +69,13 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             if (!_bluetoothAtmoUnitsService.CanDiscoverNearbyThings())
             {
-                var bluetoothUnavailableAlert = new CommandAlertViewModel(AnalyticsSectionValues.Pairing, "bluetooth ble unavailable")
+                var bluetoothUnavailableAlert = new CommandAlertViewModel(PageSections.Pairing, "bluetooth ble unavailable")
                 {
                     ButtonCommand = NavigateToBluetoothSettings,
-                    ButtonText = ReplicatedContentService.GetString(ReplicatedContentKeys.AlertButtonBleUnavailable),
+                    ButtonText = ReplicatedContentService.GetString("Alert_Button_BleUnavailable"),
                     CanClose = true,
-                    Heading = ReplicatedContentService.GetString(ReplicatedContentKeys.AlertTitleBleUnavailable),
-                    Message = ReplicatedContentService.GetString(ReplicatedContentKeys.AlertMessageBleUnavailable)
+                    Heading = ReplicatedContentService.GetString("Alert_Title_BleUnavailable"),
+                    Message = ReplicatedContentService.GetString("Alert_Message_BleUnavailable")
                 };
                 this.ShowAlert(bluetoothUnavailableAlert);
                 return;
@@ -98,7 +100,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 		{
 			return new Dictionary<string, object>
 			{
-				{ AnalyticsValues.Event.NameKey, AnalyticsValues.Event.BluetoothPairingStart },
+				{ Metadata.Keys.EventName, Metadata.Values.BluetoothPairingStart },
 			};
 		}
 	}

@@ -5,13 +5,14 @@ using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Persistence;
+using Elmedex.Atmo.Domain.Analytics.Pages;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
 	public class BluetoothOnlyPageModel : BaseConfirmationPageModel
 	{
-		public override string AnalyticsSection => AnalyticsSectionValues.Pairing;
-		public override string AnalyticsDetail => AnalyticDetailValues.Pairing.BluetoothOnly;
+		public override string AnalyticsSection => PageSections.Pairing;
+		public override string AnalyticsDetail => PageDetails.BluetoothOnly;
 
 		public BluetoothOnlyPageModel(
 			INavigator navigator,

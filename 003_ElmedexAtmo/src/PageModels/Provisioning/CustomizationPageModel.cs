@@ -14,13 +14,14 @@ using Elmedex.Atmo.ViewModels.Unit;
 using Elmedex.Atmo.Services.Things;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Xamarin.Forms;
+using Elmedex.Atmo.Domain.Analytics.Pages;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
     public class CustomizationPageModel : SetupPageModel
     {
-        public override string AnalyticsSection => AnalyticsSectionValues.Pairing;
-        public override string AnalyticsDetail => AnalyticDetailValues.NotSupportedByElmedex.Todo;
+        public override string AnalyticsSection => PageSections.Pairing;
+        public override string AnalyticsDetail => "todo";
 
         public const int NAME_CHARACTER_LIMIT = 14;
 
@@ -106,23 +107,23 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private async Task Perform_Continue(object parameter, CancellationToken cancellationToken)
         {
-            ((Elmedex.ConEx.Domain.Models.Things.Thing)AtmoUnit.StoredUnit).Name = Name;
+            ((Elmedex.ConEx.Domain.Models.Things.Thing)atmoUnit.StoredUnit).Name = Name;
 
-            if (!string.IsNullOrEmpty(AtmoUnit.StoredUnit.CloudId))
+            if (!string.IsNullOrEmpty(atmoUnit.StoredUnit.CloudId))
             {
-                var cloudId = AtmoUnit.StoredUnit.CloudId;
+                var cloudId = atmoUnit.StoredUnit.CloudId;
                 var metadata = new Dictionary<string, object>
                 {
                     { Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Name, Name },
                     {
                         Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Location,
-                        AtmoUnit.StoredUnit.Location.ToString()
+                        atmoUnit.StoredUnit.Location.ToString()
                     },
                     {
                         Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Geo, new Dictionary<string, object>
                         {
-                            { Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Latitude, AtmoUnit.StoredUnit.Latitude },
-                            { Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Longitude, AtmoUnit.StoredUnit.Longitude },
+                            { Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Latitude, atmoUnit.StoredUnit.Latitude },
+                            { Elmedex.ConEx.Domain.Metadata.CloudMetadataKey.Longitude, atmoUnit.StoredUnit.Longitude },
                         }
                     },
                 };
@@ -136,21 +137,21 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                     if (ex.HttpStatusCode == HttpStatusCode.Forbidden || ex.HttpStatusCode == HttpStatusCode.BadRequest)
                     {
                         // This thing isn't valid in the cloud for us. CloudId is no longer valid and need to be deleted
-                        AtmoUnit.StoredUnit.CloudId = null;
+                        atmoUnit.StoredUnit.CloudId = null;
                     }
                 }
             }
 
-            _storedAtmoUnitsService.SaveOrUpdate(AtmoUnit.StoredUnit);
+            _storedAtmoUnitsService.SaveOrUpdate(atmoUnit.StoredUnit);
 
             if(_registrationViewModel.RegistrationState == RegistrationState.NotRegistered)
 			{
-				var registrationProvisioningPageModel = _registrationProvisioningPageModelFactory(_setupFlowService, AtmoUnit);
+				var registrationProvisioningPageModel = _registrationProvisioningPageModelFactory(_setupFlowService, atmoUnit);
 				_setupFlowService.Push(registrationProvisioningPageModel);
 			}
 			else
 			{
-				var setupSuccessPageModel = _setupSuccessPageModelFactory(_setupFlowService, AtmoUnit);
+				var setupSuccessPageModel = _setupSuccessPageModelFactory(_setupFlowService, atmoUnit);
 				_setupFlowService.Push(setupSuccessPageModel);
 			}
             _unitListService.IsProvisioning = false;

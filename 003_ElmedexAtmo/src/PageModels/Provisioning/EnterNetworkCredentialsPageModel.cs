@@ -10,7 +10,6 @@ using Elmedex.Atmo.Internationalization.Translators;
 using Elmedex.Atmo.ViewModels.Provisioning;
 using Elmedex.Atmo.ViewModels.Unit;
 using Elmedex.ConEx.Domain.Internationalization;
-using Elmedex.ConEx.Domain.Internationalization.Alerts;
 using Elmedex.ConEx.Domain.Provisioning.Enums;
 using Elmedex.ConEx.Domain.Provisioning.Models;
 using Elmedex.ConEx.Services.Alerts;
@@ -18,14 +17,14 @@ using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Persistence;
-using Elmedex.ConEx.Services.Provisioning;
 using Elmedex.Atmo.Services.Abstract;
+using Elmedex.Atmo.Domain.Analytics.Pages;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
     public class EnterNetworkCredentialsPageModel : BaseConfirmationPageModel
     {
-        public override string AnalyticsSection => AnalyticsSectionValues.Pairing;
+        public override string AnalyticsSection => PageSections.Pairing;
         public override string AnalyticsDetail => "hidden network";
 
         protected override bool ConfirmCanExecute

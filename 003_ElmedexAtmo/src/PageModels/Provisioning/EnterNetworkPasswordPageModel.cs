@@ -14,13 +14,15 @@ using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.ViewModels.Unit;
 using Xamarin.Forms;
+using Elmedex.Atmo.Domain.Analytics.Pages;
+using Elmedex.Atmo.Domain.Analytics.Links;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
     public class EnterNetworkPasswordPageModel : BaseConfirmationPageModel
     {
-        public override string AnalyticsSection => AnalyticsSectionValues.Pairing;
-        public override string AnalyticsDetail => AnalyticDetailValues.Pairing.WifiPasswordEntry;
+        public override string AnalyticsSection => PageSections.Pairing;
+        public override string AnalyticsDetail => PageDetails.WifiPasswordEntry;
 
         public ICommand TogglePasswordHidden { get; private set; }
         public ICommand Back { get; private set; }
@@ -106,17 +108,17 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 var howToViewModel = new TroubleConnectingViewModel();
                 var buttonAction = new AlertActionViewModel
                 {
-                    AutomationId = AutomationIds.Alert.Button_TroubleConnectingOk,
-                    ClickCategory = AnalyticsValues.Provisioning,
-                    ClickDetail = AnalyticsValues.TroubleConnecting,
+                    AutomationId = "Button_TroubleConnectingOk",
+                    ClickCategory = ClickCategories.Provisioning,
+                    ClickDetail = ClickDetails.TroubleConnecting,
                     Command = new Command(() =>
                     {
                         HideAlert();
                     }),
-                    Text = ReplicatedContentService.GetString(ReplicatedContentKeys.AlertButtonTroubleConnecting)
+                    Text = ReplicatedContentService.GetString("Alert_Button_TroubleConnecting")
                 };
                 var alertVm = _alertViewModelFactory.Invoke(howToViewModel, buttonAction);
-                alertVm.Title = ReplicatedContentService.GetString(ReplicatedContentKeys.AlertTitleTroubleConnecting);
+                alertVm.Title = ReplicatedContentService.GetString("Alert_Title_TroubleConnecting");
                 ShowAlert(alertVm);
             }
         }

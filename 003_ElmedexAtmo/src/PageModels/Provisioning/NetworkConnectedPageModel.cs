@@ -8,16 +8,16 @@ using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Persistence;
-using Elmedex.ConEx.Services.Provisioning;
 using Elmedex.Atmo.Services.Things;
 using Xamarin.Forms;
+using Elmedex.Atmo.Domain.Analytics.Pages;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
     public class NetworkConnectedPageModel : SetupPageModel
     {
-        public override string AnalyticsSection => AnalyticsSectionValues.Pairing;
-        public override string AnalyticsDetail => AnalyticDetailValues.NotSupportedByElmedex.Todo;
+        public override string AnalyticsSection => PageSections.Pairing;
+        public override string AnalyticsDetail => "todo";
 
         public IAsyncCommand Initialize { get; private set; }
         public IAsyncCommand Advance { get; private set; }

@@ -9,7 +9,6 @@ using System.Windows.Input;
 using Elmedex.Atmo.Domain.Constants;
 using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Domain.Enums;
-using Elmedex.Atmo.Resources.Strings;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Things;
 using Elmedex.Atmo.Shared;
@@ -168,7 +167,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             Back = commandFactory.Invoke(Perform_Back);
 
-            _bleConnected = cgp.GetBleConnected<IBleConnectedAtmoUnit>();
+            _bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
         }
 
         public override void OnAppearing(object sender, EventArgs e)
@@ -250,29 +249,29 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                     pairingResponse = await PairAsync(proofToken, cancellationToken);
                 }
 
-                cgp.StoredUnit.CloudId = pairingResponse.ThingId;
-                cgp.ConnectionType = ConnectionType.Remote;
+                atmoUnit.StoredUnit.CloudId = pairingResponse.ThingId;
+                atmoUnit.ConnectionType = ConnectionType.Remote;
 
-                var response = await _cloudThingsService.GetThingAsync(cgp.StoredUnit.CloudId, cgp.ThingType, cancellationToken, true, true, true);
+                var response = await _cloudThingsService.GetThingAsync(atmoUnit.StoredUnit.CloudId, atmoUnit.ThingType, cancellationToken, true, true, true);
                 if (response?.Info?.Thing != null)
                 {
                     if (response.Info.Thing.TryGetValue("name", out var name))
-                        cgp.StoredUnit.Name = name.ToString();
+                        atmoUnit.StoredUnit.Name = name.ToString();
                     if (response.Info.Thing.TryGetValue("location", out var location))
                         if (Enum.TryParse(location.ToString(), out Domain.Enums.Location unitLocation))
-                            cgp.StoredUnit.Location = unitLocation;
+                            atmoUnit.StoredUnit.Location = unitLocation;
                 }
-                _storedUnitsService.SaveOrUpdate(cgp.StoredUnit);
+                _storedUnitsService.SaveOrUpdate(atmoUnit.StoredUnit);
 
                 if (_desiredNetwork != null)
                 {
-                    await UpdateUnitDataAsync(cgp.StoredUnit);
+                    await UpdateUnitDataAsync(atmoUnit.StoredUnit);
                 }
 
                 _provisioningAnalyticsStatus = "10.0 connecting to cloud - pairing completed";
 
                 cancellationToken.ThrowIfCancellationRequested();
-                var notificationSubscriptionSucceeded = await SubscribeToDefaultNotificationsAsync(cgp, cancellationToken);
+                var notificationSubscriptionSucceeded = await SubscribeToDefaultNotificationsAsync(atmoUnit, cancellationToken);
                 if(notificationSubscriptionSucceeded)
                 {
                     _provisioningAnalyticsStatus = "11.0 connecting to cloud - subscribed to notifications";
@@ -390,7 +389,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
 
             IsSkipNameLocationPage = false;
-            await _cloudThingsService.UnpairOthersAsync(cgp.StoredUnit.CloudId);
+            await _cloudThingsService.UnpairOthersAsync(atmoUnit.StoredUnit.CloudId);
 
             HideAlert();
 
@@ -401,14 +400,14 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             HideAlert();
 
-            if (_flowType == ProvisioningFlowType.Create)
+            if (_flowType == ProvisioningFlowType.Full)
             {
                 if (!IsSkipNetworkSelection)
                 {
-                    var enterPasswordPageModel = _enterNetworkPasswordPageModelFactory.Invoke(_setupFlowService, cgp, _desiredNetwork);
+                    var enterPasswordPageModel = _enterNetworkPasswordPageModelFactory.Invoke(_setupFlowService, atmoUnit, _desiredNetwork);
                     _setupFlowService.Remove(enterPasswordPageModel);
 
-                    var networkSelectionPageModel = _networkSelectionPageModelFactory.Invoke(_setupFlowService, cgp);
+                    var networkSelectionPageModel = _networkSelectionPageModelFactory.Invoke(_setupFlowService, atmoUnit);
                     _setupFlowService.Remove(networkSelectionPageModel);
                 }
 
@@ -416,19 +415,19 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 {
                     if(_registrationViewModel.RegistrationState == RegistrationState.NotRegistered)
                     {
-                        var registrationProvisioningPageModel = _registrationProvisioningPageModelFactory.Invoke(_setupFlowService, cgp);
+                        var registrationProvisioningPageModel = _registrationProvisioningPageModelFactory.Invoke(_setupFlowService, atmoUnit);
                         _setupFlowService.Push(registrationProvisioningPageModel);
                     }
                     else
                     {
-                        var setupSuccessPageModel = _setupSuccessPageModelFactory.Invoke(_setupFlowService, cgp);
+                        var setupSuccessPageModel = _setupSuccessPageModelFactory.Invoke(_setupFlowService, atmoUnit);
                         _setupFlowService.Push(setupSuccessPageModel);
                     }
 
                     return;
                 }
 
-                var networkConnectedPageModel = _networkConnectedPageModelFactory.Invoke(_setupFlowService, cgp);
+                var networkConnectedPageModel = _networkConnectedPageModelFactory.Invoke(_setupFlowService, atmoUnit);
                 _setupFlowService.Push(networkConnectedPageModel);
             }
             else if (_flowType == ProvisioningFlowType.ConnectToWifi)
@@ -449,7 +448,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             EnterNetworkPasswordPageModel enterPasswordPageModel = null;
             var enterPasswordContainerPageModel = _enterNetworkPasswordContainerPageModelFactory
-                .Invoke((flowService) => enterPasswordPageModel = _enterNetworkPasswordPageModelFactory.Invoke(flowService, cgp, _desiredNetwork));
+                .Invoke((flowService) => enterPasswordPageModel = _enterNetworkPasswordPageModelFactory.Invoke(flowService, atmoUnit, _desiredNetwork));
             enterPasswordPageModel.IsReEnterPassword = true;
             if (_previouslyEnteredPassword == _desiredNetwork.Password)
             {
@@ -515,7 +514,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             EnterNetworkCredentialsPageModel enterCredentialsPageModel = null;
             var enterCredentialsContainerPageModel = _enterNetworkCredentialsContainerPageModelFactory
-                .Invoke((flowService) => enterCredentialsPageModel = _enterNetworkCredentialsPageModelFactory.Invoke(flowService, cgp, _desiredNetwork, supportedSecurityTypes));
+                .Invoke((flowService) => enterCredentialsPageModel = _enterNetworkCredentialsPageModelFactory.Invoke(flowService, atmoUnit, _desiredNetwork, supportedSecurityTypes));
             enterCredentialsPageModel.IsRetry = true;
 
             var tcs = new TaskCompletionSource<bool>();
@@ -678,7 +677,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 // Like for WriteProofToken, for Sky/Mini providing credentials then doing BLE ops is risky on some network configs that don't allow that many connections back to back
                 // And like there, better to wait a little bit before attempting
                 await Task.Delay(2000, cancellationToken);
-                return await _cloudThingsService.PairThingAsync(cgp.ThingType, cgp.SerialNumber, proofToken, cancellationToken);
+                return await _cloudThingsService.PairThingAsync(atmoUnit.ThingType, atmoUnit.SerialNumber, proofToken, cancellationToken);
             }
             catch (ApiGatewayException ex)
             {

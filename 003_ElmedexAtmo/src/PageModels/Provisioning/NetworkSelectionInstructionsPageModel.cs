@@ -7,13 +7,10 @@ using Elmedex.Atmo.Domain.Constants;
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Services.Abstract;
-using Elmedex.Atmo.Services.Facades.Device;
-using Elmedex.Atmo.Services.LocalStorage;
 using Elmedex.Atmo.Services.Networking.BLE;
 using Elmedex.Atmo.Services.Things;
 using Elmedex.Atmo.ViewModels.Unit;
 using Elmedex.ConEx.Domain.Models;
-using Elmedex.ConEx.Domain.Models.Networking.Bluetooth;
 using Elmedex.ConEx.Domain.Models.Things;
 using Elmedex.ConEx.Domain.Provisioning.Models;
 using Elmedex.ConEx.Services.Alerts;
@@ -184,13 +181,13 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private async Task Perform_ShowNetworks(object parameter, CancellationToken cancellationToken)
         {
-            var networkSelectionPageModel = _networkSelectionPageModelFactory.Invoke(_setupFlowService, AtmoUnit);
+            var networkSelectionPageModel = _networkSelectionPageModelFactory.Invoke(_setupFlowService, atmoUnit);
             _setupFlowService.Push(networkSelectionPageModel);
         }
 
         private async Task Perform_SkipNetworkSelection(object parameter, CancellationToken cancellationToken)
         {
-            var networkConnectingPageModel = _networkConnectingPageModelFactory.Invoke(_setupFlowService, AtmoUnit);
+            var networkConnectingPageModel = _networkConnectingPageModelFactory.Invoke(_setupFlowService, atmoUnit);
             networkConnectingPageModel.IsSkipNetworkSelection = true;
             _setupFlowService.Push(networkConnectingPageModel);
         }
@@ -200,7 +197,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             BluetoothOnlyPageModel bluetoothOnlyPageModel = null;
 
             var setupContainerPageModel = _bluetoothOnlyContainerPageModelFactory.Invoke(flowService =>
-                bluetoothOnlyPageModel = _bluetoothOnlyPageModelFactory.Invoke(flowService, AtmoUnit));
+                bluetoothOnlyPageModel = _bluetoothOnlyPageModelFactory.Invoke(flowService, atmoUnit));
 
             var tcs = new TaskCompletionSource<bool>();
 
@@ -230,14 +227,14 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             if (isBluetoothOnly)
             {
-                var bleConnected = AtmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+                var bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
                 _unitListService.AddProvisionedBleUnit(bleConnected);
 
                 if (_flowType != ProvisioningFlowType.Reconnect)
                 {
-                    _storedUnitsService.SaveOrUpdate(AtmoUnit.StoredUnit);
+                    _storedUnitsService.SaveOrUpdate(atmoUnit.StoredUnit);
 
-                    var customizationPageModel = _customizationPageModelFactory.Invoke(_setupFlowService, AtmoUnit);
+                    var customizationPageModel = _customizationPageModelFactory.Invoke(_setupFlowService, atmoUnit);
                     _setupFlowService.Push(customizationPageModel);
                 }
             }
@@ -257,10 +254,10 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                     return;
                 }
 
-                if (string.IsNullOrEmpty(AtmoUnit.StoredUnit.Name))
+                if (string.IsNullOrEmpty(atmoUnit.StoredUnit.Name))
                 {
-                    AtmoUnit.StoredUnit.Location = Location.Home;
-                    AtmoUnit.StoredUnit.Name = ReplicatedContentService.GetString("Placeholder_MySkyUnit");
+                    atmoUnit.StoredUnit.Location = Location.Home;
+                    atmoUnit.StoredUnit.Name = ReplicatedContentService.GetString("Placeholder_MySkyUnit");
                 }
 
                 await Task.WhenAll(
@@ -277,7 +274,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private async Task Perform_RetrieveNetworkStatus(object parameter, CancellationToken cancellationToken)
         {
-            var bleConnected = AtmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            var bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
             if (bleConnected == null)
             {
                 return;
@@ -302,22 +299,22 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private async Task Perform_RetrieveFirmwareVersion(object parameter, CancellationToken cancellationToken)
         {
-            var bleConnected = AtmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            var bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
 
             var firmwareVersion =
                 await bleConnected.GetFirmwareVersionAsync(cancellationToken);
-            IsBluetoothOnlySupported = (!(AtmoUnit is ISkyUnitViewModel) ||
+            IsBluetoothOnlySupported = (!(atmoUnit is ISkyUnitViewModel) ||
                                         firmwareVersion >= SkyFirmware.v1_3_7332);
         }
 
         private async Task Perform_SendGeoLocation(object parameter, CancellationToken cancellationToken)
         {
-            var bleConnected = AtmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            var bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
 
             var location = await _locationPermissionsService.GetCoordinatesAsync(TimeSpan.FromSeconds(5),
                 cancellationToken);
-            AtmoUnit.StoredUnit.Latitude = location.Latitude;
-            AtmoUnit.StoredUnit.Longitude = location.Longitude;
+            atmoUnit.StoredUnit.Latitude = location.Latitude;
+            atmoUnit.StoredUnit.Longitude = location.Longitude;
 
             var gpsCoordinates = string.Format(CultureInfo.InvariantCulture, "{0:F7},{1:F7}", location.Latitude,
                 location.Longitude);
@@ -327,7 +324,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private async Task Perform_SendUtcOffset(object parameter, CancellationToken cancellationToken)
         {
-            var bleConnected = AtmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            var bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
 
             var timeUtcOffset = (sbyte) TimeZoneInfo.Local.BaseUtcOffset.Hours;
 

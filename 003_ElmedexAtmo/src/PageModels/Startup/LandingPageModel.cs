@@ -1,4 +1,3 @@
-using Elmedex.Atmo.Domain.Resources;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Startup;
 using Elmedex.Atmo.ViewModels.Alerts;

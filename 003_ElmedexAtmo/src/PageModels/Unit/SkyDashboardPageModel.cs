@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.PageModels.Unit.Filters;
-using Elmedex.Atmo.PageModels.Unit.Settings;
 using Elmedex.Atmo.Services.Persistence;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.Unit;

@@ -8,7 +8,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 using Elmedex.Atmo.Views.Behaviors;
-using Elmedex.ConEx.Services.Api;
 
 namespace Elmedex.Atmo.Pages.Global
 {

@@ -1,8 +1,5 @@
-using Elmedex.Atmo.Mvvm.Command;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.ViewModels.Global;
-using Elmedex.Atmo.Services.HealthTips;
-using Elmedex.Atmo.Domain.HealthTips;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,4 +1,3 @@
-using Elmedex.Atmo.Mvvm.Command;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.ViewModels.Global;
 using Elmedex.Atmo.Views;

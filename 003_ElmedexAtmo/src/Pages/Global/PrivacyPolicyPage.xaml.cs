@@ -1,7 +1,6 @@
 using Elmedex.Atmo.Services;
 using Elmedex.Atmo.Services.Notifications;
 using Elmedex.ConEx.Services.Persistence;
-using Elmedex.ConEx.Services.Pln;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -1,28 +1,14 @@
-using Elmedex.Atmo.Domain.OutdoorAirQuality;
 using Elmedex.Atmo.Views.Behaviors;
-using Elmedex.ConEx.Commanding;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Elmedex.Atmo.Services.Domains;
-using Elmedex.ConEx.Services.Domains;
-using Elmedex.Atmo.Extention;
-using Elmedex.Atmo.Pages.OutdoorAirQuality.AirPurifier;
-using Elmedex.Atmo.Mvvm.Command;
 using Elmedex.Atmo.Pages.Provisioning;
 using Elmedex.Atmo.PageModels.OutdoorAirQuality;
-using Elmedex.Atmo.Services.Analytics;
-using Elmedex.Atmo.Services.Api;
-using Elmedex.Atmo.Services.Localization.ReplicatedContent;
-using Elmedex.Atmo.Services.OutdoorAirQuality.DataSources;
-using Elmedex.Atmo.Services.OutdoorAirQuality.Triggers;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.Atmo.Views.OutdoorAirQuality;
 using Elmedex.ConEx.Services;
 using Elmedex.ConEx.Services.Bootstrapping;
 using Elmedex.ConEx.Services.Internationalization;
-using Elmedex.ConEx.Services.MapboxVisibility;
-using Elmedex.ConEx.Services.MyEnvironment;
 using Elmedex.ConEx.Services.Views;
 using Geolocation = Elmedex.Atmo.Services.Api.Geolocation;
 

@@ -1,6 +1,5 @@
 using Elmedex.Atmo.Pages.Startup;
 using Xamarin.Forms;
-using Elmedex.Atmo.Resx;
 using Elmedex.Atmo.Views;
 using Elmedex.Atmo.PageModels.Provisioning;
 

@@ -4,10 +4,8 @@ using Elmedex.ConEx.Services.Views;
 using Elmedex.Atmo.Views;
 using Xamarin.Forms;
 
-using Elmedex.Atmo.Services.Communications;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.Atmo.Views.Behaviors;
-using Elmedex.ConEx.Services.Api;
 using Lottie.Forms;
 
 namespace Elmedex.Atmo.Pages.Provisioning

@@ -1,7 +1,5 @@
 using Elmedex.Atmo.Services;
 using Elmedex.Atmo.ViewModels.Provisioning;
-using Elmedex.ConEx.Services.Authentications;
-using Elmedex.ConEx.Services.Connectivity;
 using Elmedex.ConEx.Services.Internationalization;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Xamarin.Forms;

@@ -4,7 +4,6 @@ using Elmedex.Atmo.ViewModels;
 using Elmedex.Atmo.ViewModels.Provisioning;
 using Elmedex.ConEx.Services.Internationalization;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.ConEx.Services.Api;
 using Lottie.Forms;
 
 using Elmedex.Atmo.Views.Behaviors;

@@ -2,11 +2,9 @@ using Elmedex.Atmo.ViewModels.Provisioning;
 using Elmedex.Atmo.ViewModels;
 using Elmedex.Atmo.Services;
 using Elmedex.Atmo.Pages.Provisioning;
-using Elmedex.Atmo.Pages.Home;
 using Xamarin.Forms;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.ConEx.Services.Internationalization;
-using Elmedex.ConEx.Services.Api;
 using Elmedex.Atmo.Views.Behaviors;
 
 namespace Elmedex.Atmo.Pages.Provisioning

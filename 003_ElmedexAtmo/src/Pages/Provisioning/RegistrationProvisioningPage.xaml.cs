@@ -3,7 +3,6 @@ using Elmedex.ConEx.Services.Internationalization;
 using Elmedex.Atmo.Views;
 using Xamarin.Forms;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.ConEx.Services.Api;
 
 using Elmedex.Atmo.Views.Behaviors;
 

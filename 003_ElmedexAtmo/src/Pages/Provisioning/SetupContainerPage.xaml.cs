@@ -1,10 +1,8 @@
 using Xamarin.Forms;
 using Elmedex.Atmo.ViewModels.Provisioning;
 using Elmedex.Atmo.Views;
-using Elmedex.Atmo.Services.Communications;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.ConEx.Services.Internationalization;
-using Elmedex.ConEx.Services.Api;
 using Elmedex.Atmo.Domain.Exceptions;
 
 namespace Elmedex.Atmo.Pages.Provisioning

@@ -2,7 +2,6 @@ using Xamarin.Forms;
 using Elmedex.Atmo.ViewModels.Provisioning;
 using Elmedex.ConEx.Services.Internationalization;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.ConEx.Services.Api;
 
 using Elmedex.Atmo.Views.Behaviors;
 

@@ -1,5 +1,4 @@
 using Xamarin.Forms;
-using Elmedex.Atmo.Localization;
 
 namespace Elmedex.Atmo.Pages.Startup
 {

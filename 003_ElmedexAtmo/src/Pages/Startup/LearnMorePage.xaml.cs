@@ -1,6 +1,4 @@
 using Xamarin.Forms;
-using Elmedex.Atmo.Resx;
-using Elmedex.Atmo.Localization;
 using Elmedex.Atmo.PageModels.Startup;
 
 namespace Elmedex.Atmo.Pages.Startup

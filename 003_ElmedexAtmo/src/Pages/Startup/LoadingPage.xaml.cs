@@ -1,6 +1,3 @@
-using Elmedex.Atmo.Localization;
-using Elmedex.Atmo.Extensions;
-using Elmedex.Atmo.Resx;
 using Elmedex.Atmo.Pages.Provisioning;
 using Xamarin.Forms;
 

@@ -1,9 +1,6 @@
 using Xamarin.Forms;
-using Elmedex.Atmo.Localization;
 using Elmedex.Atmo.Pages.Startup;
-using Elmedex.Atmo.Resx;
 using Elmedex.Atmo.PageModels.Startup;
-using Elmedex.Atmo.Services.Portal;
 
 namespace Elmedex.Atmo.Pages.Startup
 {

@@ -3,8 +3,6 @@ using Elmedex.Atmo.Pages.Startup;
 using Elmedex.Atmo.PageModels.Unit;
 using Elmedex.Atmo.Pages.Provisioning;
 using Xamarin.Forms;
-using Elmedex.Atmo.Localization;
-using Elmedex.Atmo.Extensions;
 using Xamarin.Forms.Xaml;
 using Elmedex.Atmo.Views;
 

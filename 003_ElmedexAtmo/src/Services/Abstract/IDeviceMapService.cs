@@ -1,4 +1,3 @@
-using Elmedex.Atmo.Domain.Models.Location;
 
 namespace Elmedex.Atmo.Services.Abstract
 {

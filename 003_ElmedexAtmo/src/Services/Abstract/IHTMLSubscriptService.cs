@@ -1,4 +1,3 @@
-using Elmedex.ConEx.Domain.Services;
 
 namespace Elmedex.Atmo.Services.Abstract
 {

@@ -1,8 +1,5 @@
-using Elmedex.Atmo.Domain.Models.Messaging;
 using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.Atmo.Providers.Abstract.Services;
-using Elmedex.ConEx.Domain.Services;
 using Xamarin.Forms;
 
 namespace Elmedex.Atmo.Services.Abstract

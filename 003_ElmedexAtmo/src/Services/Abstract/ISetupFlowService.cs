@@ -3,7 +3,6 @@ using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Enums;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.Atmo.Shared;
-using Elmedex.Atmo.Domain.Extensions;
 
 namespace Elmedex.Atmo.Services.Abstract
 {

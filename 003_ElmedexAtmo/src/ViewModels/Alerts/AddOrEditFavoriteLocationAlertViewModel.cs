@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Elmedex.Atmo.Domain.Models.AirQuality.Outdoor;
 using Elmedex.Atmo.Internationalization;
 using Elmedex.Atmo.Services.Persistence;
-using Elmedex.Atmo.ViewModels.Abstract;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location;
 using Elmedex.ConEx.Domain.ViewModels;

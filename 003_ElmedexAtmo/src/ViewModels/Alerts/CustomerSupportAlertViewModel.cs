@@ -2,12 +2,9 @@ using System.Collections.Generic;
 using System.Windows.Input;
 using System.Threading;
 using System.Threading.Tasks;
-using Elmedex.ConEx.Domain.Enums;
 using Elmedex.ConEx.Domain.ViewModels;
-using Elmedex.ConEx.Services.Localization;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Commands;
-using Elmedex.ConEx.Services.Formatting;
 using Elmedex.ConEx.Services.Persistence;
 using System.Collections.ObjectModel;
 

@@ -1,9 +1,6 @@
 using System.Windows.Input;
 
-using Elmedex.ConEx.Domain.Enums;
 using Elmedex.ConEx.Domain.ViewModels;
-using Elmedex.ConEx.Services.Localization;
-using Elmedex.ConEx.Services.Formatting;
 
 namespace Elmedex.Atmo.ViewModels.Alerts
 {

@@ -6,7 +6,6 @@ using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.AirQuality;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Culture;
-using Elmedex.ConEx.Services.Localization;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Persistence;
 using Xamarin.Forms;

@@ -8,7 +8,6 @@ using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
-using Elmedex.ConEx.Services.Extensions;
 using Elmedex.ConEx.Services.Geo;
 using Elmedex.ConEx.Services.Persistence;
 using System;

@@ -1,7 +1,6 @@
 using System;
 using System.Threading;
 using System.Threading.Tasks;
-using Elmedex.Atmo.Domain.Models.AirQualities;
 using Elmedex.Atmo.Internationalization.Translators;
 using Elmedex.Atmo.PageModels.OutdoorAirQuality;
 using Elmedex.Atmo.Services.AirQuality;

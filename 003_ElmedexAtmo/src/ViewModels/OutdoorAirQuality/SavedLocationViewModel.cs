@@ -12,7 +12,6 @@ using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Domain.Models.AirQuality.Outdoor;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
-using Elmedex.ConEx.Services.Localization;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Permissions;
 

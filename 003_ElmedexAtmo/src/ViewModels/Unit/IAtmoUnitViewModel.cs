@@ -65,4 +65,16 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
         ICommand FiltersCommand { get; set; }
     }
+
+    public interface IAtmoUnitViewModel<TConnected, TCloudConnected, TBleConnected> : IAtmoUnitViewModel
+        where TConnected : class, IConnectedAtmoUnit
+        where TCloudConnected : class, TConnected, ICloudConnectedAtmoUnit
+        where TBleConnected : class, TConnected, IBleConnectedAtmoUnit
+    {
+        TBleConnected BleConnected { get; set; }
+
+        TCloudConnected CloudConnected { get; set; }
+
+        TConnected Connected { get; }
+    }
 }

@@ -8,10 +8,7 @@ using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Domain.Models.Things.Filters;
 using Elmedex.Atmo.PageModels;
-using Elmedex.Atmo.PageModels.Common;
-using Elmedex.Atmo.Services.Hardware;
 using Elmedex.Atmo.Services.Things;
-using Elmedex.Atmo.ViewModels.Unit.Settings;
 
 namespace Elmedex.Atmo.ViewModels.Unit
 {

@@ -9,7 +9,7 @@ using Elmedex.Atmo.PageModels.Unit;
 using Elmedex.Atmo.PageModels.Unit.AirQuality;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Elmedex.Atmo.PageModels.Unit.Filters;
-using Elmedex.Atmo.PageModels.Unit.SkyDashboardPageModel;
+using static Elmedex.Atmo.PageModels.Unit.SkyDashboardPageModel;
 using Elmedex.Atmo.Services.Persistence;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Things;

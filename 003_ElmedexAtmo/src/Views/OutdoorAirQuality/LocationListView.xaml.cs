@@ -1,12 +1,9 @@
 using System;
 using System.ComponentModel;
 using Elmedex.Atmo.Shared;
-using Elmedex.Atmo.Shared.AppUsage.Trackors;
-using Elmedex.Atmo.Shared.Storage;
 using Autofac;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-using Elmedex.Atmo.Resources;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.ConEx.Domain.Models.Geo;
 

@@ -1,4 +1,3 @@
-using Elmedex.Atmo.Resources;
 
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;

@@ -1,8 +1,6 @@
 using System;
 using System.Globalization;
 
-using Elmedex.Atmo.Services.Extensions;
-using Elmedex.Atmo.Views.Logistics;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Messaging;
 

@@ -1,11 +1,7 @@
 using Elmedex.Atmo.Domain.Enums;
-using Elmedex.Atmo.Domain.Interfaces;
 using Elmedex.Atmo.Domain.Models.AirQuality.Outdoor;
 using Elmedex.Atmo.Services.AirQuality;
-using Elmedex.Atmo.Services.Extensions;
-using Elmedex.Atmo.ViewModels.Theming;
 using Elmedex.ConEx.Services.Culture;
-using Elmedex.ConEx.Services.Messaging;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 

@@ -2,7 +2,6 @@ using System;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using Elmedex.Atmo.Domain.Enums;
-using Elmedex.ConEx.Services.Containers;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Messaging;
 using Elmedex.ConEx.Services.Persistence;

@@ -1,8 +1,5 @@
-using Elmedex.Atmo.Base;
 using Elmedex.Atmo.Domain.Enums;
-using Elmedex.Atmo.Domain.Extensions;
 using Elmedex.Atmo.Domain.Models.Things;
-using Elmedex.Atmo.Localization;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Persistence;
 using Elmedex.Atmo.Services.Things;

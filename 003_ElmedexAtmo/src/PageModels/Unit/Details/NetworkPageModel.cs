@@ -7,7 +7,6 @@ using SkiaSharp;
 using Elmedex.Atmo.Domain;
 using Elmedex.Atmo.Domain.Constants;
 using Elmedex.Atmo.Domain.Enums;
-using Elmedex.Atmo.Domain.Extensions;
 using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Things;
@@ -22,15 +21,12 @@ using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Helpers;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Networking.BLE;
-using Elmedex.ConEx.Services.Networking.BLE.Discovery;
-using Elmedex.ConEx.Services.Networking.BLE.Discovery.Models;
 using Elmedex.ConEx.Services.Networking.BLE.Security;
 using Elmedex.ConEx.Services.Persistence;
 using Xamarin.Essentials;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.Atmo.Services.Atmo;
 using Elmedex.ConEx.Domain.Models.Things;
 
 namespace Elmedex.Atmo.PageModels.Unit.Details

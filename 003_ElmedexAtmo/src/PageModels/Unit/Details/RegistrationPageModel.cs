@@ -15,7 +15,6 @@ using Elmedex.Atmo.ViewModels.Alerts;
 using Xamarin.Forms;
 using System.Diagnostics;
 using Elmedex.ConEx.Services.Alerts;
-using Elmedex.Atmo.Services.Provisioning;
 using Elmedex.ConEx.Services.Persistence;
 
 namespace Elmedex.Atmo.PageModels.Unit.Details

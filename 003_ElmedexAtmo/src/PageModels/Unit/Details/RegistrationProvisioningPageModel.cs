@@ -101,19 +101,19 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             IsRegistering = true;
             _provisioningFlowService.OnRegister();
             Stopwatch timer = Stopwatch.StartNew();
-            _registrationViewModel.Register.ExecuteAsync(cgp.SerialNumber)
+            _registrationViewModel.Register.ExecuteAsync(atmoUnit.SerialNumber)
                 .ContinueWith(t =>
                 {
                     timer.Stop();
                     _analyticsService.LogPerformanceMetric("provisioning registration", "register", timer.ElapsedMilliseconds);
                 });
-            var nextPage = _setupSuccessPageModelFactory(_setupFlowService, cgp);
+            var nextPage = _setupSuccessPageModelFactory(_setupFlowService, atmoUnit);
             _setupFlowService.Push(nextPage);
         }
 
         public async Task PerformContinue(object parameter, CancellationToken cancellationToken)
         {
-            var nextPage = _setupSuccessPageModelFactory(_setupFlowService, cgp);
+            var nextPage = _setupSuccessPageModelFactory(_setupFlowService, atmoUnit);
             _setupFlowService.Push(nextPage);
         }
 
@@ -122,7 +122,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         {
             base.OnAppearing(sender, e);
             _provisioningFlowService.OnRegistrationPromptDisplayed();
-            _dismissibleAlertStorageService.DidDisplayAlert(cgp.Id, AlertType.ProvisioningRegistration);
+            _dismissibleAlertStorageService.DidDisplayAlert(atmoUnit.Id, AlertType.ProvisioningRegistration);
             _registrationViewModel.PropertyChanged += RegistrationViewModel_PropertyChanged;
 
             IsRegistering = _provisioningFlowService.GetProvisioningFlowState().IsRegistering;

@@ -1,5 +1,4 @@
 using Elmedex.Atmo.Pages.Startup;
-using Elmedex.Atmo.Resx;
 using Xamarin.Forms;
 using Elmedex.Atmo.Views;
 

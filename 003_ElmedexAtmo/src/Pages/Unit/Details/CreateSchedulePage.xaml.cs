@@ -1,9 +1,6 @@
 using System;
 using Elmedex.Atmo.PageModels.Unit.Details;
-using Elmedex.Atmo.Localization;
-using Elmedex.Atmo.Extensions;
 using Xamarin.Forms;
-using Elmedex.Atmo.Resx;
 using Elmedex.Atmo.Views;
 
 namespace Elmedex.Atmo.Pages.Unit.Details

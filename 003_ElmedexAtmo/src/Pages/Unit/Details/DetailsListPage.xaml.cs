@@ -1,5 +1,4 @@
 using Elmedex.Atmo.Pages.Startup;
-using Elmedex.Atmo.Resx;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Xamarin.Forms;
 using Elmedex.Atmo.Views;

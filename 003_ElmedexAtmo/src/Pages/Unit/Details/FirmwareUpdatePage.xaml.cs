@@ -1,6 +1,4 @@
 using Elmedex.Atmo.Pages.Startup;
-using Elmedex.Atmo.Localization;
-using Elmedex.Atmo.Resx;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Xamarin.Forms;
 using Elmedex.Atmo.Views;

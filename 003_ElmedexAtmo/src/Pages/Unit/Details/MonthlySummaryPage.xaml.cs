@@ -1,10 +1,7 @@
 using System;
 using Elmedex.Atmo.Pages.Startup;
 using Elmedex.Atmo.Pages.Unit.Details;
-using Elmedex.Atmo.Localization;
-using Elmedex.Atmo.Extensions;
 using Elmedex.Atmo.PageModels.Unit.Details;
-using Elmedex.Atmo.Resx;
 using Xamarin.Forms;
 using Elmedex.Atmo.Views;
 

@@ -1,6 +1,5 @@
 using Elmedex.Atmo.Pages.Startup;
 using Xamarin.Forms;
-using Elmedex.Atmo.Resx;
 
 namespace Elmedex.Atmo.Pages.Unit.Details
 {

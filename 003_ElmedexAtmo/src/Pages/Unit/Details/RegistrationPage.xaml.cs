@@ -1,4 +1,3 @@
-using Elmedex.Atmo.Pages.Settings;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Xamarin.Forms;
 

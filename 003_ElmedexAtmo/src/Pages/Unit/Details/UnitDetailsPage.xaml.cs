@@ -1,6 +1,5 @@
 using Elmedex.Atmo.Pages.Startup;
 using Elmedex.Atmo.PageModels.Unit.Details;
-using Elmedex.Atmo.Resx;
 using Xamarin.Forms;
 using Elmedex.Atmo.Views;
 

@@ -1,6 +1,3 @@
-using Elmedex.Atmo.Localization;
-using Elmedex.Atmo.Extensions;
-using Elmedex.Atmo.Views.AnimatedCircle;
 using Elmedex.Atmo.Views;
 using Xamarin.Forms;
 
