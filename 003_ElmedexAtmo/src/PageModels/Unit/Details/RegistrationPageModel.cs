@@ -98,7 +98,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             if (e.PropertyName == nameof(RegistrationViewModel.RegistrationState))
             {
                 // Check for registered
-                if (RegistrationViewModel.RegistrationState == RegistrationState.Registered || RegistrationViewModel.RegistrationState == RegistrationState.Updating)
+                if (RegistrationViewModel.RegistrationState == RegistrationState.Covered || RegistrationViewModel.RegistrationState == RegistrationState.RegistrationReceived)
                 {
                     var pageModel = _registrationInfoPageModelFactory(_atmoUnit);
 
