@@ -560,7 +560,7 @@ namespace Elmedex.Atmo
                     var syncService = Resolve<ISyncService>();
                     await syncService.Init(isLoggingIn);
                     await syncService.SyncAll(new System.Threading.CancellationToken());
-                    await appUpdateViewModel.Initialize.ExecuteAsync();
+                    await appUpdateViewModel.Initialize.ExecuteAsync(null);
 
                     if (appUpdateViewModel.IsUpdateAvailable && appUpdateViewModel.Urgency == Urgency.High)
                     {

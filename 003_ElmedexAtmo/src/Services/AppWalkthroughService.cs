@@ -125,7 +125,7 @@ namespace Elmedex.Atmo.Services
 			{
 				var imageUri = updateNoteEntriesOrdered[i].URL;
 				var url = new Uri(imageUri);
-				updatePageModels.Add(new AppWalkthroughViewModel(null, ((Elmedex.Conex.Domain.Models.ContentStack.ContentBlock)updateNoteEntriesOrdered[i]).Title, updateNoteEntriesOrdered[i].Detail));
+				updatePageModels.Add(new AppWalkthroughViewModel(null, ((Elmedex.ConEx.Domain.Models.ContentStack.ContentBlock)updateNoteEntriesOrdered[i]).Title, updateNoteEntriesOrdered[i].Detail));
 				updatePageModels[i].WalkthroughImageSource = url;
 				updatePageModels[i].RemoteImageUri = imageUri;
 			}

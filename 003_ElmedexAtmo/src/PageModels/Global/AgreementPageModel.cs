@@ -214,7 +214,7 @@ namespace Elmedex.Atmo.PageModels.Global
                             Application.Current.MainPage = new LoadingPage();
                         }
                         _userAgreementService.SetUserAgreement(_baseContext.PartyId, AgreementType.TermsAndConditions);
-                        await RequestLocationPermissions.ExecuteAsync();
+                        await RequestLocationPermissions.ExecuteAsync(null);
                         await App.Initialization.SetMainPageAsync(false, _baseContext, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService);
                         RecordTermsAndConditionsAcceptance.Execute(true);
                         RecordPrivacyPolicyAcceptance.Execute(true);
@@ -264,7 +264,7 @@ namespace Elmedex.Atmo.PageModels.Global
                                 Application.Current.MainPage = new LoadingPage();
                             }
                             _userAgreementService.SetUserAgreement(_baseContext.PartyId, AgreementType.TermsAndConditions);
-                            await RequestLocationPermissions.ExecuteAsync();
+                            await RequestLocationPermissions.ExecuteAsync(null);
                             await App.Initialization.SetMainPageAsync(false, _context, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService);
                             RecordTermsAndConditionsAcceptance.Execute(true);
                         }

@@ -173,7 +173,7 @@ namespace Elmedex.Atmo.PageModels.Unit
 
         async Task PerformNavigateToUnitSettings(object arg1, CancellationToken arg2)
         {
-            await RemoteViewModel.ShowDetails.ExecuteAsync();
+            await RemoteViewModel.ShowDetails.ExecuteAsync(null);
         }
 
         async Task PerformNavigateToFilters(object parameter, CancellationToken cancellationToken)

@@ -106,14 +106,14 @@ namespace Elmedex.Atmo.ViewModels.Alerts
 
                     await _savedLocationInfoService.SaveOrUpdate(savedLocationInfo);
 
-                    savedLocationViewModel = _createSavedLocationViewModel(savedLocationInfo);
+                    var newSavedLocationViewModel = _createSavedLocationViewModel(savedLocationInfo);
 
                     if (_locationToSave.AirQualityForecast != null)
                     {
-                        savedLocationViewModel.AirQualityForecast = new System.Collections.Generic.List<OutdoorAirQualityConditions>(_locationToSave.AirQualityForecast);
+                        newSavedLocationViewModel.AirQualityForecast = new System.Collections.Generic.List<OutdoorAirQualityConditions>(_locationToSave.AirQualityForecast);
                     }
 
-                    _onFavoriteAdded(savedLocationViewModel);
+                    _onFavoriteAdded(newSavedLocationViewModel);
                     break;
             }
 

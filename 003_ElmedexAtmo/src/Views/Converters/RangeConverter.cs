@@ -3,6 +3,7 @@ namespace Elmedex.Atmo.Views.Converters
     using System;
     using System.Globalization;
     using Elmedex.ConEx.Domain.Util;
+    using Range = Elmedex.ConEx.Domain.Util.Range;
     using Elmedex.ConEx.Services.Persistence;
     using Xamarin.Forms;
 

@@ -25,8 +25,8 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             IDeviceHelper deviceHelper,
             IAsyncCommandFactory createCommand,
             IReplicatedContentService replicatedContentService,
-            Func<IAtmoUnitViewModel, Alerts.ConnectToBluetoothAlertViewModel> createConnectToBluetoothAlertModel,
-            Func<IAtmoUnitViewModel, Alerts.CloudUnitOfflineAlertViewModel> createCloudUnitOfflineAlertModel,
+            Func<IAtmoUnitViewModel, ViewModels.Alerts.ConnectToBluetoothAlertViewModel> createConnectToBluetoothAlertModel,
+            Func<IAtmoUnitViewModel, ViewModels.Alerts.CloudUnitOfflineAlertViewModel> createCloudUnitOfflineAlertModel,
             Func<Domain.Models.Things.MiniUsageInfo, MiniUsageViewModel> miniUsageViewModelFactory)
             : base(
                 navigator,

@@ -38,8 +38,8 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             IAtmoUnitViewModel atmoUnit,
             IDeviceHelper deviceHelper,
             IReplicatedContentService replicatedContentService,
-            Func<IAtmoUnitViewModel, Alerts.ConnectToBluetoothAlertViewModel> createConnectToBluetoothAlertModel,
-            Func<IAtmoUnitViewModel, Alerts.CloudUnitOfflineAlertViewModel> createCloudUnitOfflineAlertModel, ICultureService cultureService) :
+            Func<IAtmoUnitViewModel, ViewModels.Alerts.ConnectToBluetoothAlertViewModel> createConnectToBluetoothAlertModel,
+            Func<IAtmoUnitViewModel, ViewModels.Alerts.CloudUnitOfflineAlertViewModel> createCloudUnitOfflineAlertModel, ICultureService cultureService) :
             base(
             navigator,
             alertService,
