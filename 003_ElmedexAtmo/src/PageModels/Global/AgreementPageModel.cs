@@ -205,7 +205,7 @@ namespace Elmedex.Atmo.PageModels.Global
                         Application.Current.MainPage = new LoadingPage();
                         if (_userAgreementService.GetUserAgreement(_context.PartyId, AgreementType.TermsAndConditions) != null)
                         {
-                            _analyticsService.TrackView(parameters: new Dictionary<string, object>
+                            _analyticsService.TrackView("launch: login", new Dictionary<string, object>
                             {
                                 ["page_name"] = "launch",
                                 ["page_category"] = "login",
@@ -255,7 +255,7 @@ namespace Elmedex.Atmo.PageModels.Global
                             Application.Current.MainPage = new LoadingPage();
                             if (_userAgreementService.GetUserAgreement(_context.PartyId, AgreementType.TermsAndConditions) != null)
                             {
-                                _analyticsService.TrackView(parameters: new Dictionary<string, object>
+                                _analyticsService.TrackView("launch: login", new Dictionary<string, object>
                                 {
                                     ["page_name"] = "launch",
                                     ["page_category"] = "login",

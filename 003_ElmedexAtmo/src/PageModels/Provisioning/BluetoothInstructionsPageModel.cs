@@ -48,7 +48,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             IBluetoothAtmoUnitsService bluetoothAtmoUnitsService,
             Func<ISetupFlowService, BluetoothConnectingPageModel> bluetoothConnectingFactory
             )
-            : base(navigator, alertService, analyticsService, replicatedContentService, provisioningFlowService, setupFlowService)
+            : base(navigator, alertService, analyticsService, replicatedContentService, provisioningFlowService, setupFlowService, null)
         {
             _externalNavigator = externalNavigator;
             _bluetoothAtmoUnitsService = bluetoothAtmoUnitsService;

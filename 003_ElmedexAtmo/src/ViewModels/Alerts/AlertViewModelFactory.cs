@@ -3,5 +3,5 @@ using Elmedex.ConEx.Domain.ViewModels;
 
 namespace Elmedex.Atmo.ViewModels.Alerts
 {
-    public delegate DynamicAlertViewModel AlertViewModelFactory(IViewModel body, IList<AlertActionViewModel> actions);
+    public delegate DynamicAlertViewModel AlertViewModelFactory(IViewModel body, params AlertActionViewModel[] actions);
 }

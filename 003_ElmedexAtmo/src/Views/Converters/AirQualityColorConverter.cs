@@ -5,6 +5,8 @@ using Xamarin.Forms;
 
 namespace Elmedex.Atmo.Views.Converters
 {
+    using AirQuality = Elmedex.Atmo.Domain.Enums.AirQuality;
+
     public class AirQualityColorConverter : IValueConverter
     {
         public object Convert(object value, Type targetType, object parameter, CultureInfo culture)

@@ -5,6 +5,8 @@ using Xamarin.Forms.Xaml;
 
 namespace Elmedex.Atmo.Views.OutdoorAirQuality
 {
+    using AirQuality = Elmedex.Atmo.Domain.Enums.AirQuality;
+
     [XamlFilePath("Views/OutdoorAirQuality/AqiCircleView.xaml")]
     public class AqiCircleView : RoundedContentView
     {

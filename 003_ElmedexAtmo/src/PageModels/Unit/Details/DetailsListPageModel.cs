@@ -434,8 +434,8 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         private void PerformTriggerDeleteAlert() {
             ShowAlert(
                 new CommandAlertViewModel(
-                    section: "durables details",
-                    detail:  "delete unit") {
+                    analyticsPageSection: "durables details",
+                    analyticsPageDetail: "delete unit") {
                     ButtonCommand = Delete,
                     ButtonText    = ReplicatedContentService.GetString("Alert_Button_RemoveUnit"),
                     CanClose      = true,
@@ -482,8 +482,8 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         private bool Delete_HandleException(Exception ex) {
             ShowAlert(
                 new CommandAlertViewModel(
-                    section: "durables details",
-                    detail:  "error deleting") {
+                    analyticsPageSection: "durables details",
+                    analyticsPageDetail: "error deleting") {
                     ButtonCommand = new Command(HideAlert),
                     ButtonText    = ReplicatedContentService.GetString("Alert_Button_ApiGatewayException"),
                     CanClose      = true,

@@ -24,6 +24,7 @@ using Elmedex.ConEx.Services.Persistence;
 using Elmedex.ConEx.Services.Things;
 using Xamarin.Forms;
 using Xamarin.Essentials;
+using Elmedex.ConEx.Domain.Models.Firmware;
 
 namespace Elmedex.Atmo.PageModels.Unit.Details
 {
@@ -222,7 +223,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             var currentFirmwareVersion = await connected.GetFirmwareVersionAsync(cancellationToken);
             var currentRadioFirmwareVersion = await connected.GetRadioFirmwareVersionAsync(cancellationToken);
 
-            IEnumerable<Firmware.FirmwareRelease> firmwareReleases;
+            IEnumerable<FirmwareRelease> firmwareReleases;
 
             if (_atmoUnit.ConnectionType == ConnectionType.Bluetooth)
             {
@@ -278,7 +279,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
                 InstallDate = "-";
             }
 
-            Firmware.FirmwareRelease firmwareRelease = firmwareReleases?.FirstOrDefault();
+            FirmwareRelease firmwareRelease = firmwareReleases?.FirstOrDefault();
             IsUpToDate = firmwareRelease != null && compareFirmware(firmwareRelease.FirmwareVersion, currentFirmwareVersion);
 
             if (firmwareRelease != null)
