@@ -87,7 +87,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             var model = _physicalAccessChallengeInstructionsPageModelFactory.Invoke(
                 _setupFlowService,
-                _atmoUnit);
+                atmoUnit);
 
             _setupFlowService.Push(model);
         }
@@ -98,7 +98,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             var model = _physicalAccessChallengeInstructionsPageModelFactory.Invoke(
                 _setupFlowService,
-                _atmoUnit);
+                atmoUnit);
 
             _setupFlowService.Push(model);
         }

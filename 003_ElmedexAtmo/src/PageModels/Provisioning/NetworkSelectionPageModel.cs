@@ -159,7 +159,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             ConnectToCloud = commandFactory.Invoke(Perform_ConnectToCloud, () => DesiredNetwork != null);
             Back = commandFactory.Invoke(Perform_Back);
 
-            _bleConnected = _atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            _bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
         }
 
         public override void OnAppearing(object sender, EventArgs e)
@@ -215,7 +215,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 Initialize.Cancel();
             }
 
-            var instructionsPage = _networkSelectionInstructionsPageModelFactory(_setupFlowService, _atmoUnit);
+            var instructionsPage = _networkSelectionInstructionsPageModelFactory(_setupFlowService, atmoUnit);
 
             _setupFlowService.Remove(this);
             _setupFlowService.Push(instructionsPage);
@@ -295,7 +295,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 return;
             }
 
-            var nextPage = _networkConnectingPageModelFactory(_setupFlowService, _atmoUnit, DesiredNetwork);
+            var nextPage = _networkConnectingPageModelFactory(_setupFlowService, atmoUnit, DesiredNetwork);
 
             nextPage.IsSkipNetworkSelection = false;
 
@@ -357,7 +357,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
                 var containerPageModel = _enterNetworkPasswordContainerPageModelFactory(flowService =>
                 {
-                    return enterPasswordPageModel = _enterNetworkPasswordPageModelFactory(flowService, _atmoUnit, desiredNetwork);
+                    return enterPasswordPageModel = _enterNetworkPasswordPageModelFactory(flowService, atmoUnit, desiredNetwork);
                 });
 
                 var tcs = new TaskCompletionSource<bool>();
@@ -442,7 +442,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             var containerPageModel = _enterNetworkCredentialsContainerPageModelFactory(flowService =>
             {
-                return enterNetworkCredentialsPageModel = _enterNetworkCredentialsPageModelFactory(flowService, _atmoUnit, desiredNetwork, supportedSecurityTypes);
+                return enterNetworkCredentialsPageModel = _enterNetworkCredentialsPageModelFactory(flowService, atmoUnit, desiredNetwork, supportedSecurityTypes);
             });
 
             var tcs = new TaskCompletionSource<bool>();

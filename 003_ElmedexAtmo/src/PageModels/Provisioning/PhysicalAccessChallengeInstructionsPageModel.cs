@@ -62,7 +62,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private async Task Perform_Advance(object parameter, CancellationToken cancellationToken)
         {
-            PhysicalAccessChallengePageModel pageModel = _physicalAccessChallengePageModelFactory(_setupFlowService, _atmoUnit);
+            PhysicalAccessChallengePageModel pageModel = _physicalAccessChallengePageModelFactory(_setupFlowService, atmoUnit);
             _setupFlowService.Push(pageModel);
         }
 
@@ -111,7 +111,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             _setupSuccessPageModelFactory = setupSuccessPageModelFactory;
 
             _secureConnectionTcs = new TaskCompletionSource<bool>();
-            _bleConnected = _atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            _bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
 
             ExchangeKeys = commandFactory(Perform_ExchangeKeys, null);
 
@@ -213,12 +213,12 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             if (_flowType == ProvisioningFlowType.BluetoothPairing)
             {
-                SetupSuccessPageModel pageModel = _setupSuccessPageModelFactory(_setupFlowService, _atmoUnit);
+                SetupSuccessPageModel pageModel = _setupSuccessPageModelFactory(_setupFlowService, atmoUnit);
                 _setupFlowService.Push(pageModel);
             }
             else if (_flowType != ProvisioningFlowType.BluetoothPhysicalChallenge)
             {
-                BluetoothConnectedPageModel pageModel = _bluetoothConnectedPageModelFactory(_setupFlowService, _atmoUnit, _secureConnectionTcs);
+                BluetoothConnectedPageModel pageModel = _bluetoothConnectedPageModelFactory(_setupFlowService, atmoUnit, _secureConnectionTcs);
                 _setupFlowService.Push(pageModel);
             }
         }

@@ -15,9 +15,6 @@ using Elmedex.Atmo.Views.OutdoorAirQuality;
 using Elmedex.Atmo.ViewModels;
 using Elmedex.Atmo.Domain.Exceptions;
 using Xamarin.Essentials;
-using MapCameraTargetAndZoomLevel = Elmedex.ConEx.Services.Views.MapCameraTargetAndZoomLevel;
-using Geolocation = Elmedex.Atmo.Services.Api.Geolocation;
-using Register = Elmedex.Atmo.Pages.Provisioning.Register;
 using SkiaSharp.Views.Forms;
 
 namespace Elmedex.Atmo.Pages.OutdoorAirQuality

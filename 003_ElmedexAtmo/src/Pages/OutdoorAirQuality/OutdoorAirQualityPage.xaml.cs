@@ -10,7 +10,6 @@ using Elmedex.ConEx.Services;
 using Elmedex.ConEx.Services.Bootstrapping;
 using Elmedex.ConEx.Services.Internationalization;
 using Elmedex.ConEx.Services.Views;
-using Geolocation = Elmedex.Atmo.Services.Api.Geolocation;
 
 
 namespace Elmedex.Atmo.Pages.OutdoorAirQuality

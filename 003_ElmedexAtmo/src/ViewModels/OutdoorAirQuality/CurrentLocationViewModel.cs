@@ -12,6 +12,7 @@ using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Permissions;
+using Elmedex.ConEx.Services.Persistence;
 
 namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
 {

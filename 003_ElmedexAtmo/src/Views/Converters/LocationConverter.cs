@@ -13,7 +13,7 @@ namespace Elmedex.Atmo.Views.Converters
         {
             try
             {
-                return ((Location)value).ToString(Translators.LocationTranslator.Instance);
+                return ((Location)value).ToString(Internationalization.Translators.LocationTranslator.Instance);
             }
             catch
             {
