@@ -6,7 +6,7 @@ using Elmedex.ConEx.Services.Droid.Effects;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportEffect(typeof(KeepAwakeEffect), "KeepAwakeEffect")]
+[assembly: ExportEffect(typeof(KeepAwakeEffect), "KeepAwake")]
 namespace Elmedex.ConEx.Services.Droid.Effects
 {
 	/// <summary>
@@ -20,7 +20,7 @@ namespace Elmedex.ConEx.Services.Droid.Effects
 		{
 			var enabled = (Views.KeepAwake)Element.Effects
 			                                      .FirstOrDefault(x => x is Views.KeepAwake);
-			if (enabled == Views.KeepAwake.Off)
+			if (enabled == null)
 				return;
 
 			_page = Element as Page;

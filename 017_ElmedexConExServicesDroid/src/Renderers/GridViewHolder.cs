@@ -4,6 +4,7 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AndroidX.RecyclerView.Widget;
+using View = Android.Views.View;
 
 namespace Elmedex.ConEx.Services.Droid.Renderers
 {
@@ -82,7 +83,7 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 
                 var width = context.FromPixels(GetSize(widthMeasureSpec));
                 var height = element.Measure(width, double.PositiveInfinity, MeasureFlags.IncludeMargins).Request.Height;
-                Layout.LayoutChildIntoBoundingRegion(element, new Rectangle(0, 0, width, height));
+                Xamarin.Forms.Layout.LayoutChildIntoBoundingRegion(element, new Rectangle(0, 0, width, height));
 
                 // Convert to pixels
                 int measuredWidth = MakeMeasureSpec((int)context.ToPixels(width), MeasureSpecMode.Exactly);
