@@ -13,7 +13,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Elmedex.Atmo.Views {
-    [XamlFilePath("Views/SavedLocationCardView.xaml")]
     public partial class SavedLocationCardView : ContentView {
         /// <summary>
         /// The four command properties default to null, so a card with nothing bound has no action

@@ -9,7 +9,6 @@ using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
 
 namespace Elmedex.Atmo.Views {
-    [XamlFilePath("Views/SkyAirQualityView.xaml")]
     public partial class SkyAirQualityView : ContentView {
 
         /// <summary>

@@ -215,7 +215,7 @@ namespace Elmedex.Atmo.PageModels.Global
                         }
                         _userAgreementService.SetUserAgreement(_baseContext.PartyId, AgreementType.TermsAndConditions);
                         await RequestLocationPermissions.ExecuteAsync(null);
-                        await App.Initialization.SetMainPageAsync(false, _baseContext, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService);
+                        await App.Initialization.SetMainPageAsync(false, _baseContext, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService, IsLogIn);
                         RecordTermsAndConditionsAcceptance.Execute(true);
                         RecordPrivacyPolicyAcceptance.Execute(true);
                     }
@@ -265,7 +265,7 @@ namespace Elmedex.Atmo.PageModels.Global
                             }
                             _userAgreementService.SetUserAgreement(_baseContext.PartyId, AgreementType.TermsAndConditions);
                             await RequestLocationPermissions.ExecuteAsync(null);
-                            await App.Initialization.SetMainPageAsync(false, _context, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService);
+                            await App.Initialization.SetMainPageAsync(false, _context, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService, IsLogIn);
                             RecordTermsAndConditionsAcceptance.Execute(true);
                         }
                         else

@@ -190,7 +190,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 {
                     try
                     {
-                        await _atmoUnitListService.UnsubscribeCloudUnitFromNotifications(cloudConnected, cancellationToken);
+                        await _atmoUnitListService.UnsubscribeCloudUnitFromNotifications(unitViewModel, cancellationToken);
                         await _cloudThingsService.UnpairAsync(atmoUnit.CloudId);
                     }
                     catch (Exception ex)

@@ -231,7 +231,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 bool isProofTokenVersioningSupported = (_bleConnected is IBleConnectedMiniUnit) || firmwareVersion > SkyFirmware.v1_1_7152;
 
                 var proofToken = Guid.NewGuid().ToString("N").Substring(0, 20);
-                await _bleProvisioningService.WriteProofTokenAsync(_bleConnected.BleDevice, proofToken, cancellationToken, supportsVersioning: isProofTokenVersioningSupported);
+                await _bleProvisioningService.WriteProofTokenAsync(_bleConnected.BleDevice, proofToken, cancellationToken, waitForRequestStatus: isProofTokenVersioningSupported);
 
                 _provisioningAnalyticsStatus = "09.0 connecting to cloud - mobile sent proof token";
                 ProvisioningStep = ProvisioningStep.Pairing;

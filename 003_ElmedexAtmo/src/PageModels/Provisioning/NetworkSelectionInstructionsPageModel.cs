@@ -22,7 +22,6 @@ using Elmedex.ConEx.Services.Networking.BLE;
 using Elmedex.ConEx.Services.Permissions;
 using Elmedex.ConEx.Services.Persistence;
 using Xamarin.Forms;
-using PermissionStatus = Xamarin.Essentials.PermissionStatus;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {

@@ -3,7 +3,6 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace Elmedex.Atmo.Pages.Unit {
-	[XamlFilePath("Pages/Unit/DashboardPage.xaml")]
 	public partial class DashboardPage : ContentPage{
 		public DashboardPage () {
 			InitializeComponent ();

@@ -9,7 +9,6 @@ using Xamarin.Forms.Xaml;
 using System.Globalization;
 
 namespace Elmedex.Atmo.Views.AirQuality {
-	[XamlFilePath("Views/AirQuality/DateLabelView.xaml")]
 	public partial class DateLabelView : ContentView{
         public static readonly BindableProperty CurrentDataPointProperty = BindableProperty.Create("CurrentDataPoint", typeof(IndoorAirQualityDataPoint), typeof(DateLabelView), null, BindingMode.OneWay, (BindableProperty.ValidateValueDelegate)(null), OnDateChanged);
 

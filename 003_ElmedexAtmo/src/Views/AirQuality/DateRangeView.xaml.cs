@@ -9,7 +9,6 @@ using System.Threading;
 using System.Globalization;
 
 namespace Elmedex.Atmo.Views.AirQuality {
-	[XamlFilePath("Views/AirQuality/DateRangeView.xaml")]
 	public partial class DateRangeView : ContentView{
         public static readonly BindableProperty StartDateProperty = BindableProperty.Create("StartDate", typeof(DateTime), typeof(DateRangeView), default(DateTime), BindingMode.OneWay, null, OnDateRangeChanged);
 

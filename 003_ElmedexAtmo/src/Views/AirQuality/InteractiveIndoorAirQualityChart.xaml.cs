@@ -7,7 +7,6 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Xaml;
 
 namespace Elmedex.Atmo.Views.AirQuality {
-	[XamlFilePath("Views/AirQuality/InteractiveIndoorAirQualityChart.xaml")]
 	public partial class InteractiveIndoorAirQualityChart : View{
         public static readonly BindableProperty UnitTypeProperty = BindableProperty.Create("UnitType", typeof(AtmoUnitType), typeof(InteractiveIndoorAirQualityChart), default(AtmoUnitType), BindingMode.OneWay, null);
 
