@@ -34,13 +34,13 @@ namespace Elmedex.Atmo.Pages.OutdoorAirQuality
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.COMMAND_ADD_MAP);
+            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.OutdoorMapExpanded);
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.COMMAND_REMOVE_MAP);
+            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.OutdoorMapCollapsed);
         }
     }
 }

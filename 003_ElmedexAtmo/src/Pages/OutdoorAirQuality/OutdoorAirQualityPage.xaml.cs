@@ -76,13 +76,13 @@ namespace Elmedex.Atmo.Pages.OutdoorAirQuality
         protected override void OnAppearing()
         {
             base.OnAppearing();
-            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.COMMAND_ADD_MINI_MAP);
+            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.OutdoorAirOpened);
         }
 
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
-            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.COMMAND_REMOVE_MINI_MAP);
+            MapboxVisibilityService.GetInstance().ExecuteCommand(MapboxVisibilityService.Commands.OutdoorAirClosed);
         }
     }
 }
