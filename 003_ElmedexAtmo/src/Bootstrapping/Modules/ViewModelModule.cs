@@ -106,7 +106,6 @@ namespace Elmedex.Atmo.Bootstrapping.Modules
                 builder.RegisterType<UnitListPageModel>().As<BaseUnitListPageModel>().SingleInstance();
             }
 
-            builder.RegisterType<IAtmoUnitViewModel>();
             builder.RegisterType<ScheduleViewModel>();
 
             builder.RegisterType<SkyRemoteViewModel>();
