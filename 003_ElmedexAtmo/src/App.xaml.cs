@@ -562,7 +562,7 @@ namespace Elmedex.Atmo
                     await syncService.SyncAll(new System.Threading.CancellationToken());
                     await appUpdateViewModel.Initialize.ExecuteAsync(null);
 
-                    if (appUpdateViewModel.IsUpdateAvailable && appUpdateViewModel.Urgency == Urgency.High)
+                    if (appUpdateViewModel.IsUpdateAvailable && appUpdateViewModel.Urgency == Urgency.Critical)
                     {
                         _navigator.SetMainPageModel<AppUpdateDetailsPageModel>();
                     }

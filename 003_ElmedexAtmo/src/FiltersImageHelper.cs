@@ -18,17 +18,17 @@ namespace Elmedex.Atmo {
             // which defaults to 'U'.
             char status;
             switch (filterStatus) {
-                case FilterStatus.Normal:
+                case FilterStatus.Good:
                     status = 'G';
                     break;
-                case FilterStatus.NearEndOfLife:
+                case FilterStatus.Warning:
                     status = 'O';
                     break;
-                case FilterStatus.EndOfLife:
+                case FilterStatus.Replace:
                     status = 'R';
                     break;
                 case FilterStatus.Unknown:
-                case FilterStatus.Uninstalled:
+                case FilterStatus.Missing:
                 default:
                     status = uninstalled;
                     break;
@@ -53,7 +53,7 @@ namespace Elmedex.Atmo {
             // R.
             char prefilterStatusAbbreviation;
             switch (prefilterStatus) {
-                case PrefilterStatus.Normal:
+                case PrefilterStatus.Good:
                     prefilterStatusAbbreviation = 'G';
                     break;
                 default:
@@ -65,34 +65,34 @@ namespace Elmedex.Atmo {
             // letter rule must be made in all three switches.
             char hepaStatusAbbreviation;
             switch (hepaFilterStatus) {
-                case FilterStatus.Normal:
+                case FilterStatus.Good:
                     hepaStatusAbbreviation = 'G';
                     break;
-                case FilterStatus.NearEndOfLife:
+                case FilterStatus.Warning:
                     hepaStatusAbbreviation = 'O';
                     break;
-                case FilterStatus.EndOfLife:
+                case FilterStatus.Replace:
                     hepaStatusAbbreviation = 'R';
                     break;
                 case FilterStatus.Unknown:
-                case FilterStatus.Uninstalled:
+                case FilterStatus.Missing:
                 default:
                     hepaStatusAbbreviation = uninstalled;
                     break;
             }
             char carbonStatusAbbreviation;
             switch (carbonFilterStatus) {
-                case FilterStatus.Normal:
+                case FilterStatus.Good:
                     carbonStatusAbbreviation = 'G';
                     break;
-                case FilterStatus.NearEndOfLife:
+                case FilterStatus.Warning:
                     carbonStatusAbbreviation = 'O';
                     break;
-                case FilterStatus.EndOfLife:
+                case FilterStatus.Replace:
                     carbonStatusAbbreviation = 'R';
                     break;
                 case FilterStatus.Unknown:
-                case FilterStatus.Uninstalled:
+                case FilterStatus.Missing:
                 default:
                     carbonStatusAbbreviation = uninstalled;
                     break;

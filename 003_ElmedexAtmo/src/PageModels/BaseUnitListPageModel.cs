@@ -554,7 +554,7 @@ namespace Elmedex.Atmo.PageModels
         }
         private async Task<bool> CanSelectUnit(IAtmoUnitViewModel unit)
         {
-            if (unit == null || unit.IsLoading || unit.ConnectionState == ConnectionState.Connecting || unit.ConnectionState == ConnectionState.Degraded)
+            if (unit == null || unit.IsLoading || unit.ConnectionState == ConnectionState.Connecting || unit.ConnectionState == ConnectionState.Searching)
             {
                 return false;
             }
@@ -571,7 +571,7 @@ namespace Elmedex.Atmo.PageModels
             }
 
             // If the unit is connected but updating firmware, a modal is shown and the unit can't be selected
-            if (unit.ConnectionState == ConnectionState.Updating)
+            if (unit.ConnectionState == ConnectionState.FirmwareUpdating)
             {
                 var modal = new CommandAlertViewModel
                 {
@@ -586,7 +586,7 @@ namespace Elmedex.Atmo.PageModels
             }
 
             // If the user has selected a unit that is offline, we show an error for Cloud or BLE depending on the connection type
-            if (unit.ConnectionState == ConnectionState.Offline)
+            if (unit.ConnectionState == ConnectionState.Disconnected)
             {
                 if (unit.ConnectionType == ConnectionType.Cloud)
                 {
@@ -1081,7 +1081,7 @@ namespace Elmedex.Atmo.PageModels
 
             if (AlexaTakeOverPageModel.IsAlexaAvailableInCulture(_cultureService.GetCulturePreference()))
             {
-                if (_dismissibleAlertService.ShouldDisplayAlert(AlertType.AlexaTakeOver))
+                if (_dismissibleAlertService.ShouldDisplayAlert(AlertType.VoiceChannelAvailable_Alexa))
                 {
                     bool hasCloudUnits = Units.Any(x => x.GetCloudConnected<ICloudConnectedAtmoUnit>() != null);
                     if (hasCloudUnits)

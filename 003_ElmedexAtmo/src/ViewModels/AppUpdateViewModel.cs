@@ -279,18 +279,18 @@ namespace Elmedex.Atmo.ViewModels {
             _alertService.DisplayAlert(_alert);
 
             // Record displayed rules
-            var rule = AlertType.UpdateApp_Minor_ReleasedRule;
+            var rule = AlertType.AppUpdate_Minor;
 
             // An urgency with no case here, such as Critical, keeps the Minor rule set above.
             switch (Urgency) {
                 case Urgency.Minor:
-                    rule = AlertType.UpdateApp_Minor_ReleasedRule;
+                    rule = AlertType.AppUpdate_Minor;
                     break;
                 case Urgency.Major:
-                    rule = AlertType.UpdateApp_Major_ReleasedRule;
+                    rule = AlertType.AppUpdate_Major;
                     break;
                 case Urgency.Urgent:
-                    rule = AlertType.UpdateApp_Urgent_ReleasedRule;
+                    rule = AlertType.AppUpdate_Urgent;
                     break;
             }
 
@@ -341,23 +341,23 @@ namespace Elmedex.Atmo.ViewModels {
 
             // An urgency that matches no case keeps the Minor rule and zero durations, so the
             // threshold check below passes at once.
-            var displayRule = AlertType.UpdateApp_Minor_ReleasedRule;
+            var displayRule = AlertType.AppUpdate_Minor;
             TimeSpan thresholdDuration = default;
             TimeSpan reminderDuration = default;
 
             switch (availableVersion.Urgency) {
                 case Urgency.Minor:
-                    displayRule = AlertType.UpdateApp_Minor_ReleasedRule;
+                    displayRule = AlertType.AppUpdate_Minor;
                     thresholdDuration = TimeSpan.FromDays(Minor_ThresholdDays);
                     reminderDuration = TimeSpan.FromDays(Minor_ReminderDays);
                     break;
                 case Urgency.Major:
-                    displayRule = AlertType.UpdateApp_Major_ReleasedRule;
+                    displayRule = AlertType.AppUpdate_Major;
                     thresholdDuration = TimeSpan.FromDays(Major_ThresholdDays);
                     reminderDuration = TimeSpan.FromDays(Major_ReminderDays);
                     break;
                 case Urgency.Urgent:
-                    displayRule = AlertType.UpdateApp_Urgent_ReleasedRule;
+                    displayRule = AlertType.AppUpdate_Urgent;
                     thresholdDuration = TimeSpan.FromDays(Urgent_ThresholdDays);
                     reminderDuration = TimeSpan.FromDays(Urgent_ReminderDays);
                     break;

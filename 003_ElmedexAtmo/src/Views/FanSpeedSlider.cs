@@ -18,14 +18,14 @@ namespace Elmedex.Atmo.Views
             propertyName: "UnitType",
             returnType: typeof(AtmoUnitType),
             declaringType: typeof(FanSpeedSlider),
-            defaultValue: AtmoUnitType.Atmos,
+            defaultValue: AtmoUnitType.Sky,
             defaultBindingMode: BindingMode.OneWay);
 
         public static BindableProperty OperatingModeProperty = BindableProperty.Create(
             propertyName: "OperatingMode",
             returnType: typeof(OperatingMode),
             declaringType: typeof(FanSpeedSlider),
-            defaultValue: OperatingMode.WholeHouseMode,
+            defaultValue: OperatingMode.Auto,
             defaultBindingMode: BindingMode.OneWay);
 
         /// <summary>
@@ -83,7 +83,7 @@ namespace Elmedex.Atmo.Views
         {
             // MacroAtmos units have 3 speeds and every other unit type has 5; MaxFanSpeed is not
             // consulted.
-            return UnitType == AtmoUnitType.MacroAtmos ? 3 : 5;
+            return UnitType == AtmoUnitType.Mini ? 3 : 5;
         }
     }
 }

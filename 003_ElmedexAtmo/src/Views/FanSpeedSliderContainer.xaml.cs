@@ -39,7 +39,7 @@ namespace Elmedex.Atmo.Views
            propertyName: "OperatingMode",
            returnType: typeof(OperatingMode),
            declaringType: typeof(FanSpeedSlider),
-           defaultValue: OperatingMode.QUIET,
+           defaultValue: OperatingMode.Night,
            defaultBindingMode: BindingMode.TwoWay);
 
         public OperatingMode OperatingMode

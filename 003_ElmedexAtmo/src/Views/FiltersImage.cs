@@ -13,7 +13,7 @@ namespace Elmedex.Atmo.Views
             propertyName: nameof(PrefilterStatus),
             returnType: typeof(PrefilterStatus),
             declaringType: typeof(FiltersImage),
-            defaultValue: PrefilterStatus.Clean,
+            defaultValue: PrefilterStatus.Good,
             defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: OnFilterStatusChanged);
 

@@ -50,13 +50,13 @@ namespace Elmedex.Atmo.Views
 
         private void SetSource()
         {
-            if (ConnectionType == ConnectionType.WiFi)
+            if (ConnectionType == ConnectionType.Cloud)
             {
                 if (ConnectionState == ConnectionState.Disconnected)
                 {
                     Source = "Flag_Red_WiFi";
                 }
-                else if (ConnectionState == ConnectionState.Error)
+                else if (ConnectionState == ConnectionState.Disconnected)
                 {
                     Source = "Flag_Orange_Error";
                 }

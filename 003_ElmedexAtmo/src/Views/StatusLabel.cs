@@ -29,7 +29,7 @@ namespace Elmedex.Atmo.Views
                                                                                                 "OperatingMode",
                                                                                                 typeof(OperatingMode),
                                                                                                 typeof(StatusLabel),
-                                                                                                OperatingMode.None,
+                                                                                                OperatingMode.Initializing,
                                                                                                 BindingMode.TwoWay,
                                                                                                 propertyChanged: OnPropertyChanged);
 
@@ -43,7 +43,7 @@ namespace Elmedex.Atmo.Views
                                                                                             "Location",
                                                                                             typeof(Location),
                                                                                             typeof(StatusLabel),
-                                                                                            Location.None,
+                                                                                            Location.Other,
                                                                                             BindingMode.TwoWay,
                                                                                             propertyChanged: OnPropertyChanged);
 
@@ -131,7 +131,7 @@ namespace Elmedex.Atmo.Views
             {
                 case ConnectionState.Connected:
                     Text = Location.ToString(LocationTranslator.Instance);
-                    TextColor = OperatingMode == OperatingMode.OnAndAirMax ? Color.White : AtmoColor.DarkBlue;
+                    TextColor = OperatingMode == OperatingMode.Turbo ? Color.White : AtmoColor.DarkBlue;
                     break;
                 case ConnectionState.Connecting:
                 case ConnectionState.Reconnecting:
@@ -146,7 +146,7 @@ namespace Elmedex.Atmo.Views
                                 _contentService.GetString("Wifi_Connecting_to_unit_On_Unit_Card");
                     TextColor = AtmoColor.Yellow;
                     break;
-                case ConnectionState.Updating:
+                case ConnectionState.FirmwareUpdating:
                     Text = _contentService.GetString("Label_UpdatingFirmware");
                     TextColor = AtmoColor.Yellow;
                     break;

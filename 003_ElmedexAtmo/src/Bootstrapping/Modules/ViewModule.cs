@@ -128,6 +128,7 @@ namespace Elmedex.Atmo.Bootstrapping.Modules
             builder.RegisterType<MiniFilterLifeStatusView>();
             builder.RegisterType<DashboardCardView>();
             builder.RegisterType<ScheduleStatusView>();
+            builder.RegisterType<ScheduleCardView>();
 
             if (Device.Idiom == TargetIdiom.Tablet)
             {

@@ -79,17 +79,17 @@ namespace Elmedex.Atmo.Internationalization.Translators
         {
             switch (pollutantType)
             {
-                case PollutantType.PM2_5:
+                case PollutantType.pm25:
                     return ReplicatedContentService?.GetString("Label_Pollutant_PM25");
-                case PollutantType.PM10:
+                case PollutantType.pm10:
                     return ReplicatedContentService?.GetString("Label_Pollutant_PM10");
-                case PollutantType.O3:
+                case PollutantType.o3:
                     return ReplicatedContentService?.GetString("Label_Pollutant_O3");
-                case PollutantType.SO2:
+                case PollutantType.so2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_SO2");
-                case PollutantType.NO2:
+                case PollutantType.no2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_NO2");
-                case PollutantType.CO:
+                case PollutantType.co:
                     return ReplicatedContentService?.GetString("Label_Pollutant_CO");
                 default:
                     return string.Empty;
@@ -100,17 +100,17 @@ namespace Elmedex.Atmo.Internationalization.Translators
         {
             switch (pollutantType)
             {
-                case PollutantType.PM2_5:
+                case PollutantType.pm25:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Description_PM25");
-                case PollutantType.PM10:
+                case PollutantType.pm10:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Description_PM10");
-                case PollutantType.O3:
+                case PollutantType.o3:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Description_O3");
-                case PollutantType.SO2:
+                case PollutantType.so2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Description_SO2");
-                case PollutantType.NO2:
+                case PollutantType.no2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Description_NO2");
-                case PollutantType.CO:
+                case PollutantType.co:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Description_CO");
                 default:
                     return string.Empty;
@@ -121,17 +121,17 @@ namespace Elmedex.Atmo.Internationalization.Translators
         {
             switch (pollutantType)
             {
-                case PollutantType.PM2_5:
+                case PollutantType.pm25:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Scale_PM25");
-                case PollutantType.PM10:
+                case PollutantType.pm10:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Scale_PM10");
-                case PollutantType.O3:
+                case PollutantType.o3:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Scale_O3");
-                case PollutantType.SO2:
+                case PollutantType.so2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Scale_SO2");
-                case PollutantType.NO2:
+                case PollutantType.no2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Scale_NO2");
-                case PollutantType.CO:
+                case PollutantType.co:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Scale_CO");
                 default:
                     return string.Empty;
@@ -140,7 +140,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
 
         private string GetScalePPB(PollutantType pollutantType)
         {
-            if (pollutantType == PollutantType.CO)
+            if (pollutantType == PollutantType.co)
             {
                 return ReplicatedContentService?.GetString("Label_Pollutant_Scale_CO_ppb");
             }
@@ -153,7 +153,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
             var symbol = GetSymbol(pollutantType);
 
             var regex = new Regex(SubscriptSymbolPattern);
-            if (!regex.IsMatch(symbol) || pollutantType == PollutantType.CO)
+            if (!regex.IsMatch(symbol) || pollutantType == PollutantType.co)
             {
                 return symbol ?? "";
             }
@@ -182,17 +182,17 @@ namespace Elmedex.Atmo.Internationalization.Translators
         {
             switch (pollutantType)
             {
-                case PollutantType.PM2_5:
+                case PollutantType.pm25:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Effects_PM25");
-                case PollutantType.PM10:
+                case PollutantType.pm10:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Effects_PM10");
-                case PollutantType.O3:
+                case PollutantType.o3:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Effects_O3");
-                case PollutantType.SO2:
+                case PollutantType.so2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Effects_SO2");
-                case PollutantType.NO2:
+                case PollutantType.no2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Effects_NO2");
-                case PollutantType.CO:
+                case PollutantType.co:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Effects_CO");
                 default:
                     return string.Empty;
@@ -203,17 +203,17 @@ namespace Elmedex.Atmo.Internationalization.Translators
         {
             switch (pollutantType)
             {
-                case PollutantType.PM2_5:
+                case PollutantType.pm25:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Sources_PM25");
-                case PollutantType.PM10:
+                case PollutantType.pm10:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Sources_PM10");
-                case PollutantType.O3:
+                case PollutantType.o3:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Sources_O3");
-                case PollutantType.SO2:
+                case PollutantType.so2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Sources_SO2");
-                case PollutantType.NO2:
+                case PollutantType.no2:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Sources_NO2");
-                case PollutantType.CO:
+                case PollutantType.co:
                     return ReplicatedContentService?.GetString("Label_Pollutant_Sources_CO");
                 default:
                     return string.Empty;
@@ -226,7 +226,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
             var symbol = GetSymbol(pollutantType);
 
             var regex = new Regex(SubscriptSymbolPattern);
-            if (pollutantType == PollutantType.CO || !regex.IsMatch(symbol))
+            if (pollutantType == PollutantType.co || !regex.IsMatch(symbol))
             {
                 return string.Format(template, symbol.Replace('*', ' '));
             }
@@ -256,7 +256,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
             var symbol = GetSymbol(pollutantType);
             var name = GetName(pollutantType);
             var regex = new Regex(SubscriptSymbolPattern);
-            if (!regex.IsMatch(symbol) || pollutantType == PollutantType.CO)
+            if (!regex.IsMatch(symbol) || pollutantType == PollutantType.co)
             {
                 symbol = symbol.Remove(symbol.Length - 1);
                 return symbol + " " + name;

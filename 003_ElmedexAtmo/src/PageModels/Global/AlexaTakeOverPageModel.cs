@@ -73,7 +73,7 @@ namespace Elmedex.Atmo.PageModels.Global
         public override void OnAppearing(object sender, EventArgs e)
         {
             base.OnAppearing(sender, e);
-            _dismissibleAlertService.DidDisplayAlert(AlertType.AlexaTakeover);
+            _dismissibleAlertService.DidDisplayAlert(AlertType.VoiceChannelAvailable_Alexa);
         }
     }
 }

@@ -50,7 +50,7 @@ namespace Elmedex.Atmo.PageModels.Global
         public override void OnAppearing(object sender, EventArgs e)
         {
             base.OnAppearing(sender, e);
-            CanDismiss = AppUpdate.Urgency != Urgency.Mandatory;
+            CanDismiss = AppUpdate.Urgency != Urgency.Critical;
         }
     }
 }

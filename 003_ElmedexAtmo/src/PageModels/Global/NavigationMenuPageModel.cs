@@ -249,13 +249,13 @@ namespace Elmedex.Atmo.PageModels.Global
 
             switch (this._appUpdateViewModel.Urgency)
             {
-                case Urgency.NonMandatory:
+                case Urgency.Major:
                     updateAvailableIconColor = "Action_Amber";
                     break;
-                case Urgency.Informational:
+                case Urgency.Minor:
                     updateAvailableIconColor = "Action_Blue";
                     break;
-                case Urgency.Mandatory:
+                case Urgency.Urgent:
                     updateAvailableIconColor = "Action_Red";
                     break;
             }

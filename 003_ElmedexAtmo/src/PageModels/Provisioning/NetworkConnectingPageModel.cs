@@ -250,7 +250,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 }
 
                 atmoUnit.StoredUnit.CloudId = pairingResponse.ThingId;
-                atmoUnit.ConnectionType = ConnectionType.Remote;
+                atmoUnit.ConnectionType = ConnectionType.Cloud;
 
                 var response = await _cloudThingsService.GetThingAsync(atmoUnit.StoredUnit.CloudId, atmoUnit.ThingType, cancellationToken, true, true, true);
                 if (response?.Info?.Thing != null)
@@ -502,13 +502,13 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             _setupFlowService.Pop();
 
             var firmware = await _bleConnected.GetFirmwareVersionAsync(cancellationToken);
-            List<SecurityType> supportedSecurityTypes = new List<SecurityType>() { SecurityType.Open, SecurityType.Psk };
+            List<SecurityType> supportedSecurityTypes = new List<SecurityType>() { SecurityType.Open, SecurityType.WPA };
 
             //only enable Enterprise security on supported firmware
             bool supportsEnterprise = (_bleConnected is IBleConnectedMiniUnit) || firmware > SkyFirmware.v1_1_7152;
             if (supportsEnterprise)
             {
-                supportedSecurityTypes.Add(SecurityType.EAP);
+                supportedSecurityTypes.Add(SecurityType.WPAEnterprise);
             }
                 
 

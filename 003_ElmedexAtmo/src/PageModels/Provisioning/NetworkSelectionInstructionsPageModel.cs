@@ -255,7 +255,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
                 if (string.IsNullOrEmpty(atmoUnit.StoredUnit.Name))
                 {
-                    atmoUnit.StoredUnit.Location = Location.Home;
+                    atmoUnit.StoredUnit.Location = Location.Other;
                     atmoUnit.StoredUnit.Name = ReplicatedContentService.GetString("Placeholder_MySkyUnit");
                 }
 

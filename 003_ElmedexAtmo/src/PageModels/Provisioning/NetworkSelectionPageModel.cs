@@ -431,11 +431,11 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 SecurityType = SecurityType.Open,
             };
 
-            var supportedSecurityTypes = new List<SecurityType> { SecurityType.Open, SecurityType.Wpa2 };
+            var supportedSecurityTypes = new List<SecurityType> { SecurityType.Open, SecurityType.WPA };
 
             if (IsWepSupported)
             {
-                supportedSecurityTypes.Add(SecurityType.Wep);
+                supportedSecurityTypes.Add(SecurityType.WEP);
             }
 
             EnterNetworkCredentialsPageModel enterNetworkCredentialsPageModel = null;

@@ -114,7 +114,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 if (!string.IsNullOrEmpty(atmoUnit.StoredUnit.CloudId))
                 {
                     var atmoUnitViewModel = _atmoUnitListService.Units.FirstOrDefault(x => x.StoredUnit.Id == atmoUnit.StoredUnit.Id);
-                    if (atmoUnitViewModel?.ConnectionState == ConnectionState.Cloud)
+                    if (atmoUnitViewModel?.ConnectionState == ConnectionState.Connected)
                     {
                         var atmoUnitSerialNumber = atmoUnitViewModel.SerialNumber;
 

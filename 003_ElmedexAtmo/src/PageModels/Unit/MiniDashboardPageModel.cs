@@ -269,7 +269,7 @@ namespace Elmedex.Atmo.PageModels.Unit
                 }
 
                 if (RegistrationViewModel.RegistrationInfo.RegistrationSubmittedDate != null
-                    && _dismissableAlertStorageService.ShouldDisplayAlert(unitId, AlertType.RegistrationCoveredSuccessPrompt))
+                    && _dismissableAlertStorageService.ShouldDisplayAlert(unitId, AlertType.RegistrationSuccess))
                 {
                     var model = new MultiOptionAlertViewModel("registration", "registration success")
                     {
@@ -283,7 +283,7 @@ namespace Elmedex.Atmo.PageModels.Unit
                     };
                     if (ShowAlert(model))
                     {
-                        _dismissableAlertStorageService.DidDisplayAlert(unitId, AlertType.RegistrationCoveredSuccessPrompt);
+                        _dismissableAlertStorageService.DidDisplayAlert(unitId, AlertType.RegistrationSuccess);
                     }
                 }
             }
@@ -291,7 +291,7 @@ namespace Elmedex.Atmo.PageModels.Unit
             {
                 if (RegistrationViewModel.RegistrationInfo.RegistrationSubmittedDate != null)
                 {
-                    if (_dismissableAlertStorageService.ShouldDisplayAlert(unitId, AlertType.RegistrationErrorPrompt))
+                    if (_dismissableAlertStorageService.ShouldDisplayAlert(unitId, AlertType.RegistrationError))
                     {
                         var model = new CommandAlertViewModel("registration", "registration error")
                         {
@@ -303,7 +303,7 @@ namespace Elmedex.Atmo.PageModels.Unit
                         };
                         if (ShowAlert(model))
                         {
-                            _dismissableAlertStorageService.DidDisplayAlert(unitId, AlertType.RegistrationErrorPrompt);
+                            _dismissableAlertStorageService.DidDisplayAlert(unitId, AlertType.RegistrationError);
                         }
                     }
                 }

@@ -351,16 +351,16 @@ namespace Elmedex.Atmo.PageModels.Unit
 
             if (e.PropertyName == "HepaRegSuccess")
             {
-                if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.FilterRegistrationSuccess_HEPA)
+                if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.HepaFilterRegistrationSuccess)
                     && FilterRegistrationViewModel.HepaRegSuccess)
                 {
-                    DisplayFilterRegSuccess(FilterType.HEPA);
+                    DisplayFilterRegSuccess(FilterType.Hepa);
                 }
             }
 
             if (e.PropertyName == "CarbonRegSuccess")
             {
-                if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.FilterRegistrationSuccess_Carbon)
+                if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.CarbonFilterRegistrationSuccess)
                     && FilterRegistrationViewModel.CarbonRegSuccess)
                 {
                     DisplayFilterRegSuccess(FilterType.Carbon);
@@ -370,7 +370,7 @@ namespace Elmedex.Atmo.PageModels.Unit
 
         private void SetUpHepaFilterRegistrationAlert()
         {
-            var promptType = FilterRegistrationViewModel.GetFilterRegistrationPromptType(FilterType.HEPA, _atmoUnit.HepaFilter.InstallTime);
+            var promptType = FilterRegistrationViewModel.GetFilterRegistrationPromptType(FilterType.Hepa, _atmoUnit.HepaFilter.InstallTime);
             
             if (promptType == null) 
             {
@@ -421,7 +421,7 @@ namespace Elmedex.Atmo.PageModels.Unit
 
                 if (RegistrationViewModel.RegistrationInfo.RegistrationSubmittedDate != null)
                 {
-                    if (_dismissableAlertStorageService.ShouldDisplayAlert(unitSerialNumber, AlertType.RegistrationSuccessful))
+                    if (_dismissableAlertStorageService.ShouldDisplayAlert(unitSerialNumber, AlertType.RegistrationSuccess))
                     {
                         var viewModel = new MultiOptionAlertViewModel("registration", "registration success")
                         {
@@ -436,7 +436,7 @@ namespace Elmedex.Atmo.PageModels.Unit
                         
                         if (ShowAlert(viewModel))
                         {
-                            _dismissableAlertStorageService.DidDisplayAlert(unitSerialNumber, AlertType.RegistrationSuccessful);
+                            _dismissableAlertStorageService.DidDisplayAlert(unitSerialNumber, AlertType.RegistrationSuccess);
                         }
                     }
                 }
@@ -445,7 +445,7 @@ namespace Elmedex.Atmo.PageModels.Unit
             {
                 if (RegistrationViewModel.RegistrationInfo.RegistrationSubmittedDate != null)
                 {
-                    if (_dismissableAlertStorageService.ShouldDisplayAlert(unitSerialNumber, AlertType.RegistrationFailed))
+                    if (_dismissableAlertStorageService.ShouldDisplayAlert(unitSerialNumber, AlertType.RegistrationError))
                     {
                         var viewModel = new CommandAlertViewModel("registration", "registration error", null)
                         {
@@ -458,7 +458,7 @@ namespace Elmedex.Atmo.PageModels.Unit
 
                         if (ShowAlert(viewModel))
                         {
-                            _dismissableAlertStorageService.DidDisplayAlert(unitSerialNumber, AlertType.RegistrationFailed);
+                            _dismissableAlertStorageService.DidDisplayAlert(unitSerialNumber, AlertType.RegistrationError);
                         }
                     }
                 }
@@ -505,13 +505,13 @@ namespace Elmedex.Atmo.PageModels.Unit
                 SetUpCarbonFilterRegistrationAlert();
             }
 
-            if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.FilterRegistrationSuccess_HEPA)
+            if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.HepaFilterRegistrationSuccess)
                 && FilterRegistrationViewModel.HepaRegSuccess)
             {
-                DisplayFilterRegSuccess(FilterType.HEPA);
+                DisplayFilterRegSuccess(FilterType.Hepa);
             }
 
-            if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.FilterRegistrationSuccess_Carbon)
+            if (_dismissableAlertStorageService.ShouldDisplayAlert(_atmoUnit.SerialNumber, AlertType.CarbonFilterRegistrationSuccess)
                 && FilterRegistrationViewModel.CarbonRegSuccess)
             {
                 DisplayFilterRegSuccess(FilterType.Carbon);
@@ -589,12 +589,12 @@ namespace Elmedex.Atmo.PageModels.Unit
             {
                 switch (filterType)
                 {
-                    case FilterType.HEPA:
-                        _dismissableAlertStorageService.DidDisplayAlert(_atmoUnit.SerialNumber, AlertType.FilterRegistrationSuccess_HEPA);
+                    case FilterType.Hepa:
+                        _dismissableAlertStorageService.DidDisplayAlert(_atmoUnit.SerialNumber, AlertType.HepaFilterRegistrationSuccess);
                         break;
                     case FilterType.Carbon:
                     default:
-                        _dismissableAlertStorageService.DidDisplayAlert(_atmoUnit.SerialNumber, AlertType.FilterRegistrationSuccess_Carbon);
+                        _dismissableAlertStorageService.DidDisplayAlert(_atmoUnit.SerialNumber, AlertType.CarbonFilterRegistrationSuccess);
                         break;
                 }
             }

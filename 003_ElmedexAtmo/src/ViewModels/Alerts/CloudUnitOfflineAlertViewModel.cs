@@ -107,7 +107,7 @@ namespace Elmedex.Atmo.ViewModels.Alerts
         {
             // Close the alert if cloud successfully connects
             if (e.PropertyName == nameof(IAtmoUnitViewModel.ConnectionState) &&
-                _unit.ConnectionType == ConnectionType.Remote &&
+                _unit.ConnectionType == ConnectionType.Cloud &&
                 _unit.ConnectionState == ConnectionState.Connected)
             {
                 CloseCommand.Execute(null);

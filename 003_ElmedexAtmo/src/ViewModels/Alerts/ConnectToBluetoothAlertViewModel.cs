@@ -105,9 +105,9 @@ namespace Elmedex.Atmo.ViewModels.Alerts
         {
             // If the unit is only cloud-connected, switch
             // ConnectionType to BLE preference.
-            if (_unit.ConnectionType == ConnectionType.Remote)
+            if (_unit.ConnectionType == ConnectionType.Cloud)
             {
-                _unit.ConnectionType = ConnectionType.Only;
+                _unit.ConnectionType = ConnectionType.Bluetooth;
             }
 
             _unitListService.TryStartBleDiscovery();
@@ -118,7 +118,7 @@ namespace Elmedex.Atmo.ViewModels.Alerts
             // Handles internal updates to the unit's connection type state
             if (e.PropertyName == nameof(IAtmoUnitViewModel.ConnectionState))
             {
-                if (_unit.ConnectionType == ConnectionType.Only)
+                if (_unit.ConnectionType == ConnectionType.Bluetooth)
                 {
                     // Bluetooth found, unit connecting
                     if (_unit.ConnectionState == ConnectionState.Connecting)
@@ -131,7 +131,7 @@ namespace Elmedex.Atmo.ViewModels.Alerts
                         LastConnectedVisible = false;
                     }
                     // Unit connecting to wifi network
-                    else if (_unit.ConnectionState == ConnectionState.NetworkConnecting)
+                    else if (_unit.ConnectionState == ConnectionState.Connecting)
                     {
                         TitleText = _contentService.GetString("Page_Header_NetworkConnecting");
                     }
@@ -171,7 +171,7 @@ namespace Elmedex.Atmo.ViewModels.Alerts
             else if (e.PropertyName == nameof(IAtmoUnitViewModel.ConnectionType))
             {
                 OnPropertyChanged(nameof(ConnectionType));
-                if (_unit.ConnectionType == ConnectionType.Remote)
+                if (_unit.ConnectionType == ConnectionType.Cloud)
                 {
                     CloseCommand.Execute(null);
                 }
@@ -197,9 +197,9 @@ namespace Elmedex.Atmo.ViewModels.Alerts
 
                 //If the unit is remote connected still but failed BLE connection
                 //set the prefered method to remote
-                if (_unit.ConnectionType == ConnectionType.Only && _unit.GetCloudConnected<ICloudConnectedAtmoUnit>() != null)
+                if (_unit.ConnectionType == ConnectionType.Bluetooth && _unit.GetCloudConnected<ICloudConnectedAtmoUnit>() != null)
                 {
-                    _unit.ConnectionType = ConnectionType.Remote;
+                    _unit.ConnectionType = ConnectionType.Cloud;
                 }
             }
 

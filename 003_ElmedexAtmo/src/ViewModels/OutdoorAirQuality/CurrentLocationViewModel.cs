@@ -56,7 +56,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 contentService
             )
         {
-            LocationType = LocationType.CurrentLocation;
+            LocationType = LocationType.Current;
             _locationPermissionsService = locationPermissionsService;
             LookUpPlaceName = createCommand(Perform_LookUpPlaceName);
             LookUpPlaceName.Allow<Exception>(Handle_LookUpPlaceName);

@@ -280,13 +280,13 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 return;
             }
 
-            if (item.LocationType == LocationType.Atmo)
+            if (item.LocationType == LocationType.Unit)
             {
                 return;
             }
             
             item.SavedLocationInfo.IsFavorite = false;
-            item.LocationType = LocationType.Recent;
+            item.LocationType = LocationType.RecentlyViewed;
             await _savedLocationInfoService.SaveOrUpdate(item.SavedLocationInfo);
             await RefreshFavorites(cancellationToken, false);
         }
@@ -611,11 +611,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                     locationType = "favorite";
                     break;
 
-                case LocationType.Recent:
+                case LocationType.RecentlyViewed:
                     locationType = "recently viewed";
                     break;
 
-                case LocationType.Atmo:
+                case LocationType.Unit:
                     locationType = "unit";
                     break;
             }

@@ -116,11 +116,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
 
         private async Task Perform_ToggleFavoriteSelected(object parameter, CancellationToken cancellationToken)
         {
-            if (SelectedLocation.LocationType == LocationType.OutdoorFavorite)
+            if (SelectedLocation.LocationType == LocationType.Favorite)
             {
                 LocationList.RemoveFavorite.Execute(SelectedLocation);
             }
-            else if (SelectedLocation.LocationType == LocationType.OutdoorCurrent)
+            else if (SelectedLocation.LocationType == LocationType.Current)
             {
                 return;
             }

@@ -91,7 +91,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
             {
                 LocationType = SavedLocationInfo.IsFavorite
                     ? LocationType.Favorite
-                    : LocationType.Other;
+                    : LocationType.RecentlyViewed;
             }
         }
 
@@ -137,7 +137,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 {
                     LocationType = SavedLocationInfo.IsFavorite
                         ? LocationType.Favorite
-                        : LocationType.Other;
+                        : LocationType.RecentlyViewed;
                 }
             }
         }

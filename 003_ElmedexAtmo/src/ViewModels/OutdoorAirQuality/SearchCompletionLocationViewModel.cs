@@ -47,7 +47,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
             _locationSearchService = locationSearchService;
             _savedLocationInfoService = savedLocationInfoService;
             _locationSearchCompletion = locationSearchCompletion;
-            LocationType = LocationType.SearchCompletionLocation;
+            LocationType = LocationType.Arbitrary;
         }
 
         protected override async Task Load(object parameter, CancellationToken cancellationToken)

@@ -65,7 +65,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                 }
                 else
                 {
-                    ConnectionState = ConnectionState.Offline;
+                    ConnectionState = ConnectionState.Disconnected;
                 }
 
                 UpdateUnitProperties();
@@ -167,15 +167,15 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
         private void SetCloudConnectionState()
         {
-            if (ConnectionType == ConnectionType.Wifi)
+            if (ConnectionType == ConnectionType.Cloud)
             {
                 if (CloudConnected != null)
                 {
-                    if (CloudConnected.FirmwareUpdate.Status == FirmwareUpdateStatus.UpdateInProgress ||
-                    CloudConnected.FirmwareUpdate.Status == FirmwareUpdateStatus.RetryingUpdate ||
-                    CloudConnected.FirmwareUpdate.Status == FirmwareUpdateStatus.NextInLine)
+                    if (CloudConnected.FirmwareUpdate.Status == FirmwareUpdateStatus.Updating ||
+                    CloudConnected.FirmwareUpdate.Status == FirmwareUpdateStatus.Downloading ||
+                    CloudConnected.FirmwareUpdate.Status == FirmwareUpdateStatus.Pending)
                     {
-                        ConnectionState = ConnectionState.Updating;
+                        ConnectionState = ConnectionState.FirmwareUpdating;
                     }
                     else if (CloudConnected.IsConnected)
                     {
@@ -183,19 +183,19 @@ namespace Elmedex.Atmo.ViewModels.Unit
                     }
                     else
                     {
-                        ConnectionState = ConnectionState.Offline;
+                        ConnectionState = ConnectionState.Disconnected;
                     }
                 }
                 else
                 {
-                    ConnectionState = ConnectionState.Offline;
+                    ConnectionState = ConnectionState.Disconnected;
                 }
             }
         }
 
         private void SetLastConnectedDate()
         {
-            if (ConnectionType == ConnectionType.Wifi && CloudConnected != null)
+            if (ConnectionType == ConnectionType.Cloud && CloudConnected != null)
             {
                 LastConnectedDate = CloudConnected.LastConnected;
             }
@@ -310,7 +310,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
                 if (ConnectionType == ConnectionType.Bluetooth && CloudConnected.IsConnected)
                 {
-                    ConnectionType = ConnectionType.Wifi;
+                    ConnectionType = ConnectionType.Cloud;
                 }
 
                 StoredUnit.LastConnected = DateTime.UtcNow;

@@ -131,8 +131,8 @@ namespace Elmedex.Atmo.ViewModels.Unit
         {
             _storedUnit = storedUnit;
             _storedUnit.PropertyChanged += StoredUnit_PropertyChanged;
-            ConnectionType = string.IsNullOrEmpty(_storedUnit.CloudId) ? ConnectionType.Bluetooth : ConnectionType.Wifi;
-            ConnectionState = ConnectionState.Online;
+            ConnectionType = string.IsNullOrEmpty(_storedUnit.CloudId) ? ConnectionType.Bluetooth : ConnectionType.Cloud;
+            ConnectionState = ConnectionState.Connected;
             LastConnectedDate = _storedUnit.LastConnected;
         }
 

@@ -637,14 +637,14 @@ namespace Elmedex.Atmo.ViewModels.Unit
             switch (filterType)
             {
                 case FilterType.Hepa:
-                    initial = AlertType.ExpiryCountDown0HepaWarning;
-                    day30 = AlertType.ExpiryCountDown30HepaWarning;
-                    day60 = AlertType.ExpiryCountDown60HepaWarning;
+                    initial = AlertType.HepaRegistrationPrompt_Initial;
+                    day30 = AlertType.HepaRegistrationPrompt_30DaysAfterInstall;
+                    day60 = AlertType.HepaRegistrationPrompt_60DaysAfterInstall;
                     break;
                 default:
-                    initial = AlertType.ExpiryCountDown0CarbonWarning;
-                    day30 = AlertType.ExpiryCountDown30CarbonWarning;
-                    day60 = AlertType.ExpiryCountDown60CarbonWarning;
+                    initial = AlertType.CarbonRegistrationPrompt_Initial;
+                    day30 = AlertType.CarbonRegistrationPrompt_30DaysAfterInstall;
+                    day60 = AlertType.CarbonRegistrationPrompt_60DaysAfterInstall;
                     break;
             }
 

@@ -76,7 +76,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             switch (_miniUnit.Filter.Status)
             {
-                case FilterStatus.Ok:
+                case FilterStatus.Good:
                     FilterWarningImage = string.Empty;
                     IsFilterWarningImageVisible = false;
                     break;
@@ -84,7 +84,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                     FilterWarningImage = "Error_Orange.png";
                     IsFilterWarningImageVisible = true;
                     break;
-                case FilterStatus.Critical:
+                case FilterStatus.Replace:
                     FilterWarningImage = "Error_Red.png";
                     IsFilterWarningImageVisible = true;
                     break;

@@ -382,7 +382,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             NavigateToFiltersPage = createCommand(PerformNavigateToFiltersPage);
 
-            IsIndoorAirQualityEnabled = _skyUnit.ConnectionType == ConnectionType.Ble;
+            IsIndoorAirQualityEnabled = _skyUnit.ConnectionType == ConnectionType.Bluetooth;
 
             ToggleChildLockCommand = createInterceptableCommand(Perform_ToggleChildLock, () => !IsSendingCommand);
             ToggleChildLockCommand.Allow<Exception>(Handle_SetChildLock);
@@ -403,7 +403,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
             {
                 _firmwareVersion = await connectedThing.GetFirmwareVersionAsync(cancellationToken);
 
-                if (_skyUnit.ConnectionType == ConnectionType.Ble &&
+                if (_skyUnit.ConnectionType == ConnectionType.Bluetooth &&
                     _skyUnit.UnitType == AtmoUnitType.Sky &&
                     _firmwareVersion >= (SoftwareVersion)SkyFirmware.v1_7_9190)
                 {
@@ -682,7 +682,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
         {
             UnitDustLevel = (SkyDustLevel)_skyUnit.DustLevel;
 
-            if (UnitOperatingMode == OperatingMode.On)
+            if (UnitOperatingMode == OperatingMode.Standby)
             {
                 DustLevelDisplay = UnitOperatingMode.ToString(Atmo.Internationalization.Translators.OperatingModeTranslator.Instance);
 
@@ -754,7 +754,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                     IsOnModeBackground = false;
                     IsStandbyModeBackground = false;
                     break;
-                case OperatingMode.TurboFanOff:
+                case OperatingMode.Turbo:
                     Update_AutoMode_Off();
                     Update_NightMode_Off();
 
@@ -772,7 +772,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                     IsOnModeBackground = true;
                     IsStandbyModeBackground = false;
                     break;
-                case OperatingMode.On:
+                case OperatingMode.Standby:
                     Update_AutoMode_Off();
                     Update_NightMode_Off();
                     Update_TurboMode_Off();
@@ -896,7 +896,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
         private void TurboMode_Toggle_Success()
         {
-            if (UnitOperatingMode == OperatingMode.TurboFanOff)
+            if (UnitOperatingMode == OperatingMode.Turbo)
             {
                 Update_TurboMode_On();
             }
@@ -933,7 +933,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
         private void StandbyMode_Toggle_Success()
         {
-            if (UnitOperatingMode == OperatingMode.On)
+            if (UnitOperatingMode == OperatingMode.Standby)
             {
                 Update_StandbyMode_On();
             }
@@ -1027,20 +1027,20 @@ namespace Elmedex.Atmo.ViewModels.Unit
         {
             if (_skyUnit.Prefilter.ResetDate.HasValue)
             {
-                _dismissibleAlertStorageService.ResetAlerts(AlertType.PrefilterNoHealth, _skyUnit.Prefilter.ResetDate.Value);
-                _dismissibleAlertStorageService.ResetAlerts(AlertType.PrefilterLowHealth, _skyUnit.Prefilter.ResetDate.Value);
+                _dismissibleAlertStorageService.ResetAlerts(AlertType.PreFilterLifeAtOrBelow0Percent, _skyUnit.Prefilter.ResetDate.Value);
+                _dismissibleAlertStorageService.ResetAlerts(AlertType.PreFilterLifeAtOrBelow10Percent, _skyUnit.Prefilter.ResetDate.Value);
             }
 
             if (_skyUnit.HepaFilter.InstallTime > DateTimeExtensions.ToEpochDateTime(0) && _skyUnit.HepaFilter.InstallTime < DateTime.UtcNow)
             {
-                _dismissibleAlertStorageService.ResetAlerts(AlertType.HepaFilterNoHealth, _skyUnit.HepaFilter.InstallTime);
-                _dismissibleAlertStorageService.ResetAlerts(AlertType.HepaFilterLowHealth, _skyUnit.HepaFilter.InstallTime);
+                _dismissibleAlertStorageService.ResetAlerts(AlertType.HepaFilterLifeAtOrBelow0Percent, _skyUnit.HepaFilter.InstallTime);
+                _dismissibleAlertStorageService.ResetAlerts(AlertType.HepaFilterLifeAtOrBelow10Percent, _skyUnit.HepaFilter.InstallTime);
             }
 
             if (_skyUnit.CarbonFilter.InstallTime > DateTimeExtensions.ToEpochDateTime(0) && _skyUnit.CarbonFilter.InstallTime < DateTime.UtcNow)
             {
-                _dismissibleAlertStorageService.ResetAlerts(AlertType.CarbonFilterNoHealth, _skyUnit.CarbonFilter.InstallTime);
-                _dismissibleAlertStorageService.ResetAlerts(AlertType.CarbonFilterLowHealth, _skyUnit.CarbonFilter.InstallTime);
+                _dismissibleAlertStorageService.ResetAlerts(AlertType.CarbonFilterLifeAtOrBelow0Percent, _skyUnit.CarbonFilter.InstallTime);
+                _dismissibleAlertStorageService.ResetAlerts(AlertType.CarbonFilterLifeAtOrBelow10Percent, _skyUnit.CarbonFilter.InstallTime);
             }
         }
 
@@ -1112,8 +1112,8 @@ namespace Elmedex.Atmo.ViewModels.Unit
                             ReplicatedContentService.GetString("Description_CarbonFilter")),
                         FilterMissingBanner = string.Format(ReplicatedContentService.GetString("Alert_Banner_FilterIsMissing"),
                             ReplicatedContentService.GetString("Description_CarbonFilter")),
-                        FilterAtOrBelow0Percent = AlertType.CarbonFilterNoHealth,
-                        FilterAtOrBelow10Percent = AlertType.CarbonFilterLowHealth,
+                        FilterAtOrBelow0Percent = AlertType.CarbonFilterLifeAtOrBelow0Percent,
+                        FilterAtOrBelow10Percent = AlertType.CarbonFilterLifeAtOrBelow10Percent,
                         FilterMissing = AlertType.CarbonFilterMissing,
                         AnalyticsDetail = "carbon"
                     }
@@ -1138,8 +1138,8 @@ namespace Elmedex.Atmo.ViewModels.Unit
                             ReplicatedContentService.GetString("Description_HepaFilter")),
                         FilterMissingBanner = string.Format(ReplicatedContentService.GetString("Alert_Banner_FilterIsMissing"),
                             ReplicatedContentService.GetString("Description_HepaFilter")),
-                        FilterAtOrBelow0Percent = AlertType.HepaFilterNoHealth,
-                        FilterAtOrBelow10Percent = AlertType.HepaFilterLowHealth,
+                        FilterAtOrBelow0Percent = AlertType.HepaFilterLifeAtOrBelow0Percent,
+                        FilterAtOrBelow10Percent = AlertType.HepaFilterLifeAtOrBelow10Percent,
                         FilterMissing = AlertType.HepaFilterMissing,
                         AnalyticsDetail = "hepa"
                     }
@@ -1159,9 +1159,9 @@ namespace Elmedex.Atmo.ViewModels.Unit
                         FilterNeedsReplacementBanner = ReplicatedContentService.GetString("Alert_Banner_PrefilterNeedsCleaning"),
                         FilterMissingBanner = string.Format(ReplicatedContentService.GetString("Alert_Banner_FilterIsMissing"),
                             ReplicatedContentService.GetString("Description_PreFilter")),
-                        FilterAtOrBelow0Percent = AlertType.PrefilterNoHealth,
-                        FilterAtOrBelow10Percent = AlertType.PrefilterLowHealth,
-                        FilterMissing = AlertType.PrefilterMissing,
+                        FilterAtOrBelow0Percent = AlertType.PreFilterLifeAtOrBelow0Percent,
+                        FilterAtOrBelow10Percent = AlertType.PreFilterLifeAtOrBelow10Percent,
+                        FilterMissing = AlertType.PreFilterMissing,
                         FilterAtOrBelow0PercentButtonOverride = ReplicatedContentService.GetString("Alert_Button_PrefilterNeedsCleaning"),
                         FilterAtOrBelow10PercentButtonOverride = ReplicatedContentService.GetString("Alert_Button_PrefilterNeedsCleaning"),
                         FilterAtOrBelow0PercentCommandOverride = NavigateToPrefilterCleaningPage,
@@ -1199,7 +1199,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                             AnalyticsPrimaryLinkDetail = "order"
                         };
                     }
-                    else if (filterViewModel.Status == FilterStatus.NeedsReplacement)
+                    else if (filterViewModel.Status == FilterStatus.Replace)
                     {
                         alertParameters = new FilterAlertParameters
                         {
@@ -1216,7 +1216,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                             AnalyticsPrimaryLinkDetail = "order"
                         };
                     }
-                    else if (filterViewModel.Status == FilterStatus.LowHealth)
+                    else if (filterViewModel.Status == FilterStatus.Warning)
                     {
                         alertParameters = new FilterAlertParameters
                         {
@@ -1236,7 +1236,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                 }
                 else if (filter as PrefilterViewModel is PrefilterViewModel prefilterViewModel)
                 {
-                    if (prefilterViewModel.Status == PrefilterStatus.NeedsCleaning)
+                    if (prefilterViewModel.Status == PrefilterStatus.NeedsClean)
                     {
                         alertParameters = new FilterAlertParameters
                         {

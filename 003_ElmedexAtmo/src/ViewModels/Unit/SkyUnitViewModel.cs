@@ -63,7 +63,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
             CreateFilterViewModels(connected);
         }
 
-        public override Domain.Enums.AtmoUnitType UnitType => Domain.Enums.AtmoUnitType.Cloud;
+        public override Domain.Enums.AtmoUnitType UnitType => Domain.Enums.AtmoUnitType.Sky;
 
         private void CreateFilterViewModels(IConnectedSkyUnit connected)
         {

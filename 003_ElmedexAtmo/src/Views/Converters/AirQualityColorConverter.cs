@@ -15,15 +15,15 @@ namespace Elmedex.Atmo.Views.Converters
             {
                 switch (airQuality)
                 {
-                    case AirQuality.Good:
+                    case AirQuality.Excellent:
                         return AtmoColor.Green;
-                    case AirQuality.Moderate:
+                    case AirQuality.Fair:
                         return Color.FromHex("#AAD873");
-                    case AirQuality.SlightlyPolluted:
+                    case AirQuality.Moderate:
                         return Color.FromHex("#E8D466");
-                    case AirQuality.Polluted:
+                    case AirQuality.Low:
                         return Color.FromHex("#FF9F43");
-                    case AirQuality.VeryPolluted:
+                    case AirQuality.Poor:
                         return AtmoColor.Red;
                 }
             }

@@ -11,7 +11,7 @@ namespace Elmedex.Atmo.Views.Converters
         {
             if (value is ConnectionState connectionState)
             {
-                return connectionState == ConnectionState.WiFiConnected;
+                return connectionState == ConnectionState.Connected;
             }
             return false;
         }

@@ -13,19 +13,19 @@ namespace Elmedex.Atmo.Views.Converters
             {
                 switch (pQ)
                 {
-                    case PollenQuality.VeryGood:
+                    case PollenQuality.None:
                         return AtmoColor.Green;
-                    case PollenQuality.Good:
+                    case PollenQuality.VeryLow:
                         return AtmoColor.Green;
-                    case PollenQuality.Fair:
+                    case PollenQuality.Low:
                         return Color.FromHex("#AAD873");
-                    case PollenQuality.Watch:
-                        return Color.FromHex("#E8D466");
                     case PollenQuality.Moderate:
+                        return Color.FromHex("#E8D466");
+                    case PollenQuality.High:
                         return Color.FromHex("#FF9F43");
-                    case PollenQuality.Poor:
+                    case PollenQuality.VeryHigh:
                         return AtmoColor.Red;
-                    case PollenQuality.NotAvailable:
+                    case PollenQuality.Unavailable:
                         return AtmoColor.Gray2;
                     default:
                         return AtmoColor.Gray2;

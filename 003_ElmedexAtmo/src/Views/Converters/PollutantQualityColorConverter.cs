@@ -13,13 +13,13 @@ namespace Elmedex.Atmo.Views.Converters
             {
                 switch (pQ)
                 {
-                    case PollutantLevel.Good:
+                    case PollutantLevel.Excellent:
                         return AtmoColor.Green;
                     case PollutantLevel.Fair:
                         return Color.FromHex("#AAD873");
-                    case PollutantLevel.Watch:
-                        return Color.FromHex("#E8D466");
                     case PollutantLevel.Moderate:
+                        return Color.FromHex("#E8D466");
+                    case PollutantLevel.Low:
                         return Color.FromHex("#FF9F43");
                     case PollutantLevel.Poor:
                         return AtmoColor.Red;

@@ -80,7 +80,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
             "PollenQuality",
             typeof(PollenQuality),
             typeof(PollenCircleGauge),
-            defaultValue: PollenQuality.NotSet,
+            defaultValue: PollenQuality.Unavailable,
             defaultBindingMode: BindingMode.TwoWay);
 
         /// <summary>
@@ -106,7 +106,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
         /// <param name="propertyName">The property name.</param>
         protected override void OnPropertyChanged([CallerMemberName]string propertyName = null)
         {
-            if (this.Count >= 0 && this.PollenQuality != PollenQuality.NotSet)
+            if (this.Count >= 0 && this.PollenQuality != PollenQuality.Unavailable)
             {
                 this.IsAvailable = true;
             }

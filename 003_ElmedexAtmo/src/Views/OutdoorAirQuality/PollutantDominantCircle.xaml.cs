@@ -64,7 +64,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
             "PollutantLevel",
             typeof(PollutantLevel),
             declaringType: typeof(PollutantDominantCircle),
-            defaultValue: PollutantLevel.Good,
+            defaultValue: PollutantLevel.Excellent,
             defaultBindingMode: BindingMode.TwoWay);
 
         /// <summary>

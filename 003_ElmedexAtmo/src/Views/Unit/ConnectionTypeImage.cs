@@ -33,7 +33,7 @@ namespace Elmedex.Atmo.Views.Unit
             nameof(OperatingMode),
             typeof(OperatingMode),
             typeof(ConnectionTypeImage),
-            OperatingMode.PowerOff,
+            OperatingMode.Standby,
             BindingMode.TwoWay,
             propertyChanged: OnPropertyChanged);
 
@@ -91,7 +91,7 @@ namespace Elmedex.Atmo.Views.Unit
             }
             else if (ConnectionState == ConnectionState.Connecting
                 || ConnectionState == ConnectionState.Reconnecting
-                || ConnectionState == ConnectionState.FailedConnect)
+                || ConnectionState == ConnectionState.Disconnected)
             {
                 Source = $"UnitCard_Connection_{type}_Warning";
             }

@@ -22,7 +22,7 @@ namespace Elmedex.Atmo.Views.Unit
             nameof(OperatingMode),
             typeof(OperatingMode),
             typeof(SkyDustLevelButton),
-            OperatingMode.PowerOff,
+            OperatingMode.Standby,
             BindingMode.TwoWay,
             propertyChanged: OnOperatingModeChanged);
 

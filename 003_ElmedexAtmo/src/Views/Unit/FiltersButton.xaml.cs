@@ -25,7 +25,7 @@ namespace Elmedex.Atmo.Views.Unit
             nameof(OperatingMode),
             typeof(OperatingMode),
             typeof(FiltersButton),
-            OperatingMode.PowerOff,
+            OperatingMode.Standby,
             BindingMode.TwoWay,
             propertyChanged: OnPropertyChanged);
 
@@ -91,16 +91,16 @@ namespace Elmedex.Atmo.Views.Unit
 
         internal static string GetPrefilterColor(PrefilterStatus prefilterStatus, FilterStatus hepaFilterStatus)
         {
-            if (hepaFilterStatus == FilterStatus.Expired || hepaFilterStatus == FilterStatus.NotApplicable)
+            if (hepaFilterStatus == FilterStatus.Unknown || hepaFilterStatus == FilterStatus.Missing)
             {
                 return ColorMissing;
             }
 
             switch (prefilterStatus)
             {
-                case PrefilterStatus.GoodMain:
+                case PrefilterStatus.Good:
                     return ColorGood;
-                case PrefilterStatus.BadMain:
+                case PrefilterStatus.NeedsClean:
                     return ColorBad;
                 default:
                     return ColorMissing;
@@ -111,11 +111,11 @@ namespace Elmedex.Atmo.Views.Unit
         {
             switch (filterStatus)
             {
-                case FilterStatus.GoodMain:
+                case FilterStatus.Good:
                     return ColorGood;
-                case FilterStatus.WarningMain:
+                case FilterStatus.Warning:
                     return ColorWarning;
-                case FilterStatus.BadMain:
+                case FilterStatus.Replace:
                     return ColorBad;
                 default:
                     return ColorMissing;

@@ -9,7 +9,7 @@ namespace Elmedex.Atmo.Views.Unit
             propertyName: nameof(FilterStatus),
             returnType: typeof(FilterStatus),
             declaringType: typeof(FiltersButton),
-            defaultValue: FilterStatus.OK,
+            defaultValue: FilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
 

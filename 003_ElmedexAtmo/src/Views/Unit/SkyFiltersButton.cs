@@ -9,7 +9,7 @@ namespace Elmedex.Atmo.Views.Unit
             propertyName: nameof(PrefilterStatus),
             returnType: typeof(PrefilterStatus),
             declaringType: typeof(FiltersButton),
-            defaultValue: PrefilterStatus.OK,
+            defaultValue: PrefilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
 
@@ -17,7 +17,7 @@ namespace Elmedex.Atmo.Views.Unit
             propertyName: nameof(HepaFilterStatus),            
             returnType: typeof(FilterStatus),
             declaringType: typeof(FiltersButton),
-            defaultValue: FilterStatus.OK,
+            defaultValue: FilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
 
@@ -25,7 +25,7 @@ namespace Elmedex.Atmo.Views.Unit
             propertyName: nameof(CarbonFilterStatus),            
             returnType: typeof(FilterStatus),
             declaringType: typeof(FiltersButton),
-            defaultValue: FilterStatus.OK,
+            defaultValue: FilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
 

@@ -181,7 +181,7 @@ namespace Elmedex.Atmo.PageModels.Unit.AirQuality
                 var dataPoint = new IndoorAirQualityDataPoint(item, Interval, _deviceCountryCode, _countryPreference);
                 if (!Data.Any(x => x.DateTime == dataPoint.DateTime))
                 {
-                    if (dataPoint.OperatingMode == OperatingMode.Off)
+                    if (dataPoint.OperatingMode == OperatingMode.Standby)
                     {
                         dataPoint.AirQuality = 0;
                         dataPoint.FanSpeed = 0;

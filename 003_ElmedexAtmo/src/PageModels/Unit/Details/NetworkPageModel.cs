@@ -159,8 +159,8 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             PairMobileDevice = createCommand(PerformPairMobileDevice);
             UnpairMobileDevice = createCommand(PerformUnpairMobileDevice);
 
-            IsWifiConnected = _atmoUnit.ConnectionType == ConnectionType.Wifi;
-            IsBleConnected = _atmoUnit.ConnectionType == ConnectionType.Ble;
+            IsWifiConnected = _atmoUnit.ConnectionType == ConnectionType.Cloud;
+            IsBleConnected = _atmoUnit.ConnectionType == ConnectionType.Bluetooth;
             IsWifiPaired = IsWifiConnected || !string.IsNullOrEmpty(WifiViewModel.Ssid);
             IsBleVisible = _isBleConnected;
             if (!_isBleVisible && !_isWifiPaired)
@@ -207,7 +207,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         {
             _unitListService.IsProvisioning = true;
 
-            if (_atmoUnit.ConnectionType == ConnectionType.Wifi)
+            if (_atmoUnit.ConnectionType == ConnectionType.Cloud)
             {
                 // Treat this the same as resetting the unit.
                 _provisioningFlowService.SetProvisioningFlowState(_atmoUnit.SerialNumber, ProvisioningFlowType.WifiReset);

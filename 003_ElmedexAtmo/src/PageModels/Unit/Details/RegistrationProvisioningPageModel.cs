@@ -122,7 +122,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         {
             base.OnAppearing(sender, e);
             _provisioningFlowService.OnRegistrationPromptDisplayed();
-            _dismissibleAlertStorageService.DidDisplayAlert(atmoUnit.Id, AlertType.ProvisioningRegistration);
+            _dismissibleAlertStorageService.DidDisplayAlert(atmoUnit.Id, AlertType.RegistrationPrompt_Initial);
             _registrationViewModel.PropertyChanged += RegistrationViewModel_PropertyChanged;
 
             IsRegistering = _provisioningFlowService.GetProvisioningFlowState().IsRegistering;

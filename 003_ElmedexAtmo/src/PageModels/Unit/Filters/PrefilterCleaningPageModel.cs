@@ -60,7 +60,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
                 { "event_category", "clean filter" },
                 { "event_name", "prefilter" }
             });
-            await _atmoUnit.Connected.SendButtonPress(RemoteButton.ResetPrefilter, cancellationToken);
+            await _atmoUnit.Connected.SendButtonPress(RemoteButton.FilterResetHold, cancellationToken);
             await _navigator.PopAsync(true);
         }
 

@@ -419,7 +419,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
             {
                 this.PrefilterRemainingPercentage = 0.01;
             }
-            if (_atmoUnit.Prefilter.Status == PrefilterStatus.Dirty)
+            if (_atmoUnit.Prefilter.Status == PrefilterStatus.NeedsClean)
             {
                 PrefilterStatusLabel = ReplicatedContentService.GetString("Label_Prefilter_Needs_Cleaning");
                 PrefilterStatusColor = AtmoColor.Red;
@@ -460,21 +460,21 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
             UpdateHepaRegistration();
             switch (_atmoUnit.HepaFilter.Status)
             {
-                case FilterStatus.Ok:
+                case FilterStatus.Good:
                     HepaStatusLabel = ReplicatedContentService.GetString("Label_Status_Good");
                     HepaStatusColor = AtmoColor.Green;
                     HepaIconImage = "HEPA_G.png";
                     HepaWarningImage = string.Empty;
                     IsHepaWarningImageVisible = false;
                     break;
-                case FilterStatus.AlmostDone:
+                case FilterStatus.Warning:
                     HepaStatusLabel = ReplicatedContentService.GetString("Label_Status_Warning");
                     HepaStatusColor = AtmoColor.Yellow;
                     HepaIconImage = "HEPA_O.png";
                     HepaWarningImage = "Error_Orange.png";
                     IsHepaWarningImageVisible = true;
                     break;
-                case FilterStatus.NeedsReplaced:
+                case FilterStatus.Replace:
                     HepaStatusLabel = ReplicatedContentService.GetString("Label_Status_Bad");
                     HepaStatusColor = AtmoColor.Red;
                     HepaIconImage = "HEPA_R.png";
@@ -612,21 +612,21 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
 
             switch (_atmoUnit.CarbonFilter.Status)
             {
-                case FilterStatus.Ok:
+                case FilterStatus.Good:
                     CarbonStatusLabel = ReplicatedContentService.GetString("Label_Status_Good");
                     CarbonStatusColor = AtmoColor.Green;
                     CarbonIconImage = "Carbon_G.png";
                     CarbonWarningImage = string.Empty;
                     IsCarbonWarningImageVisible = false;
                     break;
-                case FilterStatus.AlmostDone:
+                case FilterStatus.Warning:
                     CarbonStatusLabel = ReplicatedContentService.GetString("Label_Status_Warning");
                     CarbonStatusColor = AtmoColor.Yellow;
                     CarbonIconImage = "Carbon_O.png";
                     CarbonWarningImage = "Error_Orange.png";
                     IsCarbonWarningImageVisible = true;
                     break;
-                case FilterStatus.NeedsReplaced:
+                case FilterStatus.Replace:
                     CarbonStatusLabel = ReplicatedContentService.GetString("Label_Status_Bad");
                     CarbonStatusColor = AtmoColor.Red;
                     CarbonIconImage = "Carbon_R.png";
@@ -680,7 +680,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
             return Task.Run(() =>
             {
                 IsHepaDescriptionVisible = !IsHepaDescriptionVisible;
-                IsHepaRegStateVisible = IsHepaDescriptionVisible && FilterRegistrationViewModel.IsEnabled && HepaStatus != FilterStatus.NotInstalled && HepaStatus != FilterStatus.Unknown;
+                IsHepaRegStateVisible = IsHepaDescriptionVisible && FilterRegistrationViewModel.IsEnabled && HepaStatus != FilterStatus.Missing && HepaStatus != FilterStatus.Unknown;
                 IsHepaLastReplacedDateVisible = DisplayLastReplacedInfo(IsHepaDescriptionVisible, _atmoUnit.HepaFilter.InstallTime, _atmoUnit.HepaFilter.Status);
                 HepaButtonText = IsHepaDescriptionVisible
                     ? ReplicatedContentService.GetString("Button_Filter_Close")
@@ -695,7 +695,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
             return Task.Run(() =>
             {
                 IsCarbonDescriptionVisible = !IsCarbonDescriptionVisible;
-                IsCarbonRegStateVisible = IsCarbonDescriptionVisible && FilterRegistrationViewModel.IsEnabled && CarbonStatus != FilterStatus.NotInstalled && CarbonStatus != FilterStatus.Unknown;
+                IsCarbonRegStateVisible = IsCarbonDescriptionVisible && FilterRegistrationViewModel.IsEnabled && CarbonStatus != FilterStatus.Missing && CarbonStatus != FilterStatus.Unknown;
                 IsCarbonLastReplacedDateVisible = DisplayLastReplacedInfo(IsCarbonDescriptionVisible, _atmoUnit.CarbonFilter.InstallTime, _atmoUnit.CarbonFilter.Status);
                 CarbonButtonText = IsCarbonDescriptionVisible
                     ? ReplicatedContentService.GetString("Button_Filter_Close")
@@ -709,7 +709,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Filters
 
         bool DisplayLastReplacedInfo(bool isDescriptionVisible, DateTime installTime, FilterStatus filterStatus)
         {
-            if (filterStatus == FilterStatus.NotInstalled || filterStatus == FilterStatus.Unknown)
+            if (filterStatus == FilterStatus.Missing || filterStatus == FilterStatus.Unknown)
             {
                 return false;
             }

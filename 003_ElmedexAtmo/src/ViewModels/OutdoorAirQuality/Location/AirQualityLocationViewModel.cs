@@ -59,7 +59,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
 
         public WeatherConditions Weather
         {
-            get => GetRequestedData(OutdoorAirQualityParameters.Weather, _weather);
+            get => GetRequestedData(OutdoorAirQualityParameters.WeatherCurrent, _weather);
             set => SetProperty(ref _weather, value);
         }
 
@@ -77,13 +77,13 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
 
         public IList<Day> WeatherForecast
         {
-            get => GetRequestedData(OutdoorAirQualityParameters.WeatherForecast, _weatherForecast);
+            get => GetRequestedData(OutdoorAirQualityParameters.WeatherForecastsDaily, _weatherForecast);
             set => SetProperty(ref _weatherForecast, value);
         }
 
         public IList<OutdoorAirQualityConditions> AirQualityForecast
         {
-            get => GetRequestedData(OutdoorAirQualityParameters.AirQualityForecast, _airQualityForecast);
+            get => GetRequestedData(OutdoorAirQualityParameters.AirQualityHourly, _airQualityForecast);
             set => SetProperty(ref _airQualityForecast, value);
         }
 
@@ -179,10 +179,10 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
         {
             var result = await _outdoorAirQualityService.BuildOutdoorAirQualityRequest(Latitude, Longitude)
                 .WithDataRequest(OutdoorAirQualityParameters.AirQuality)
-                .WithDataRequest(OutdoorAirQualityParameters.AirQualityForecast)
+                .WithDataRequest(OutdoorAirQualityParameters.AirQualityHourly)
                 .WithDataRequest(OutdoorAirQualityParameters.Pollen)
-                .WithDataRequest(OutdoorAirQualityParameters.Weather)
-                .WithDataRequest(OutdoorAirQualityParameters.WeatherForecast)
+                .WithDataRequest(OutdoorAirQualityParameters.WeatherCurrent)
+                .WithDataRequest(OutdoorAirQualityParameters.WeatherForecastsDaily)
                 .SendRequest(cancellationToken);
 
             AirQuality = result.AirQuality;
@@ -206,7 +206,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
         private async Task ProvideWeather(CancellationToken cancellationToken)
         {
             var result = await _outdoorAirQualityService.BuildOutdoorAirQualityRequest(Latitude, Longitude)
-                .WithDataRequest(OutdoorAirQualityParameters.Weather)
+                .WithDataRequest(OutdoorAirQualityParameters.WeatherCurrent)
                 .SendRequest(cancellationToken);
             Weather = result.Weather;
         }
@@ -224,7 +224,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
         private async Task ProvideWeatherForecast(CancellationToken cancellationToken)
         {
             var result = await _outdoorAirQualityService.BuildOutdoorAirQualityRequest(Latitude, Longitude)
-                .WithDataRequest(OutdoorAirQualityParameters.WeatherForecast)
+                .WithDataRequest(OutdoorAirQualityParameters.WeatherForecastsDaily)
                 .SendRequest(cancellationToken);
             WeatherForecast = result.WeatherForecast ?? WeatherForecast;
         }
@@ -232,7 +232,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
         private async Task ProvideAirQualityForecast(CancellationToken cancellationToken)
         {
             var result = await _outdoorAirQualityService.BuildOutdoorAirQualityRequest(Latitude, Longitude)
-                .WithDataRequest(OutdoorAirQualityParameters.AirQualityForecast)
+                .WithDataRequest(OutdoorAirQualityParameters.AirQualityHourly)
                 .SendRequest(cancellationToken);
             AirQualityForecast = result.AirQualityForecast ?? AirQualityForecast;
             CreateAirQualityDays();
@@ -249,19 +249,19 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
                 case OutdoorAirQualityParameters.AirQuality:
                     _airQualityRequested |= (changed = !_airQualityRequested);
                     break;
-                case OutdoorAirQualityParameters.Weather:
+                case OutdoorAirQualityParameters.WeatherCurrent:
                     _weatherRequested |= (changed = !_weatherRequested);
                     break;
                 case OutdoorAirQualityParameters.Pollen:
                     _pollenRequested |= (changed = !_pollenRequested);
                     break;
-                case OutdoorAirQualityParameters.WeatherForecast:
+                case OutdoorAirQualityParameters.WeatherForecastsDaily:
                     _weatherForecastRequested |= (changed = !_weatherForecastRequested);
                     break;
-                case OutdoorAirQualityParameters.WeatherForecastSingleDay:
+                case OutdoorAirQualityParameters.WeatherForecastToday:
                     _singleDayForecastRequested |= (changed = !_weatherForecastRequested);
                     break;
-                case OutdoorAirQualityParameters.AirQualityForecast:
+                case OutdoorAirQualityParameters.AirQualityHourly:
                     _airQualityForecastRequested |= (changed = !_airQualityForecastRequested);
                     break;
             }
