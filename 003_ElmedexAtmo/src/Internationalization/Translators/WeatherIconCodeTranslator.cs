@@ -66,65 +66,61 @@ namespace Elmedex.Atmo.Internationalization.Translators
             switch (iconCode)
             {
                 /*** Clear ***/
-                case WeatherIconCode.Clear_Sunny:
-                case WeatherIconCode.Clear_MostlySunny:
+                case WeatherIconCode.ClearCloudlessSky:
+                case WeatherIconCode.ClearFewCirrus:
+                case WeatherIconCode.ClearWithCirrus:
+                case WeatherIconCode.ClearButHazy:
+                case WeatherIconCode.ClearButHazyWithFewCirrus:
+                case WeatherIconCode.ClearButHazyWithCirrus:
                     return ReplicatedContentService?.GetString("Label_WeatherClear");
                 /*** Partly Sunny ***/
-                case WeatherIconCode.PartlySunny_Sunny1:
-                case WeatherIconCode.PartlySunny_Mostully:
-                case WeatherIconCode.PartlySunny_Partially:
-                case WeatherIconCode.PartlySunny_AAA:
+                case WeatherIconCode.ClearWithFewLowClouds:
+                case WeatherIconCode.ClearWithFewLowCloudsAndFewCirrus:
+                case WeatherIconCode.ClearWithFewLowCloudsAndCirrus:
                     return ReplicatedContentService?.GetString("Label_WeatherPartlyCloudy");
                 /*** Mostly Sunny ***/
-                case WeatherIconCode.MostSunny_MostSunny:
-                case WeatherIconCode.MostSunny_Partially:
-                case WeatherIconCode.MostSunny_AAA:
+                case WeatherIconCode.PartlyCloudy:
+                case WeatherIconCode.PartlyCloudyAndFewCirrus:
+                case WeatherIconCode.PartlyCloudyAndCirrus:
                     return ReplicatedContentService?.GetString("Label_WeatherPartlyCloudy");
                 /*** Rain - Showers/AAA ***/
-                case WeatherIconCode.RainShowers_Scattered1:
-                case WeatherIconCode.RainShowers_Scattered2:
-                case WeatherIconCode.RainShowers_Few:
-                case WeatherIconCode.RainShowers:
+                case WeatherIconCode.MixedWithShowers:
+                case WeatherIconCode.OvercastWithLightRain:
                     return ReplicatedContentService?.GetString("Label_WeatherRain");
                 /*** Strong or Severe Thunderstorms ***/
-                case WeatherIconCode.StrongThunderstorms_Isolated:
-                case WeatherIconCode.StrongThunderstorms_Scattered:
-                case WeatherIconCode.StrongThunderstorms_Widespread:
-                    return ReplicatedContentService?.GetString("Label_WeatherPartlyCloudy");
-                /*** Raining - Poor ***/
-                case WeatherIconCode.PoorThunderstorms_Isolated:
-                case WeatherIconCode.PoorThunderstorms_Scattered:
-                case WeatherIconCode.PoorThunderstorms_Widespread:
+                case WeatherIconCode.MixedWithSomeThunderstormCloudsPossible:
+                case WeatherIconCode.MixedWithFewCirrusWithSomeThunderstormCloudsPossible:
+                case WeatherIconCode.MixedWithCirrusAndSomeThunderstormsCloudsPossible:
                     return ReplicatedContentService?.GetString("Label_WeatherPartlyCloudy");
                 /*** Cloudy ***/
-                case WeatherIconCode.Cloudy_MostlyCloudy:
-                case WeatherIconCode.Cloudy_Partially:
-                case WeatherIconCode.Cloudy_Scatterd:
-                case WeatherIconCode.Cloudy_AAA:
+                case WeatherIconCode.MostlyCloudy:
+                case WeatherIconCode.MostlyCloudyAndFewCirrus:
+                case WeatherIconCode.MostlyCloudyAndCirrus:
+                case WeatherIconCode.Overcast:
+                case WeatherIconCode.FogLowStratusClouds:
+                case WeatherIconCode.FogLowStratusCloudsWithFewCirrus:
+                case WeatherIconCode.FogLowStratusCloudsWithCirrus:
                     return ReplicatedContentService?.GetString("Label_WeatherMostlyCloudy");
                 /*** Rain - Showers/Mixed Rain and Snow - Showers/Mix to Snow ***/
-                case WeatherIconCode.RainShowers_Mixed_Rain_and_Snow_Showers:
-                case WeatherIconCode.RainShowers_Mixed_Snow_to_Rain_Showers:
+                case WeatherIconCode.OvercastWithRain:
+                case WeatherIconCode.OvercastWithHeavyRain:
                     return ReplicatedContentService?.GetString("Label_WeatherRain");
                 /*** Rain - Poor and Mixed Rain and Snow ***/
-                case WeatherIconCode.PoorThunderstorms_Mixed_Rain_and_Snow:
-                case WeatherIconCode.PoorThunderstorms_Mix_to_Snow:
+                case WeatherIconCode.OvercastWithMixtureOfSnowAndRain:
                     return ReplicatedContentService?.GetString("Label_WeatherSnow");
-                /*** Poor Thunderstorms - Isolated ***/
-                case WeatherIconCode.PoorThunderstorms_Isolated2:
-                    return ReplicatedContentService?.GetString("Label_WeatherRain");
                 /*** Cloudy - Showers and Cloudy - AAA ***/
-                case WeatherIconCode.Cloudy_Showers:
-                case WeatherIconCode.Cloudy_AAA2:
+                case WeatherIconCode.OvercastWithSnow:
+                case WeatherIconCode.OvercastWithHeavySnow:
+                case WeatherIconCode.StormWithHeavySnow:
                     return ReplicatedContentService?.GetString("Label_WeatherSnow");
                 /*** Cloudy - Isolated Thunderstorms and Cloudy - Scattered Thunderstorms ***/
-                case WeatherIconCode.Cloudy_Isolated_Thunderstorms:
-                case WeatherIconCode.Cloudy_Scattered_Thunderstorms:
+                case WeatherIconCode.RainThunderstormsLikely:
+                case WeatherIconCode.LightRainThunderstormsLikely:
+                case WeatherIconCode.HeavyRainThunderstormsLikely:
                     return ReplicatedContentService?.GetString("Label_WeatherThunderstorms");
                 /*** Raining - Snow Showers - Few, Raining - AAA and Snow Showers - AAA ***/
-                case WeatherIconCode.Cloudy_Snow_Showers_Few2:
-                case WeatherIconCode.Cloudy_AAA3:
-                case WeatherIconCode.Showers_AAA:
+                case WeatherIconCode.MixedWithSnowShowers:
+                case WeatherIconCode.OvercastWithLightSnow:
                     return ReplicatedContentService?.GetString("Label_WeatherSnowShower");
                 default:
                     return string.Empty;

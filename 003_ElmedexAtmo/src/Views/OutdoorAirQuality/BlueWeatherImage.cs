@@ -54,66 +54,65 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
             if (iconCode != null)
                 switch (iconCode)
                 {
-                    case WeatherIconCode.IconTypeMostlyClearSunny:
-                    case WeatherIconCode.IconTypeSunny:
+                    case WeatherIconCode.ClearCloudlessSky:
+                    case WeatherIconCode.ClearFewCirrus:
+                    case WeatherIconCode.ClearWithCirrus:
                         result = isDayTime ? "ClearDay" : "NightClear";
                         break;
-                    case WeatherIconCode.IconTypePartlySunnyFewShowers:
-                    case WeatherIconCode.IconTypePartlySunnyScatteredShowers:
-                    case WeatherIconCode.IconTypeMostlyClearScatteredShowers:
-                    case WeatherIconCode.IconTypeSunnyShowers:
+                    case WeatherIconCode.ClearWithFewLowClouds:
+                    case WeatherIconCode.ClearWithFewLowCloudsAndFewCirrus:
+                    case WeatherIconCode.ClearWithFewLowCloudsAndCirrus:
                         result = isDayTime ? "PartlyClearDay" : "PartlyClearNight";
                         break;
-                    case WeatherIconCode.IconTypePartlyCloudyPm:
-                    case WeatherIconCode.IconTypePartlyCloudyAm:
-                    case WeatherIconCode.IconTypePartlyCloudy:
+                    case WeatherIconCode.PartlyCloudy:
+                    case WeatherIconCode.PartlyCloudyAndFewCirrus:
+                    case WeatherIconCode.PartlyCloudyAndCirrus:
                         result = isDayTime ? "PartlyCloudyDay" : "PartlyCloudyNight";
                         break;
-                    case WeatherIconCode.IconTypePartlyCloudyThunderstormsPm:
-                    case WeatherIconCode.IconTypePartlyCloudyThunderstormsAm:
-                    case WeatherIconCode.IconTypeMostlyClearThunderstorms:
-                    case WeatherIconCode.IconTypeThunderstorms:
+                    case WeatherIconCode.MixedWithSomeThunderstormCloudsPossible:
+                    case WeatherIconCode.MixedWithFewCirrusWithSomeThunderstormCloudsPossible:
+                    case WeatherIconCode.MixedWithCirrusAndSomeThunderstormsCloudsPossible:
+                    case WeatherIconCode.LightRainThunderstormsLikely:
                         result = "ThunderstormsLight";
                         break;
-                    case WeatherIconCode.IconTypeHazeSunPm:
-                    case WeatherIconCode.IconTypeHazeSunAm:
-                    case WeatherIconCode.IconTypeHaze:
+                    case WeatherIconCode.ClearButHazy:
+                    case WeatherIconCode.ClearButHazyWithFewCirrus:
+                    case WeatherIconCode.ClearButHazyWithCirrus:
                         result = "Hazy";
                         break;
-                    case WeatherIconCode.IconTypeFog:
-                    case WeatherIconCode.IconTypeFogSunPm:
-                    case WeatherIconCode.IconTypeFogSunAm:
+                    case WeatherIconCode.FogLowStratusClouds:
+                    case WeatherIconCode.FogLowStratusCloudsWithFewCirrus:
+                    case WeatherIconCode.FogLowStratusCloudsWithCirrus:
                         result = "Fog";
                         break;
-                    case WeatherIconCode.IconTypeCloudOvercast:
-                    case WeatherIconCode.IconTypeCloudOvercast1:
-                    case WeatherIconCode.IconTypeOvercast:
-                    case WeatherIconCode.IconTypeCloudOvercast2:
+                    case WeatherIconCode.MostlyCloudy:
+                    case WeatherIconCode.MostlyCloudyAndFewCirrus:
+                    case WeatherIconCode.MostlyCloudyAndCirrus:
+                    case WeatherIconCode.Overcast:
                         result = "Overcast";
                         break;
-                    case WeatherIconCode.IconTypeFewShowers:
-                    case WeatherIconCode.IconTypeScatteredShowers:
+                    case WeatherIconCode.MixedWithShowers:
+                    case WeatherIconCode.OvercastWithLightRain:
                         result = "RainLight";
                         break;
-                    case WeatherIconCode.IconTypeFewSnowShowers:
-                    case WeatherIconCode.IconTypeScatteredSnowShowers:
+                    case WeatherIconCode.MixedWithSnowShowers:
+                    case WeatherIconCode.OvercastWithLightSnow:
                         result = "SnowLight";
                         break;
-                    case WeatherIconCode.IconTypeShowers:
+                    case WeatherIconCode.OvercastWithRain:
+                    case WeatherIconCode.OvercastWithHeavyRain:
                         result = "RainHeavy";
                         break;
-                    case WeatherIconCode.IconTypeSnowShowers:
-                    case WeatherIconCode.IconTypeHeavySnowShowers:
+                    case WeatherIconCode.OvercastWithSnow:
+                    case WeatherIconCode.OvercastWithHeavySnow:
                         result = "SnowHeavy";
                         break;
-                    case WeatherIconCode.IconTypeHeavyShowersThunderstorms:
-                    case WeatherIconCode.IconTypeHeavySnowShowersThunderstorms:
+                    case WeatherIconCode.RainThunderstormsLikely:
+                    case WeatherIconCode.HeavyRainThunderstormsLikely:
+                    case WeatherIconCode.StormWithHeavySnow:
                         result = "ThunderstormsHeavy";
                         break;
-                    case WeatherIconCode.IconTypeSnow:
-                    case WeatherIconCode.IconTypeLightSleet:
-                    case WeatherIconCode.IconTypeSmokeShowerSunPm:
-                    case WeatherIconCode.IconTypeSmokeShowerSunAm:
+                    case WeatherIconCode.OvercastWithMixtureOfSnowAndRain:
                         result = "RainSnow";
                         break;
                 }

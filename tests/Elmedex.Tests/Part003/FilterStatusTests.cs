@@ -1,0 +1,32 @@
+using Autofac;
+using Elmedex.Atmo.Domain.Enums;
+using Elmedex.Atmo.Domain.Models.Things.Filters;
+using Elmedex.Atmo.ViewModels.Unit;
+using Xunit;
+
+namespace Elmedex.Tests.Part003
+{
+    [Collection("Android host")]
+    public class FilterStatusTests
+    {
+        [Theory]
+        [InlineData(FilterStatus.Good, 60, "")]
+        [InlineData(FilterStatus.Good, 1, "")]
+        [InlineData(FilterStatus.Warning, 20, "Error_Orange.png")]
+        [InlineData(FilterStatus.Replace, 5, "Error_Red.png")]
+        [InlineData(FilterStatus.Missing, 50, "Error_Red.png")]
+        [InlineData(FilterStatus.Good, 0, "Error_Red.png")]
+        public void The_filter_card_warns_by_status_and_when_no_life_is_left(FilterStatus status, long lifeLeft, string warning)
+        {
+            using var scope = AppHost.BeginScope();
+            var unit = (MiniUnitViewModel)scope.Resolve<IMiniUnitViewModel>();
+            unit.Filter = new FilterViewModel(new ThreeInOneFilter { Status = status, LifeLeft = lifeLeft });
+
+            var card = new MiniFilterLifeStatusViewModel(unit, null, null);
+
+            Assert.Equal(warning, card.FilterWarningImage);
+            Assert.Equal(warning != "", card.IsFilterWarningImageVisible);
+            Assert.Equal(lifeLeft / 100.0, card.FilterRemainingPercentage, 3);
+        }
+    }
+}
