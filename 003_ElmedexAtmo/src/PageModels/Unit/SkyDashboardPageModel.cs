@@ -6,7 +6,6 @@ using System.Threading.Tasks;
 
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.PageModels.Unit.Filters;
-using Elmedex.Atmo.PageModels.Unit.Settings;
 using Elmedex.Atmo.Services.Persistence;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.Unit;
@@ -174,7 +173,7 @@ namespace Elmedex.Atmo.PageModels.Unit
 
         async Task PerformNavigateToUnitSettings(object arg1, CancellationToken arg2)
         {
-            await RemoteViewModel.ShowDetails.ExecuteAsync();
+            await RemoteViewModel.ShowDetails.ExecuteAsync(null);
         }
 
         async Task PerformNavigateToFilters(object parameter, CancellationToken cancellationToken)
