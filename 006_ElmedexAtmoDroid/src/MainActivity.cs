@@ -15,12 +15,9 @@ using Android.Runtime;
 using Android.Util;
 using Android.Views;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.Atmo.Popups;
 using Elmedex.ConEx.Domain.Models.Geo;
-using Elmedex.ConEx.Domain.Models.OpenNotification;
 using Elmedex.ConEx.Services.Auth.Configuration;
 using Elmedex.ConEx.Services.Client.Auth;
-using Elmedex.ConEx.Services.Client.History;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Droid;
 using Elmedex.ConEx.Services.Messaging;
@@ -31,7 +28,6 @@ using FFImageLoading.Forms.Platform;
 using Tealium.Droid;
 using Xamarin.Essentials;
 using Xamarin.Forms.Maps.Android;
-using Tealium = Tealium.Droid.Tealium;
 
 namespace Elmedex.Atmo.Droid
 {
@@ -192,7 +188,7 @@ namespace Elmedex.Atmo.Droid
             _atmo.RecordFatalException(e.IsTerminating, e.ExceptionObject as Exception);
         }
 
-        public override void OnConfigurationChanged(Configuration newConfig)
+        public override void OnConfigurationChanged(Android.Content.Res.Configuration newConfig)
         {
             base.OnConfigurationChanged(newConfig);
             SetRotationLock();
