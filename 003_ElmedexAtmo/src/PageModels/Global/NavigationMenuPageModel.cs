@@ -18,7 +18,6 @@ using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Culture;
-using Elmedex.ConEx.Services.Extensions;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Persistence;
 using Autofac;
@@ -250,13 +249,13 @@ namespace Elmedex.Atmo.PageModels.Global
 
             switch (this._appUpdateViewModel.Urgency)
             {
-                case Urgency.NonMandatory:
+                case Urgency.Major:
                     updateAvailableIconColor = "Action_Amber";
                     break;
-                case Urgency.Informational:
+                case Urgency.Minor:
                     updateAvailableIconColor = "Action_Blue";
                     break;
-                case Urgency.Mandatory:
+                case Urgency.Urgent:
                     updateAvailableIconColor = "Action_Red";
                     break;
             }

@@ -9,9 +9,7 @@ using System.Windows.Input;
 using Elmedex.Atmo.Domain;
 using Elmedex.Atmo.Domain.Constants;
 using Elmedex.Atmo.Domain.Models.Things;
-using Elmedex.Atmo.PageModels.Alerts;
 using Elmedex.Atmo.Services.Abstract;
-using Elmedex.Atmo.Services.Tracks;
 using Elmedex.Atmo.Shared;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.Provisioning;
@@ -161,7 +159,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             ConnectToCloud = commandFactory.Invoke(Perform_ConnectToCloud, () => DesiredNetwork != null);
             Back = commandFactory.Invoke(Perform_Back);
 
-            _bleConnected = _atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
+            _bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
         }
 
         public override void OnAppearing(object sender, EventArgs e)
@@ -217,7 +215,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 Initialize.Cancel();
             }
 
-            var instructionsPage = _networkSelectionInstructionsPageModelFactory(_setupFlowService, _atmoUnit);
+            var instructionsPage = _networkSelectionInstructionsPageModelFactory(_setupFlowService, atmoUnit);
 
             _setupFlowService.Remove(this);
             _setupFlowService.Push(instructionsPage);
@@ -297,7 +295,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 return;
             }
 
-            var nextPage = _networkConnectingPageModelFactory(_setupFlowService, _atmoUnit, DesiredNetwork);
+            var nextPage = _networkConnectingPageModelFactory(_setupFlowService, atmoUnit, DesiredNetwork);
 
             nextPage.IsSkipNetworkSelection = false;
 
@@ -359,7 +357,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
                 var containerPageModel = _enterNetworkPasswordContainerPageModelFactory(flowService =>
                 {
-                    return enterPasswordPageModel = _enterNetworkPasswordPageModelFactory(flowService, _atmoUnit, desiredNetwork);
+                    return enterPasswordPageModel = _enterNetworkPasswordPageModelFactory(flowService, atmoUnit, desiredNetwork);
                 });
 
                 var tcs = new TaskCompletionSource<bool>();
@@ -433,18 +431,18 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                 SecurityType = SecurityType.Open,
             };
 
-            var supportedSecurityTypes = new List<SecurityType> { SecurityType.Open, SecurityType.Wpa2 };
+            var supportedSecurityTypes = new List<SecurityType> { SecurityType.Open, SecurityType.WPA };
 
             if (IsWepSupported)
             {
-                supportedSecurityTypes.Add(SecurityType.Wep);
+                supportedSecurityTypes.Add(SecurityType.WEP);
             }
 
             EnterNetworkCredentialsPageModel enterNetworkCredentialsPageModel = null;
 
             var containerPageModel = _enterNetworkCredentialsContainerPageModelFactory(flowService =>
             {
-                return enterNetworkCredentialsPageModel = _enterNetworkCredentialsPageModelFactory(flowService, _atmoUnit, desiredNetwork, supportedSecurityTypes);
+                return enterNetworkCredentialsPageModel = _enterNetworkCredentialsPageModelFactory(flowService, atmoUnit, desiredNetwork, supportedSecurityTypes);
             });
 
             var tcs = new TaskCompletionSource<bool>();

@@ -4,7 +4,6 @@ using System.Threading.Tasks;
 using Elmedex.Atmo.Domain.Models.AirQuality.Outdoor;
 using Elmedex.Atmo.Internationalization;
 using Elmedex.Atmo.Services.Persistence;
-using Elmedex.Atmo.ViewModels.Abstract;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location;
 using Elmedex.ConEx.Domain.ViewModels;
@@ -107,14 +106,14 @@ namespace Elmedex.Atmo.ViewModels.Alerts
 
                     await _savedLocationInfoService.SaveOrUpdate(savedLocationInfo);
 
-                    savedLocationViewModel = _createSavedLocationViewModel(savedLocationInfo);
+                    var newSavedLocationViewModel = _createSavedLocationViewModel(savedLocationInfo);
 
                     if (_locationToSave.AirQualityForecast != null)
                     {
-                        savedLocationViewModel.AirQualityForecast = new System.Collections.Generic.List<OutdoorAirQualityConditions>(_locationToSave.AirQualityForecast);
+                        newSavedLocationViewModel.AirQualityForecast = new System.Collections.Generic.List<OutdoorAirQualityConditions>(_locationToSave.AirQualityForecast);
                     }
 
-                    _onFavoriteAdded(savedLocationViewModel);
+                    _onFavoriteAdded(newSavedLocationViewModel);
                     break;
             }
 
