@@ -19,7 +19,8 @@ namespace Elmedex.ConEx.Services.Networking.BLE
 
         public static Guid ToGuid(this string uuid)
         {
-            return Guid.Parse(uuid);
+            // A 16-bit id such as "180A" stands for that id within the Bluetooth base UUID.
+            return Guid.Parse(uuid.Length == 4 ? $"0000{uuid}-0000-1000-8000-00805F9B34FB" : uuid);
         }
 
         public static async Task<ICharacteristic> AwaitCharacteristicDiscovery(this IConnectedBleDevice device, string serviceId, string characteristicId, CancellationToken cancellationToken)
