@@ -1,6 +1,5 @@
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Internationalization.Translators;
-using Elmedex.Atmo.Providers.ImageProviders;
 using Elmedex.ConEx.Domain.Internationalization;
 using Elmedex.ConEx.Services.Persistence;
 using Elmedex.ConEx.Services.Views;
@@ -14,7 +13,7 @@ namespace Elmedex.Atmo.Views
             propertyName: nameof(PrefilterStatus),
             returnType: typeof(PrefilterStatus),
             declaringType: typeof(FiltersImage),
-            defaultValue: PrefilterStatus.Clean,
+            defaultValue: PrefilterStatus.Good,
             defaultBindingMode: BindingMode.TwoWay,
             propertyChanged: OnFilterStatusChanged);
 

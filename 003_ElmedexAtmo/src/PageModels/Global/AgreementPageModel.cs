@@ -205,7 +205,7 @@ namespace Elmedex.Atmo.PageModels.Global
                         Application.Current.MainPage = new LoadingPage();
                         if (_userAgreementService.GetUserAgreement(_context.PartyId, AgreementType.TermsAndConditions) != null)
                         {
-                            _analyticsService.TrackView(parameters: new Dictionary<string, object>
+                            _analyticsService.TrackView("launch: login", new Dictionary<string, object>
                             {
                                 ["page_name"] = "launch",
                                 ["page_category"] = "login",
@@ -214,8 +214,8 @@ namespace Elmedex.Atmo.PageModels.Global
                             Application.Current.MainPage = new LoadingPage();
                         }
                         _userAgreementService.SetUserAgreement(_baseContext.PartyId, AgreementType.TermsAndConditions);
-                        await RequestLocationPermissions.ExecuteAsync();
-                        await App.Initialization.SetMainPageAsync(false, _baseContext, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService);
+                        await RequestLocationPermissions.ExecuteAsync(null);
+                        await App.Initialization.SetMainPageAsync(false, _baseContext, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService, IsLogIn);
                         RecordTermsAndConditionsAcceptance.Execute(true);
                         RecordPrivacyPolicyAcceptance.Execute(true);
                     }
@@ -255,7 +255,7 @@ namespace Elmedex.Atmo.PageModels.Global
                             Application.Current.MainPage = new LoadingPage();
                             if (_userAgreementService.GetUserAgreement(_context.PartyId, AgreementType.TermsAndConditions) != null)
                             {
-                                _analyticsService.TrackView(parameters: new Dictionary<string, object>
+                                _analyticsService.TrackView("launch: login", new Dictionary<string, object>
                                 {
                                     ["page_name"] = "launch",
                                     ["page_category"] = "login",
@@ -264,8 +264,8 @@ namespace Elmedex.Atmo.PageModels.Global
                                 Application.Current.MainPage = new LoadingPage();
                             }
                             _userAgreementService.SetUserAgreement(_baseContext.PartyId, AgreementType.TermsAndConditions);
-                            await RequestLocationPermissions.ExecuteAsync();
-                            await App.Initialization.SetMainPageAsync(false, _context, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService);
+                            await RequestLocationPermissions.ExecuteAsync(null);
+                            await App.Initialization.SetMainPageAsync(false, _context, _deviceHelper, _userAgreementService, _authService, _navigator, _appUpdateViewModel, _analyticsService, _cloudAgreementService, _crashReportingService, _cultureService, _regionService, IsLogIn);
                             RecordTermsAndConditionsAcceptance.Execute(true);
                         }
                         else

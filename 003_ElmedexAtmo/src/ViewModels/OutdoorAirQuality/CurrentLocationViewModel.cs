@@ -10,9 +10,9 @@ using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Domain.Models.AirQuality.Outdoor;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
-using Elmedex.ConEx.Services.Localization;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Permissions;
+using Elmedex.ConEx.Services.Persistence;
 
 namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
 {
@@ -56,7 +56,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 contentService
             )
         {
-            LocationType = LocationType.CurrentLocation;
+            LocationType = LocationType.Current;
             _locationPermissionsService = locationPermissionsService;
             LookUpPlaceName = createCommand(Perform_LookUpPlaceName);
             LookUpPlaceName.Allow<Exception>(Handle_LookUpPlaceName);

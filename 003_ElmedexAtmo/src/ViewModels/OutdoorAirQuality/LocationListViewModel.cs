@@ -8,7 +8,6 @@ using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
-using Elmedex.ConEx.Services.Extensions;
 using Elmedex.ConEx.Services.Geo;
 using Elmedex.ConEx.Services.Persistence;
 using System;
@@ -281,13 +280,13 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 return;
             }
 
-            if (item.LocationType == LocationType.Atmo)
+            if (item.LocationType == LocationType.Unit)
             {
                 return;
             }
             
             item.SavedLocationInfo.IsFavorite = false;
-            item.LocationType = LocationType.Recent;
+            item.LocationType = LocationType.RecentlyViewed;
             await _savedLocationInfoService.SaveOrUpdate(item.SavedLocationInfo);
             await RefreshFavorites(cancellationToken, false);
         }
@@ -612,11 +611,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                     locationType = "favorite";
                     break;
 
-                case LocationType.Recent:
+                case LocationType.RecentlyViewed:
                     locationType = "recently viewed";
                     break;
 
-                case LocationType.Atmo:
+                case LocationType.Unit:
                     locationType = "unit";
                     break;
             }

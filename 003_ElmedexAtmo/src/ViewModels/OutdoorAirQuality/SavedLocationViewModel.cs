@@ -12,9 +12,9 @@ using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Domain.Models.AirQuality.Outdoor;
 using Elmedex.ConEx.Services.Analytics;
 using Elmedex.ConEx.Services.Commands;
-using Elmedex.ConEx.Services.Localization;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Permissions;
+using Elmedex.ConEx.Services.Persistence;
 
 namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
 {
@@ -91,7 +91,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
             {
                 LocationType = SavedLocationInfo.IsFavorite
                     ? LocationType.Favorite
-                    : LocationType.Other;
+                    : LocationType.RecentlyViewed;
             }
         }
 
@@ -137,7 +137,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 {
                     LocationType = SavedLocationInfo.IsFavorite
                         ? LocationType.Favorite
-                        : LocationType.Other;
+                        : LocationType.RecentlyViewed;
                 }
             }
         }

@@ -7,7 +7,6 @@ using SkiaSharp;
 using Elmedex.Atmo.Domain;
 using Elmedex.Atmo.Domain.Constants;
 using Elmedex.Atmo.Domain.Enums;
-using Elmedex.Atmo.Domain.Extensions;
 using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Things;
@@ -22,15 +21,12 @@ using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Helpers;
 using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Networking.BLE;
-using Elmedex.ConEx.Services.Networking.BLE.Discovery;
-using Elmedex.ConEx.Services.Networking.BLE.Discovery.Models;
 using Elmedex.ConEx.Services.Networking.BLE.Security;
 using Elmedex.ConEx.Services.Persistence;
 using Xamarin.Essentials;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Elmedex.Atmo.PageModels.Provisioning;
-using Elmedex.Atmo.Services.Atmo;
 using Elmedex.ConEx.Domain.Models.Things;
 
 namespace Elmedex.Atmo.PageModels.Unit.Details
@@ -163,8 +159,8 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             PairMobileDevice = createCommand(PerformPairMobileDevice);
             UnpairMobileDevice = createCommand(PerformUnpairMobileDevice);
 
-            IsWifiConnected = _atmoUnit.ConnectionType == ConnectionType.Wifi;
-            IsBleConnected = _atmoUnit.ConnectionType == ConnectionType.Ble;
+            IsWifiConnected = _atmoUnit.ConnectionType == ConnectionType.Cloud;
+            IsBleConnected = _atmoUnit.ConnectionType == ConnectionType.Bluetooth;
             IsWifiPaired = IsWifiConnected || !string.IsNullOrEmpty(WifiViewModel.Ssid);
             IsBleVisible = _isBleConnected;
             if (!_isBleVisible && !_isWifiPaired)
@@ -211,7 +207,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         {
             _unitListService.IsProvisioning = true;
 
-            if (_atmoUnit.ConnectionType == ConnectionType.Wifi)
+            if (_atmoUnit.ConnectionType == ConnectionType.Cloud)
             {
                 // Treat this the same as resetting the unit.
                 _provisioningFlowService.SetProvisioningFlowState(_atmoUnit.SerialNumber, ProvisioningFlowType.WifiReset);
