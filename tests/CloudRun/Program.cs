@@ -23,6 +23,7 @@ using Elmedex.ConEx.Services.Client.AWS.Networking.Mqtt;
 using Elmedex.ConEx.Services.Client.Networking;
 using Elmedex.ConEx.Services.Droid.Auth;
 using Elmedex.ConEx.Services.Encryption;
+using Elmedex.ConEx.Services.Logging;
 using Elmedex.ConEx.Services.Networking.Mqtt;
 using Elmedex.ConEx.Services.Persistence;
 
@@ -42,7 +43,7 @@ static class CloudRun
         auth = new ElmedexIdService(new AtmoAuthConfig.Prod(),
             a => new AwsApiGatewayService(new ConexApiGatewayConfig.Prod(), a, x => new AwsHttpClient(x)),
             context, new SecureStorage("Atmosphere"), browser, new DebugAnalyticsService(), new JsonWebTokenService(),
-            new HttpClientHandler()); // the platform's inner handler; like any default handler it takes the process's proxy setting
+            new RequestPerformanceLoggingMessageHandler(logger)); // a default handler inside: it takes the process's proxy setting
         var gateway = new AwsApiGatewayService(new ConexApiGatewayConfig.Prod(), auth, a => new AwsHttpClient(a));
 
         await auth.LogInAsync(ct);
