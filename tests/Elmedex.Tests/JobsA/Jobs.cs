@@ -16,7 +16,8 @@ namespace Elmedex.Tests.JobsA
         static readonly Lazy<Task<IPageModel>> started = new Lazy<Task<IPageModel>>(async () =>
         {
             var shown = App.Initialization.SetMainPageTcs.Task;
-            _ = AppHost.App;
+            var app = AppHost.App;
+            AppHost.RunOnMainThread(() => new Phone().Show(app));
             await shown;
             return Navigator.Peek();
         });
@@ -44,6 +45,17 @@ namespace Elmedex.Tests.JobsA
                 }
             }
             throw new TimeoutException($"{typeof(T).Name} not shown; on top: {Top?.GetType().Name}");
+        }
+    }
+
+    /// The activity that puts the app on screen, as MainActivity does with LoadApplication, so
+    /// pages appear to their page models as on a phone.
+    sealed class Phone : Xamarin.Forms.Platform.Android.FormsAppCompatActivity
+    {
+        public bool Show(App app)
+        {
+            LoadApplication(app);
+            return true;
         }
     }
 }

@@ -62,13 +62,22 @@ namespace Elmedex.Tests.JobsA
         }
 
         [Fact]
-        public async Task Deep_links_close_the_browser_and_sign_out_returns_to_landing()
+        public async Task Sign_out_opens_the_sign_out_page_and_its_deep_link_returns_to_landing()
         {
             await Jobs.Started;
             var app = AppHost.App;
             Assert.True(app.HandleUri(new System.Uri("app://cancelLogin")));
             Assert.True(app.HandleUri(new System.Uri("app://createAccountRedirect")));
             Assert.False(app.HandleUri(new System.Uri("app://elsewhere")));
+
+            await Jobs.Navigator.SetMainPageModelAsync<SettingsPageModel>();
+            var settings = await Jobs.Until<SettingsPageModel>();
+            var opened = AndroidDevice.StartedActivities.Count;
+            settings.LogOut.Execute(null);
+            Jobs.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
+            await Jobs.Until<LandingPageModel>();
+            for (var i = 0; i < 200 && AndroidDevice.StartedActivities.Count == opened; i++) await Task.Delay(20);
+            Assert.Contains("/logout?post_logout_redirect_uri=", AndroidDevice.StartedActivities.Last().Data.ToString());
 
             await Jobs.Navigator.SetMainPageModelAsync<LearnMorePageModel>();
             var loggedOut = new TaskCompletionSource<bool>();
