@@ -38,7 +38,7 @@ namespace Elmedex.Tests.JobsA
         }
 
         [Fact]
-        public async Task The_list_refreshes_its_units_opens_a_dashboard_and_edits_a_unit()
+        public async Task The_list_refreshes_its_units_opens_a_dashboard_edits_a_unit_and_a_filter_warning_opens_its_filters()
         {
             await Jobs.Started;
             using var scope = MockMode();
@@ -65,6 +65,10 @@ namespace Elmedex.Tests.JobsA
             await Jobs.Run(() => list.SelectUnit.ExecuteAsync(null));
             await Jobs.Until<EditNameLocationPageModel>();
             Assert.False(list.IsEditing);
+
+            // A filter warning notification opened: the unit's filters show.
+            list.HandleFilterWarningNotification(sky.StoredUnit.CloudId);
+            await Jobs.Until<Elmedex.Atmo.PageModels.Unit.Filters.SkyFiltersPageModel>();
         }
     }
 }
