@@ -11,7 +11,7 @@ namespace Xamarin.Forms.Platform.Android
 {
 	public class FormsAppCompatActivity : AppCompatActivity
 	{
-		Application application;
+		global::Xamarin.Forms.Application application;
 		IVisualElementRenderer mainRenderer;
 		bool started, paused;
 
@@ -21,21 +21,21 @@ namespace Xamarin.Forms.Platform.Android
 		/// The page on screen.
 		public Page MainPage => mainRenderer?.Element as Page;
 
-		protected void LoadApplication (Application application)
+		protected void LoadApplication (global::Xamarin.Forms.Application application)
 		{
 			if (!Forms.IsInitialized)
 				throw new InvalidOperationException ("Call Forms.Init (Activity, Bundle) before LoadApplication");
 			if (this.application != null)
 				this.application.PropertyChanged -= OnApplicationPropertyChanged;
 			this.application = application ?? throw new ArgumentNullException (nameof (application));
-			Application.Current = application;
+			global::Xamarin.Forms.Application.Current = application;
 			application.PropertyChanged += OnApplicationPropertyChanged;
 			SetMainPage ();
 		}
 
 		void OnApplicationPropertyChanged (object sender, PropertyChangedEventArgs e)
 		{
-			if (e.PropertyName == nameof (Application.MainPage))
+			if (e.PropertyName == nameof (global::Xamarin.Forms.Application.MainPage))
 				SetMainPage ();
 		}
 

@@ -48,6 +48,11 @@ namespace Android.App
 		public virtual Intent Intent { get; set; } = new Intent (Android.Content.Intent.ActionMain);
 		public bool IsFinishing { get; private set; }
 		public View ContentView { get; private set; }
+		/// The application this activity belongs to.
+		public Application Application => Android.App.Application.Context as Application;
+
+		/// Asks the system to start the activity for a result (kept with the started activities).
+		public virtual void StartActivityForResult (Intent intent, int requestCode) => AndroidDevice.StartActivity (intent);
 
 		/// Puts the view up as the activity's screen content, in place of the one before.
 		public virtual void SetContentView (View view)
