@@ -241,10 +241,16 @@ namespace Xamarin.Forms.Platform.Android
 
 		protected virtual TNativeView CreateNativeControl () => default (TNativeView);
 
+		/// Whether the renderer disposes a native control it replaces (false when the subclass keeps it).
+		protected virtual bool ManageNativeControlLifetime => true;
+
 		protected void SetNativeControl (TNativeView control)
 		{
-			if (Control != null)
+			if (Control != null) {
 				RemoveView (Control);
+				if (ManageNativeControlLifetime && !ReferenceEquals (Control, control))
+					Control.Dispose ();
+			}
 			Control = control;
 			if (control != null)
 				AddView (control);

@@ -5,7 +5,6 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Widget;
 using AndroidX.Core.Content;
-using Elmedex.ConEx.Services.Droid.Extensions;
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Views;
 using Java.Lang;

@@ -4,6 +4,7 @@ using Android.Views.InputMethods;
 using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using PropertyChangingEventArgs = Xamarin.Forms.PropertyChangingEventArgs;
 
 [assembly: ExportRenderer(typeof(SelectableText), typeof(Elmedex.Atmo.Droid.Renderers.SelectableTextRenderer))]
 namespace Elmedex.Atmo.Droid.Renderers

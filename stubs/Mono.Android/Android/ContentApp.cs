@@ -19,6 +19,7 @@ namespace Android.Content
 		public const string AlarmService = "alarm";
 		public const string BluetoothService = "bluetooth";
 		public const string ConnectivityService = "connectivity";
+		public const string InputMethodService = "input_method";
 		public const string NotificationService = "notification";
 		public const string WindowService = "window";
 
@@ -39,6 +40,7 @@ namespace Android.Content
 			AlarmService => new Android.App.AlarmManager (),
 			BluetoothService => new Android.Bluetooth.BluetoothManager (),
 			ConnectivityService => new Android.Net.ConnectivityManager (),
+			InputMethodService => new Android.Views.InputMethods.InputMethodManager (),
 			NotificationService => new Android.App.NotificationManager (),
 			WindowService => new Android.Views.WindowManager (),
 			_ => null,
@@ -268,7 +270,7 @@ namespace Android.Content.PM
 
 namespace Android.Content.Res
 {
-	public class Resources : Java.Lang.Object
+	public partial class Resources : Java.Lang.Object
 	{
 		public virtual Configuration Configuration => new Configuration (AndroidDevice.Locale);
 		public virtual Android.Util.DisplayMetrics DisplayMetrics => new Android.Util.DisplayMetrics {
@@ -385,5 +387,15 @@ namespace Android.Net
 		public string Scheme => text?.Substring (0, Math.Max (0, text.IndexOf (':')));
 
 		public override string ToString () => text;
+	}
+}
+
+namespace Android.Content.Res
+{
+	public partial class Resources
+	{
+		public class Theme : Java.Lang.Object
+		{
+		}
 	}
 }

@@ -181,7 +181,7 @@ namespace Android.Views
 		public void SetOnTouchListener (IOnTouchListener l) => touchListener = l;
 
 		/// Asks for a redraw; with no screen it only marks the view dirty.
-		public void Invalidate () => IsDirty = true;
+		public virtual void Invalidate () => IsDirty = true;
 
 		public virtual void Draw (Canvas canvas)
 		{
@@ -190,6 +190,13 @@ namespace Android.Views
 		}
 
 		protected virtual void OnDraw (Canvas canvas) { }
+		protected virtual void OnAttachedToWindow () { }
+		protected virtual void OnDetachedFromWindow () { }
+
+		public float X { get; private set; }
+		public float Y { get; private set; }
+		public virtual void SetX (float x) => X = x;
+		public virtual void SetY (float y) => Y = y;
 
 		public void Layout (int l, int t, int r, int b)
 		{
@@ -234,6 +241,7 @@ namespace Android.Views
 			if (IsAttachedToWindow)
 				return;
 			IsAttachedToWindow = true;
+			OnAttachedToWindow ();
 			ViewAttachedToWindow?.Invoke (this, new ViewAttachedToWindowEventArgs (this));
 		}
 
@@ -242,6 +250,7 @@ namespace Android.Views
 			if (!IsAttachedToWindow)
 				return;
 			IsAttachedToWindow = false;
+			OnDetachedFromWindow ();
 			ViewDetachedFromWindow?.Invoke (this, new ViewDetachedFromWindowEventArgs (this));
 		}
 	}
@@ -307,6 +316,22 @@ namespace Android.Views
 		}
 
 		protected override void OnLayout (bool changed, int l, int t, int r, int b) { }
+
+		public override void Draw (Canvas canvas)
+		{
+			base.Draw (canvas);
+			DispatchDraw (canvas);
+		}
+
+		/// Draws the children.
+		protected virtual void DispatchDraw (Canvas canvas)
+		{
+			foreach (var c in children.ToList ())
+				if (c.Visibility == ViewStates.Visible)
+					c.Draw (canvas);
+		}
+
+		public virtual bool OnInterceptTouchEvent (MotionEvent ev) => false;
 	}
 
 	public class WindowManagerLayoutParams : ViewGroup.LayoutParams
@@ -435,20 +460,106 @@ namespace Android.Animation
 		float GetInterpolation (float input);
 	}
 
-	/// An animation's timing; with no frames to show it only keeps its state.
-	public class ValueAnimator : Java.Lang.Object
+	/// An animation's timing; with no frames to show it keeps its state, and ending it jumps to
+	/// its last values and tells its listeners.
+	public abstract class Animator : Java.Lang.Object
+	{
+		public interface IAnimatorListener : Android.Runtime.IJavaObject
+		{
+			void OnAnimationCancel (Animator animation);
+			void OnAnimationEnd (Animator animation);
+			void OnAnimationRepeat (Animator animation);
+			void OnAnimationStart (Animator animation);
+		}
+
+		readonly List<IAnimatorListener> listeners = new List<IAnimatorListener> ();
+
+		public event EventHandler AnimationEnd;
+
+		public long Duration { get; private set; } = 300;
+		public long StartDelay { get; set; }
+		public bool IsRunning { get; private set; }
+
+		public virtual Animator SetDuration (long duration) { Duration = duration; return this; }
+		public void AddListener (IAnimatorListener listener) => listeners.Add (listener);
+
+		public virtual void Start ()
+		{
+			IsRunning = true;
+			foreach (var l in listeners.ToList ())
+				l.OnAnimationStart (this);
+		}
+
+		public virtual void Cancel ()
+		{
+			if (!IsRunning)
+				return;
+			foreach (var l in listeners.ToList ())
+				l.OnAnimationCancel (this);
+			End ();
+		}
+
+		public virtual void End ()
+		{
+			if (!IsRunning)
+				return;
+			IsRunning = false;
+			OnEnd ();
+			foreach (var l in listeners.ToList ())
+				l.OnAnimationEnd (this);
+			AnimationEnd?.Invoke (this, EventArgs.Empty);
+		}
+
+		protected virtual void OnEnd () { }
+	}
+
+	public class ValueAnimator : Animator
 	{
 		public const int Infinite = -1;
 
-		public long Duration { get; private set; } = 300;
+		public class AnimatorUpdateEventArgs : EventArgs
+		{
+			public AnimatorUpdateEventArgs (ValueAnimator animation) { Animation = animation; }
+			public ValueAnimator Animation { get; }
+		}
+
+		float [] floatValues;
+
+		public event EventHandler<AnimatorUpdateEventArgs> Update;
+
 		public int RepeatCount { get; set; }
 		public ITimeInterpolator Interpolator { get; private set; }
-		public bool IsRunning { get; private set; }
+		public Java.Lang.Object AnimatedValue { get; private set; }
 
-		public virtual ValueAnimator SetDuration (long duration) { Duration = duration; return this; }
+		public static ValueAnimator OfFloat (params float [] values) => new ValueAnimator { floatValues = values };
+
+		public override ValueAnimator SetDuration (long duration) { base.SetDuration (duration); return this; }
 		public void SetInterpolator (ITimeInterpolator value) => Interpolator = value;
-		public virtual void Start () => IsRunning = true;
-		public virtual void Cancel () => IsRunning = false;
+
+		public override void Start ()
+		{
+			base.Start ();
+			SetFraction (0);
+		}
+
+		protected override void OnEnd () => SetFraction (1);
+
+		void SetFraction (float fraction)
+		{
+			if (floatValues == null || floatValues.Length == 0)
+				return;
+			var f = Interpolator?.GetInterpolation (fraction) ?? fraction;
+			AnimatedValue = new Java.Lang.Float (floatValues.Length == 1 ? floatValues [0] : floatValues [0] + (floatValues [floatValues.Length - 1] - floatValues [0]) * f);
+			Update?.Invoke (this, new AnimatorUpdateEventArgs (this));
+		}
+	}
+
+	public class PropertyValuesHolder : Java.Lang.Object
+	{
+		public string PropertyName { get; private set; }
+		public float [] Values { get; private set; }
+
+		public static PropertyValuesHolder OfFloat (string propertyName, params float [] values) => new PropertyValuesHolder { PropertyName = propertyName, Values = values };
 	}
 
 	public class ObjectAnimator : ValueAnimator
@@ -456,8 +567,40 @@ namespace Android.Animation
 		public Java.Lang.Object Target { get; private set; }
 		public string PropertyName { get; private set; }
 		public int [] Values { get; private set; }
+		public PropertyValuesHolder [] ValuesHolders { get; private set; }
 
 		public static ObjectAnimator OfInt (Java.Lang.Object target, string propertyName, params int [] values)
 			=> new ObjectAnimator { Target = target, PropertyName = propertyName, Values = values };
+
+		public static ObjectAnimator OfPropertyValuesHolder (Java.Lang.Object target, params PropertyValuesHolder [] values)
+			=> new ObjectAnimator { Target = target, ValuesHolders = values };
+	}
+
+	/// Animations played together or one after another; ending the set ends them all.
+	public sealed class AnimatorSet : Animator
+	{
+		readonly List<Animator> items = new List<Animator> ();
+
+		public bool Sequential { get; private set; }
+		public IReadOnlyList<Animator> ChildAnimations => items;
+
+		public void PlayTogether (params Animator [] items) { this.items.AddRange (items); Sequential = false; }
+		public void PlaySequentially (params Animator [] items) { this.items.AddRange (items); Sequential = true; }
+
+		public override void Start ()
+		{
+			base.Start ();
+			foreach (var a in Sequential ? items.Take (1) : items)
+				a.Start ();
+		}
+
+		protected override void OnEnd ()
+		{
+			foreach (var a in items) {
+				if (!a.IsRunning)
+					a.Start ();
+				a.End ();
+			}
+		}
 	}
 }

@@ -30,6 +30,8 @@ namespace Android.Widget
 		public Android.Text.InputTypes InputType { get; private set; }
 		public bool SingleLine { get; private set; }
 		public int MaxLines { get; private set; } = int.MaxValue;
+		/// The links Linkify found in the text.
+		public System.Collections.Generic.IList<string> Links { get; set; }
 
 		public void SetAllCaps (bool allCaps) => AllCaps = allCaps;
 		public void SetRawInputType (Android.Text.InputTypes type) => InputType = type;
@@ -61,8 +63,33 @@ namespace Android.Widget
 	{
 		public SeekBar (Context context) : base (context) { }
 
+		public interface IOnSeekBarChangeListener : Android.Runtime.IJavaObject
+		{
+			void OnProgressChanged (SeekBar seekBar, int progress, bool fromUser);
+			void OnStartTrackingTouch (SeekBar seekBar);
+			void OnStopTrackingTouch (SeekBar seekBar);
+		}
+
+		IOnSeekBarChangeListener listener;
+		int progress;
+
 		public int Max { get; set; } = 100;
-		public int Progress { get; set; }
+		public int Progress {
+			get => progress;
+			set => SetProgress (value, false);
+		}
+
+		public void SetOnSeekBarChangeListener (IOnSeekBarChangeListener l) => listener = l;
+
+		/// Moves the thumb (clamped to 0..Max); fromUser tells the listener whether the user dragged it.
+		public void SetProgress (int value, bool fromUser)
+		{
+			value = System.Math.Max (0, System.Math.Min (Max, value));
+			if (value == progress)
+				return;
+			progress = value;
+			listener?.OnProgressChanged (this, value, fromUser);
+		}
 	}
 
 	public class ImageView : View
@@ -168,7 +195,7 @@ namespace Android.Graphics
 		public PorterDuff.Mode Mode { get; }
 	}
 
-	public class Paint : Java.Lang.Object
+	public partial class Paint : Java.Lang.Object
 	{
 		public Xfermode Xfermode { get; private set; }
 
@@ -200,7 +227,7 @@ namespace Android.Graphics.Drawables
 		void Stop ();
 	}
 
-	public abstract class Drawable : Java.Lang.Object
+	public abstract partial class Drawable : Java.Lang.Object
 	{
 		public int Level { get; set; }
 

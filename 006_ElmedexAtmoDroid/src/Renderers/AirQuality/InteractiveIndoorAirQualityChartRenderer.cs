@@ -6,9 +6,7 @@ using System.ComponentModel;
 using Elmedex.Atmo.Droid.Renderers;
 using Elmedex.Atmo.Views;
 using Elmedex.Atmo.Views.AirQuality;
-using Elmedex.Atmo.Services.Extensions;
 using Elmedex.Atmo.Services.Helpers;
-using Elmedex.Atmo.Services.ViewModels.Base;
 
 using Xamarin.Forms;
 using Elmedex.Atmo.Domain;

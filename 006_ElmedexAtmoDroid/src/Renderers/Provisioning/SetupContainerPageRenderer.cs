@@ -4,6 +4,7 @@ using Elmedex.Atmo.Droid;
 using AndroidX.ViewPager.Widget;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
+using View = Android.Views.View;
 
 namespace Elmedex.Atmo.Droid.Renderers.Provisioning
 {
