@@ -39,9 +39,16 @@ namespace AndroidX.Fragment.App
 		readonly List<(int ContainerId, Fragment Fragment)> replaced = new List<(int, Fragment)> ();
 
 		public int EnterAnimation { get; private set; }
+		public int Transition { get; private set; }
 		public int ExitAnimation { get; private set; }
 		public bool IsCommitted { get; private set; }
 		public IReadOnlyList<(int ContainerId, Fragment Fragment)> Replaced => replaced;
+
+		public virtual FragmentTransaction SetTransition (int transit)
+		{
+			Transition = transit;
+			return this;
+		}
 
 		public virtual FragmentTransaction SetCustomAnimations (int enter, int exit)
 		{

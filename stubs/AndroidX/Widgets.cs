@@ -8,6 +8,8 @@ namespace AndroidX.AppCompat.Widget
 	public class AppCompatCheckBox : Android.Widget.CheckBox
 	{
 		public AppCompatCheckBox (Context context) : base (context) { }
+
+		public Android.Content.Res.ColorStateList SupportButtonTintList { get => ButtonTintList; set => ButtonTintList = value; }
 	}
 }
 

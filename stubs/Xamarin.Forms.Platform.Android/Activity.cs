@@ -18,6 +18,10 @@ namespace Xamarin.Forms.Platform.Android
 		protected FormsAppCompatActivity () { }
 		protected FormsAppCompatActivity (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 
+		/// The app's layout resources for the navigation toolbar and the tab bar.
+		public static int ToolbarResource { get; set; }
+		public static int TabLayoutResource { get; set; }
+
 		/// The page on screen.
 		public Page MainPage => mainRenderer?.Element as Page;
 

@@ -18,7 +18,7 @@ namespace Elmedex.Atmo.Droid.Effects
     {
         protected override void OnAttached()
         {
-            if (Element.Effects.FirstOrDefault(e => e is Elmedex.Atmo.Views.BackgroundImageEffect) is not Elmedex.Atmo.Views.BackgroundImageEffect effect)
+            if (Element.Effects.FirstOrDefault(e => e is Elmedex.Atmo.BackgroundImageEffect) is not Elmedex.Atmo.BackgroundImageEffect effect)
                 return;
 
             if (Control is null)

@@ -14,7 +14,7 @@ namespace Elmedex.Atmo.Droid.Effects
     {
         protected override void OnAttached()
         {
-            if (Element.Effects.FirstOrDefault(e => e is Elmedex.Atmo.Views.LineHeightEffect) is not Elmedex.Atmo.Views.LineHeightEffect effect)
+            if (Element.Effects.FirstOrDefault(e => e is Elmedex.Atmo.LineHeightEffect) is not Elmedex.Atmo.LineHeightEffect effect)
                 return;
 
             if (Control is not TextView control)

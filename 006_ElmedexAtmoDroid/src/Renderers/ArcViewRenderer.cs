@@ -6,6 +6,7 @@ using System.ComponentModel;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
+using Color = Xamarin.Forms.Color;
 
 [assembly: ExportRenderer(typeof(ArcView), typeof(ArcViewRenderer))]
 

@@ -124,7 +124,7 @@ namespace Elmedex.Atmo.Droid.Renderers
                 var visibleCirclePaint = new Paint(PaintFlags.AntiAlias);
                 visibleCirclePaint.SetStyle(Paint.Style.Fill);
                 visibleCirclePaint.Color = AtmoColor.Gray3.ToAndroid();
-                if(_slider.OperatingMode == OperatingMode.Off)
+                if(_slider.OperatingMode == OperatingMode.Standby)
                     visibleCirclePaint.Color = AtmoColor.LightBlue.ToAndroid();
 
                 float centerY = Bounds.Top + ((Bounds.Bottom - Bounds.Top) / 2f);
@@ -304,8 +304,8 @@ namespace Elmedex.Atmo.Droid.Renderers
         private void SetOperatingModeDependentDrawables()
         {
             var slider = Element as FanSpeedSlider;
-            if(slider.OperatingMode == OperatingMode.Cleaning ||
-               slider.OperatingMode == OperatingMode.Boost)
+            if(slider.OperatingMode == OperatingMode.Auto ||
+               slider.OperatingMode == OperatingMode.Turbo)
             {
                 Control.SetThumb(ContextCompat.GetDrawable(Context, Resource.Drawable.thumb_fluid_filtration_off));
 

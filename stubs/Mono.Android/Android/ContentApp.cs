@@ -50,6 +50,7 @@ namespace Android.Content
 		public virtual string PackageName => AndroidDevice.PackageName;
 		public virtual PackageManager PackageManager { get; } = new PackageManager ();
 		public virtual Resources Resources { get; } = new Resources ();
+		public string GetString (int resId) => Resources.GetString (resId);
 
 		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) => AndroidDevice.RegisterReceiver (receiver, filter);
 		public virtual void UnregisterReceiver (BroadcastReceiver receiver) => AndroidDevice.UnregisterReceiver (receiver);
@@ -103,6 +104,7 @@ namespace Android.Content
 		/// The class an explicit intent names.
 		public Type ComponentType { get; }
 		public Bundle Extras => extras;
+		public string DataString => Data?.ToString ();
 
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent AddCategory (string category) { Categories.Add (category); return this; }
@@ -295,7 +297,7 @@ namespace Android.Content.Res
 
 namespace Android.Util
 {
-	public class DisplayMetrics : Java.Lang.Object
+	public partial class DisplayMetrics : Java.Lang.Object
 	{
 		public int WidthPixels { get; set; }
 		public int HeightPixels { get; set; }
@@ -342,6 +344,7 @@ namespace Android.OS
 
 	public enum BuildVersionCodes
 	{
+		Kitkat = 19,
 		Lollipop = 21,
 		M = 23,
 		N = 24,

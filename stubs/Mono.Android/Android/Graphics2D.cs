@@ -45,7 +45,7 @@ namespace Android.Graphics
 	}
 
 	/// A 3x3 affine transform (scale, skew and translation).
-	public class Matrix : Java.Lang.Object
+	public partial class Matrix : Java.Lang.Object
 	{
 		float a = 1, b, c, d, e = 1, f;
 
@@ -72,6 +72,7 @@ namespace Android.Graphics
 		}
 
 		public bool PreTranslate (float dx, float dy) { Pre (1, 0, dx, 0, 1, dy); return true; }
+		public void PostConcat (Matrix other) => Post (other.a, other.b, other.c, other.d, other.e, other.f);
 		public bool PostTranslate (float dx, float dy) { Post (1, 0, dx, 0, 1, dy); return true; }
 		public bool PreScale (float sx, float sy) { Pre (sx, 0, 0, 0, sy, 0); return true; }
 		public bool PostScale (float sx, float sy) { Post (sx, 0, 0, 0, sy, 0); return true; }
@@ -126,7 +127,7 @@ namespace Android.Graphics
 	}
 
 	/// A path: the points it was built from, in order.
-	public class Path : Java.Lang.Object
+	public partial class Path : Java.Lang.Object
 	{
 		public enum Direction { Cw, Ccw }
 

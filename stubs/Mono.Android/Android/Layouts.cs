@@ -129,6 +129,7 @@ namespace Android.Views
 	{
 		int ItemId { get; }
 		string TitleFormatted { get; }
+		IMenuItem SetTitle (string title);
 	}
 
 	public interface IMenu : Android.Runtime.IJavaObject
@@ -233,5 +234,16 @@ namespace Android.Views
 
 		/// The token of the window the view is attached to; none while detached.
 		public Android.OS.IBinder WindowToken => IsAttachedToWindow ? windowToken : null;
+	}
+}
+
+namespace AndroidX.AppCompat.Widget
+{
+	sealed class ToolbarMenu : Java.Lang.Object, Android.Views.IMenu
+	{
+		readonly List<Android.Views.IMenuItem> items = new List<Android.Views.IMenuItem> ();
+
+		public int Size () => items.Count;
+		public Android.Views.IMenuItem GetItem (int index) => items [index];
 	}
 }

@@ -168,10 +168,87 @@ namespace Android.Content.Res
 			return AppResources.ParseColor (AppResources.Value (kind, name));
 		}
 
+		public Drawable GetDrawable (int id) => GetDrawable (id, null);
+
 		public virtual Drawable GetDrawable (int id, Theme theme)
 		{
 			var (kind, name) = AppResources.NameOf (id);
 			return AppResources.Drawable (kind, name, DisplayMetrics.Density);
 		}
+	}
+}
+
+namespace Android.Host
+{
+	using System.Xml.Linq;
+	using Android.Content;
+	using Android.Views;
+
+	/// Builds views from the app's layout resources: each element a view of the class it names
+	/// (android.widget/android.view classes by their short name, others by their full Java name),
+	/// made with its context, given its @+id, and put under its parent element's view.
+	public static class LayoutInflater
+	{
+		static readonly XNamespace android = "http://schemas.android.com/apk/res/android";
+
+		public static View Inflate (Context context, int resource, ViewGroup root)
+		{
+			var (kind, name) = AppResources.NameOf (resource);
+			var file = AppResources.File (kind, name) ?? throw new Android.Content.Res.Resources.NotFoundException (kind + "/" + name);
+			var view = Create (context, XDocument.Load (file).Root);
+			if (root == null)
+				return view;
+			root.AddView (view);
+			return root;
+		}
+
+		static View Create (Context context, XElement e)
+		{
+			var type = TypeOf (e.Name.LocalName) ?? throw new Android.Views.InflateException ("Binary XML file: Error inflating class " + e.Name.LocalName);
+			var view = (View) Activator.CreateInstance (type, context);
+			if (e.Attribute (android + "id")?.Value is string id && id.Contains ('/'))
+				view.Id = IdOf (id.Substring (id.IndexOf ('/') + 1));
+			if (view is ViewGroup group)
+				foreach (var child in e.Elements ())
+					group.AddView (Create (context, child));
+			return view;
+		}
+
+		static int IdOf (string name)
+		{
+			foreach (var asm in AppDomain.CurrentDomain.GetAssemblies ())
+				foreach (var t in SafeTypes (asm).Where (t => t.Name == "Id" && t.DeclaringType?.Name == "Resource"))
+					if (t.GetField (name, BindingFlags.Public | BindingFlags.Static) is FieldInfo f)
+						return (int) f.GetValue (null);
+			return -1;
+		}
+
+		static Type [] SafeTypes (Assembly asm)
+		{
+			try { return asm.GetTypes (); } catch (ReflectionTypeLoadException e) { return e.Types.Where (t => t != null).ToArray (); }
+		}
+
+		static Type TypeOf (string name)
+		{
+			var candidates = name.Contains ('.')
+				? new [] { name }
+				: new [] { "android.widget." + name, "android.view." + name };
+			foreach (var javaName in candidates) {
+				var dotnetName = string.Join (".", javaName.Split ('.').Select (p => char.ToUpperInvariant (p [0]) + p.Substring (1)));
+				foreach (var asm in AppDomain.CurrentDomain.GetAssemblies ())
+					foreach (var t in SafeTypes (asm))
+						if (typeof (View).IsAssignableFrom (t) && !t.IsAbstract && string.Equals (t.FullName, dotnetName, StringComparison.OrdinalIgnoreCase))
+							return t;
+			}
+			return null;
+		}
+	}
+}
+
+namespace Android.Views
+{
+	public class InflateException : Java.Lang.RuntimeException
+	{
+		public InflateException (string message) : base (message) { }
 	}
 }

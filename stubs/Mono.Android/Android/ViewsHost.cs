@@ -13,6 +13,7 @@ namespace Android.Views
 {
 	public interface IViewParent : Android.Runtime.IJavaObject
 	{
+		void RequestDisallowInterceptTouchEvent (bool disallowIntercept);
 	}
 
 	public enum ViewStates
@@ -76,9 +77,10 @@ namespace Android.Views
 	{
 		KeepScreenOn = 0x80,
 		Fullscreen = 0x400,
+		DrawsSystemBarBackgrounds = int.MinValue,
 	}
 
-	public class MotionEvent : Java.Lang.Object
+	public partial class MotionEvent : Java.Lang.Object
 	{
 		float x, y;
 
@@ -193,10 +195,13 @@ namespace Android.Views
 		protected virtual void OnAttachedToWindow () { }
 		protected virtual void OnDetachedFromWindow () { }
 
-		public float X { get; private set; }
-		public float Y { get; private set; }
-		public virtual void SetX (float x) => X = x;
-		public virtual void SetY (float y) => Y = y;
+		public float TranslationX { get; set; }
+		public float TranslationY { get; set; }
+		/// The view's visual position in its parent: its left/top moved by its translation.
+		public float GetX () => Left + TranslationX;
+		public float GetY () => Top + TranslationY;
+		public virtual void SetX (float x) => TranslationX = x - Left;
+		public virtual void SetY (float y) => TranslationY = y - Top;
 
 		public void Layout (int l, int t, int r, int b)
 		{

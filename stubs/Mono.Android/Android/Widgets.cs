@@ -19,7 +19,7 @@ namespace Android.Text
 
 namespace Android.Widget
 {
-	public class TextView : View
+	public partial class TextView : View
 	{
 		public TextView (Context context) : base (context) { }
 
@@ -59,7 +59,7 @@ namespace Android.Widget
 		public EditText (Context context) : base (context) { }
 	}
 
-	public class SeekBar : View
+	public partial class SeekBar : View
 	{
 		public SeekBar (Context context) : base (context) { }
 
@@ -148,7 +148,7 @@ namespace Android.Graphics
 		public int Y { get; set; }
 	}
 
-	public class Rect : Java.Lang.Object
+	public partial class Rect : Java.Lang.Object
 	{
 		public Rect () { }
 		public Rect (int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
@@ -159,7 +159,7 @@ namespace Android.Graphics
 		public int Bottom { get; set; }
 	}
 
-	public class Bitmap : Java.Lang.Object
+	public partial class Bitmap : Java.Lang.Object
 	{
 		Bitmap (int width, int height)
 		{
@@ -203,7 +203,7 @@ namespace Android.Graphics
 	}
 
 	/// A canvas over a bitmap (or of a size); drawing on it changes nothing.
-	public class Canvas : Java.Lang.Object
+	public partial class Canvas : Java.Lang.Object
 	{
 		public Canvas (Bitmap bitmap)
 		{
@@ -252,7 +252,7 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Graphics.Drawables
 {
-	public class BitmapDrawable : Drawable
+	public partial class BitmapDrawable : Drawable
 	{
 		public BitmapDrawable (Android.Content.Res.Resources res, Bitmap bitmap) { Bitmap = bitmap; }
 		public Bitmap Bitmap { get; }

@@ -45,6 +45,10 @@ namespace AndroidX.AppCompat.Widget
 	public partial class Toolbar : Android.Views.ViewGroup
 	{
 		public Toolbar (Android.Content.Context context) : base (context) { }
+
+		/// The toolbar's menu: its action items.
+		public Android.Views.IMenu Menu { get; } = new ToolbarMenu ();
+		public string NavigationContentDescription { get; set; }
 		protected Toolbar (IntPtr javaReference, JniHandleOwnership transfer) : base (javaReference, transfer) { }
 	}
 }

@@ -48,6 +48,8 @@ namespace Android.Host
 
 		public static bool NotificationsEnabled { get; set; } = true;
 		public static bool AccessibilityEnabled { get; set; }
+		/// The phone's location fix (GPS/network); none until a run gives one.
+		public static (double Latitude, double Longitude)? Location { get; set; }
 
 		/// Activities the app asked the system to start, oldest first.
 		public static IReadOnlyList<Intent> StartedActivities {

@@ -27,6 +27,7 @@ using Elmedex.ConEx.Domain.Extensions;
 using Color = Android.Graphics.Color;
 using View = Android.Views.View;
 using Point = Android.Graphics.Point;
+using Rect = Android.Graphics.Rect;
 
 namespace Elmedex.Atmo.Droid.Renderers.AirQuality
 {
@@ -718,7 +719,7 @@ namespace Elmedex.Atmo.Droid.Renderers.AirQuality
 
                             fillPath.LineTo(right, Bottom);
 
-                            if (_unitType == AtmoUnitType.Standard)
+                            if (_unitType == AtmoUnitType.Sky)
                                 fillPaint.SetShader(GetGradientShader());
                             if (_unitType == AtmoUnitType.Mini)
                                 fillPaint.SetShader(GetMiniGradientShader());

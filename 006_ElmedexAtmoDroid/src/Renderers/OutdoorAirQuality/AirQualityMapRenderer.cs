@@ -16,6 +16,7 @@ using Android.Views;
 using AndroidX.RecyclerView.Widget;
 using Java.Interop;
 using Java.Lang;
+using Xamarin.Forms.Maps;
 using AView = Android.Views.View;
 using Bitmap = Android.Graphics.Bitmap;
 using Point = Android.Graphics.Point;
@@ -217,15 +218,15 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 
             switch (location.LocationType)
             {
-                case LocationType.CurrentLocation:
+                case LocationType.Current:
                     iconResourceId = Resource.Drawable.ic_pin_greydot_foreground;
                     break;
 
-                case LocationType.SavedLocation:
+                case LocationType.Favorite:
                     iconResourceId = Resource.Drawable.ic_pin_blackdot_foreground;
                     break;
 
-                case LocationType.TapLocation:
+                case LocationType.Arbitrary:
                 default:
                     iconResourceId = Resource.Drawable.ic_pin_preview_foreground;
                     anchorY = 1.0f;

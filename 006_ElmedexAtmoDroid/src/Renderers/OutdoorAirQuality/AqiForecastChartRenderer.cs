@@ -14,6 +14,7 @@ using Android.Views;
 using System.Globalization;
 using Application = Android.App.Application;
 using Color = Android.Graphics.Color;
+using Rect = Android.Graphics.Rect;
 
 namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 {

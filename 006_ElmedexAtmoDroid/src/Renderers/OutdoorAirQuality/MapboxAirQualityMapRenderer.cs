@@ -107,16 +107,16 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
         void OnVisibilityChanged(object sender, EventArgs e)
         {
             var serviceState = _visibilityService.State;
-            if (serviceState == MapboxVisibilityService.States.Zero || serviceState == MapboxVisibilityService.States.Closed)
+            if (serviceState == MapboxVisibilityService.States.GlanceTransition || serviceState == MapboxVisibilityService.States.OAQTransition)
             {
                 // sometimes the renderer is during this call hence attempting 
                 // to re-attach the view causes an exception on Android.
                 return;
             }
 
-            if ((_identifier == "GLANCE-VIEW-MAP" && serviceState == MapboxVisibilityService.States.One) ||
-                (_identifier == "OAQ-MAP" && serviceState == MapboxVisibilityService.States.Three) ||
-                (_identifier == "OAQ-EXPANDED-MAP" && serviceState == MapboxVisibilityService.States.Five))
+            if ((_identifier == "GLANCE-VIEW-MAP" && serviceState == MapboxVisibilityService.States.ShowGlance) ||
+                (_identifier == "OAQ-MAP" && serviceState == MapboxVisibilityService.States.ShowOAQ) ||
+                (_identifier == "OAQ-EXPANDED-MAP" && serviceState == MapboxVisibilityService.States.ShowOAQExpanded))
             {
                 AttachMapView();
                 return;
