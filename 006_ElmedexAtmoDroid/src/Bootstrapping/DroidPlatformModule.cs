@@ -4,9 +4,11 @@
  * Android is this one. It registers the Android implementations of the platform services, the
  * Android configuration of analytics, crash reporting, surveys and notifications, the Android
  * application, its context and the main activity, and the sign-in service that follows the
- * country (the login center in China, the Elmedex ID elsewhere).
+ * country (the login center in China, the Elmedex ID elsewhere). It also gives the sign-in
+ * settings the app's deep-link scheme, read from MainActivity's intent filter.
  */
 using System;
+using System.Linq;
 using Android.App;
 using Android.Content;
 using Android.OS;
@@ -16,6 +18,7 @@ using Elmedex.Atmo.Droid.Bootstrapping;
 using Elmedex.Atmo.Droid.Configuration;
 using Elmedex.Atmo.Droid.Services;
 using Elmedex.Atmo.Services.Abstract;
+using Elmedex.Atmo.Services.Auth;
 using Elmedex.ConEx.Services;
 using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
@@ -58,6 +61,12 @@ namespace Elmedex.Atmo.Droid.Bootstrapping
         protected override void Load(ContainerBuilder builder)
         {
             base.Load(builder);
+
+            // The sign-in pages send the browser back to the scheme MainActivity takes view intents for.
+            var deepLink = typeof(MainActivity).GetCustomAttributes(typeof(IntentFilterAttribute), false)
+                .Cast<IntentFilterAttribute>()
+                .First(f => !string.IsNullOrEmpty(f.DataScheme));
+            AtmoAuthConfig.AppScheme = deepLink.DataScheme + "://";
 
             builder.Register(c => MainApplication.Instance).As<Application>();
             builder.Register(c => Application.Context).As<Context>();
