@@ -92,7 +92,7 @@ namespace Elmedex.Atmo.Droid.Bootstrapping
             builder.RegisterType<ConnectionFactory>().As<IConnectionFactory>();
             builder.RegisterType<JsonWebTokenService>().As<IJsonWebTokenService>();
             builder.RegisterType<LocationSearchService>().As<ILocationSearchService>();
-            builder.RegisterType<AndroidLocationSearchCompleter>().As<LocationSearchCompleter>();
+            builder.RegisterType<AndroidLocationSearchCompleter>().As<LocationSearchCompleter>().As<ILocationSearchCompleter>();
             builder.RegisterType<DeviceMapService>().As<IDeviceMapService>();
             builder.RegisterType<HTMLSubscriptServiceAndroid>().As<IHTMLSubscriptService>();
 

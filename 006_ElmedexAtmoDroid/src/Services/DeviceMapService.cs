@@ -1,11 +1,13 @@
 /*
  * Reports the platform name and whether Google Play services are usable, so shared code can tell
- * when an Android device lacks them.
+ * when an Android device lacks them. Shared view models get it from the DependencyService.
  */
 using Elmedex.Atmo.Services.Abstract;
 using Android;
 using Android.Gms.Common;
 using Application = Android.App.Application;
+
+[assembly: Xamarin.Forms.Dependency(typeof(Elmedex.Atmo.Droid.Services.DeviceMapService))]
 
 namespace Elmedex.Atmo.Droid.Services
 {
