@@ -5,7 +5,6 @@ using Android.Graphics.Drawables;
 using Android.OS;
 using Android.Widget;
 using AndroidX.Core.Content;
-using Elmedex.ConEx.Services.Droid.Extensions;
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Views;
 using Java.Lang;
@@ -125,7 +124,7 @@ namespace Elmedex.Atmo.Droid.Renderers
                 var visibleCirclePaint = new Paint(PaintFlags.AntiAlias);
                 visibleCirclePaint.SetStyle(Paint.Style.Fill);
                 visibleCirclePaint.Color = AtmoColor.Gray3.ToAndroid();
-                if(_slider.OperatingMode == OperatingMode.Off)
+                if(_slider.OperatingMode == OperatingMode.Standby)
                     visibleCirclePaint.Color = AtmoColor.LightBlue.ToAndroid();
 
                 float centerY = Bounds.Top + ((Bounds.Bottom - Bounds.Top) / 2f);
@@ -305,8 +304,8 @@ namespace Elmedex.Atmo.Droid.Renderers
         private void SetOperatingModeDependentDrawables()
         {
             var slider = Element as FanSpeedSlider;
-            if(slider.OperatingMode == OperatingMode.Cleaning ||
-               slider.OperatingMode == OperatingMode.Boost)
+            if(slider.OperatingMode == OperatingMode.Auto ||
+               slider.OperatingMode == OperatingMode.Turbo)
             {
                 Control.SetThumb(ContextCompat.GetDrawable(Context, Resource.Drawable.thumb_fluid_filtration_off));
 

@@ -19,6 +19,7 @@ namespace Android.Content
 		public const string AlarmService = "alarm";
 		public const string BluetoothService = "bluetooth";
 		public const string ConnectivityService = "connectivity";
+		public const string InputMethodService = "input_method";
 		public const string NotificationService = "notification";
 		public const string WindowService = "window";
 
@@ -39,6 +40,7 @@ namespace Android.Content
 			AlarmService => new Android.App.AlarmManager (),
 			BluetoothService => new Android.Bluetooth.BluetoothManager (),
 			ConnectivityService => new Android.Net.ConnectivityManager (),
+			InputMethodService => new Android.Views.InputMethods.InputMethodManager (),
 			NotificationService => new Android.App.NotificationManager (),
 			WindowService => new Android.Views.WindowManager (),
 			_ => null,
@@ -48,6 +50,7 @@ namespace Android.Content
 		public virtual string PackageName => AndroidDevice.PackageName;
 		public virtual PackageManager PackageManager { get; } = new PackageManager ();
 		public virtual Resources Resources { get; } = new Resources ();
+		public string GetString (int resId) => Resources.GetString (resId);
 
 		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) => AndroidDevice.RegisterReceiver (receiver, filter);
 		public virtual void UnregisterReceiver (BroadcastReceiver receiver) => AndroidDevice.UnregisterReceiver (receiver);
@@ -101,6 +104,7 @@ namespace Android.Content
 		/// The class an explicit intent names.
 		public Type ComponentType { get; }
 		public Bundle Extras => extras;
+		public string DataString => Data?.ToString ();
 
 		public Intent AddFlags (ActivityFlags flags) { Flags |= flags; return this; }
 		public Intent AddCategory (string category) { Categories.Add (category); return this; }
@@ -268,7 +272,7 @@ namespace Android.Content.PM
 
 namespace Android.Content.Res
 {
-	public class Resources : Java.Lang.Object
+	public partial class Resources : Java.Lang.Object
 	{
 		public virtual Configuration Configuration => new Configuration (AndroidDevice.Locale);
 		public virtual Android.Util.DisplayMetrics DisplayMetrics => new Android.Util.DisplayMetrics {
@@ -293,7 +297,7 @@ namespace Android.Content.Res
 
 namespace Android.Util
 {
-	public class DisplayMetrics : Java.Lang.Object
+	public partial class DisplayMetrics : Java.Lang.Object
 	{
 		public int WidthPixels { get; set; }
 		public int HeightPixels { get; set; }
@@ -340,6 +344,7 @@ namespace Android.OS
 
 	public enum BuildVersionCodes
 	{
+		Kitkat = 19,
 		Lollipop = 21,
 		M = 23,
 		N = 24,
@@ -385,5 +390,15 @@ namespace Android.Net
 		public string Scheme => text?.Substring (0, Math.Max (0, text.IndexOf (':')));
 
 		public override string ToString () => text;
+	}
+}
+
+namespace Android.Content.Res
+{
+	public partial class Resources
+	{
+		public class Theme : Java.Lang.Object
+		{
+		}
 	}
 }

@@ -19,7 +19,7 @@ namespace Android.Text
 
 namespace Android.Widget
 {
-	public class TextView : View
+	public partial class TextView : View
 	{
 		public TextView (Context context) : base (context) { }
 
@@ -30,6 +30,8 @@ namespace Android.Widget
 		public Android.Text.InputTypes InputType { get; private set; }
 		public bool SingleLine { get; private set; }
 		public int MaxLines { get; private set; } = int.MaxValue;
+		/// The links Linkify found in the text.
+		public System.Collections.Generic.IList<string> Links { get; set; }
 
 		public void SetAllCaps (bool allCaps) => AllCaps = allCaps;
 		public void SetRawInputType (Android.Text.InputTypes type) => InputType = type;
@@ -57,12 +59,37 @@ namespace Android.Widget
 		public EditText (Context context) : base (context) { }
 	}
 
-	public class SeekBar : View
+	public partial class SeekBar : View
 	{
 		public SeekBar (Context context) : base (context) { }
 
+		public interface IOnSeekBarChangeListener : Android.Runtime.IJavaObject
+		{
+			void OnProgressChanged (SeekBar seekBar, int progress, bool fromUser);
+			void OnStartTrackingTouch (SeekBar seekBar);
+			void OnStopTrackingTouch (SeekBar seekBar);
+		}
+
+		IOnSeekBarChangeListener listener;
+		int progress;
+
 		public int Max { get; set; } = 100;
-		public int Progress { get; set; }
+		public int Progress {
+			get => progress;
+			set => SetProgress (value, false);
+		}
+
+		public void SetOnSeekBarChangeListener (IOnSeekBarChangeListener l) => listener = l;
+
+		/// Moves the thumb (clamped to 0..Max); fromUser tells the listener whether the user dragged it.
+		public void SetProgress (int value, bool fromUser)
+		{
+			value = System.Math.Max (0, System.Math.Min (Max, value));
+			if (value == progress)
+				return;
+			progress = value;
+			listener?.OnProgressChanged (this, value, fromUser);
+		}
 	}
 
 	public class ImageView : View
@@ -121,7 +148,7 @@ namespace Android.Graphics
 		public int Y { get; set; }
 	}
 
-	public class Rect : Java.Lang.Object
+	public partial class Rect : Java.Lang.Object
 	{
 		public Rect () { }
 		public Rect (int left, int top, int right, int bottom) { Left = left; Top = top; Right = right; Bottom = bottom; }
@@ -132,7 +159,7 @@ namespace Android.Graphics
 		public int Bottom { get; set; }
 	}
 
-	public class Bitmap : Java.Lang.Object
+	public partial class Bitmap : Java.Lang.Object
 	{
 		Bitmap (int width, int height)
 		{
@@ -168,7 +195,7 @@ namespace Android.Graphics
 		public PorterDuff.Mode Mode { get; }
 	}
 
-	public class Paint : Java.Lang.Object
+	public partial class Paint : Java.Lang.Object
 	{
 		public Xfermode Xfermode { get; private set; }
 
@@ -176,7 +203,7 @@ namespace Android.Graphics
 	}
 
 	/// A canvas over a bitmap (or of a size); drawing on it changes nothing.
-	public class Canvas : Java.Lang.Object
+	public partial class Canvas : Java.Lang.Object
 	{
 		public Canvas (Bitmap bitmap)
 		{
@@ -200,7 +227,7 @@ namespace Android.Graphics.Drawables
 		void Stop ();
 	}
 
-	public abstract class Drawable : Java.Lang.Object
+	public abstract partial class Drawable : Java.Lang.Object
 	{
 		public int Level { get; set; }
 
@@ -225,7 +252,7 @@ namespace Android.Graphics.Drawables
 
 namespace Android.Graphics.Drawables
 {
-	public class BitmapDrawable : Drawable
+	public partial class BitmapDrawable : Drawable
 	{
 		public BitmapDrawable (Android.Content.Res.Resources res, Bitmap bitmap) { Bitmap = bitmap; }
 		public Bitmap Bitmap { get; }

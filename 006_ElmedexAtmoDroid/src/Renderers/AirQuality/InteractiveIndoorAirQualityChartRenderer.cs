@@ -6,9 +6,7 @@ using System.ComponentModel;
 using Elmedex.Atmo.Droid.Renderers;
 using Elmedex.Atmo.Views;
 using Elmedex.Atmo.Views.AirQuality;
-using Elmedex.Atmo.Services.Extensions;
 using Elmedex.Atmo.Services.Helpers;
-using Elmedex.Atmo.Services.ViewModels.Base;
 
 using Xamarin.Forms;
 using Elmedex.Atmo.Domain;
@@ -29,6 +27,7 @@ using Elmedex.ConEx.Domain.Extensions;
 using Color = Android.Graphics.Color;
 using View = Android.Views.View;
 using Point = Android.Graphics.Point;
+using Rect = Android.Graphics.Rect;
 
 namespace Elmedex.Atmo.Droid.Renderers.AirQuality
 {
@@ -720,7 +719,7 @@ namespace Elmedex.Atmo.Droid.Renderers.AirQuality
 
                             fillPath.LineTo(right, Bottom);
 
-                            if (_unitType == AtmoUnitType.Standard)
+                            if (_unitType == AtmoUnitType.Sky)
                                 fillPaint.SetShader(GetGradientShader());
                             if (_unitType == AtmoUnitType.Mini)
                                 fillPaint.SetShader(GetMiniGradientShader());

@@ -12,7 +12,6 @@ using Elmedex.Atmo.Views.OutdoorAirQuality;
 using Elmedex.ConEx.Services;
 using Com.Mapbox.Geojson;
 using Com.Mapbox.Mapboxsdk.Camera;
-using Com.Mapbox.Mapboxsdk.Config;
 using Com.Mapbox.Mapboxsdk.Geometry;
 using Com.Mapbox.Mapboxsdk.Maps;
 using Com.Mapbox.Mapboxsdk.Style.Layers;
@@ -24,7 +23,6 @@ using Xamarin.Forms.Internals;
 using Xamarin.Forms.Platform.Android;
 using Android.Views;
 using FFImageLoading;
-using FFImageLoading.Views;
 using Elmedex.Atmo.Shared.Util;
 using Elmedex.Atmo.Domain.Enums;
 using Color = Android.Graphics.Color;
@@ -109,16 +107,16 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
         void OnVisibilityChanged(object sender, EventArgs e)
         {
             var serviceState = _visibilityService.State;
-            if (serviceState == MapboxVisibilityService.States.Zero || serviceState == MapboxVisibilityService.States.Closed)
+            if (serviceState == MapboxVisibilityService.States.GlanceTransition || serviceState == MapboxVisibilityService.States.OAQTransition)
             {
                 // sometimes the renderer is during this call hence attempting 
                 // to re-attach the view causes an exception on Android.
                 return;
             }
 
-            if ((_identifier == "GLANCE-VIEW-MAP" && serviceState == MapboxVisibilityService.States.One) ||
-                (_identifier == "OAQ-MAP" && serviceState == MapboxVisibilityService.States.Three) ||
-                (_identifier == "OAQ-EXPANDED-MAP" && serviceState == MapboxVisibilityService.States.Five))
+            if ((_identifier == "GLANCE-VIEW-MAP" && serviceState == MapboxVisibilityService.States.ShowGlance) ||
+                (_identifier == "OAQ-MAP" && serviceState == MapboxVisibilityService.States.ShowOAQ) ||
+                (_identifier == "OAQ-EXPANDED-MAP" && serviceState == MapboxVisibilityService.States.ShowOAQExpanded))
             {
                 AttachMapView();
                 return;
