@@ -1,9 +1,11 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
 using Elmedex.Atmo.Services.Networking.BLE;
+using Elmedex.Atmo.ViewModels.Provisioning.WifiSelection;
 using Elmedex.ConEx.Domain.Networking.BLE;
 using Elmedex.ConEx.Services.Networking.BLE;
 using Elmedex.Atmo.PageModels;
@@ -29,7 +31,7 @@ namespace Elmedex.Tests.JobsA
         }
 
         [Fact]
-        public async Task A_purifier_is_found_over_bluetooth_connected_and_set_up()
+        public async Task A_purifier_is_found_over_bluetooth_keys_exchanged_and_given_a_wifi_network_and_password()
         {
             await Jobs.Started;
             using var scope = UnitListTests.MockMode();
@@ -53,8 +55,23 @@ namespace Elmedex.Tests.JobsA
 
             var instructions = await Step<BluetoothInstructionsPageModel>(flow);
             instructions.Continue.Execute(null);
-            await Step<BluetoothConnectingPageModel>(flow);
-            var connected = await Step<BluetoothConnectedPageModel>(flow);
+            // Discovered, connected and keys exchanged: the unit is asked for its Wi-Fi network.
+            var wifi = await Step<NetworkSelectionInstructionsPageModel>(flow, 40);
+            await Jobs.Run(() => wifi.ShowNetworks.ExecuteAsync(null));
+            var networks = await Step<NetworkSelectionPageModel>(flow);
+            for (var i = 0; i < 250 && networks.DiscoveredNetworks.Count < 2; i++) await Task.Delay(20);
+            var home = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure);
+            networks.SelectedNetwork = home;
+            var choosing = Jobs.Run(() => networks.SelectNetwork.ExecuteAsync(null));
+            var password = (EnterNetworkPasswordPageModel)(await Jobs.Until<SetupContainerPageModel<EnterNetworkPasswordPageModel>>()).CurrentStep;
+            password.Password = "secret-1";
+            await Jobs.Run(() => password.Confirm.ExecuteAsync(null));
+            await choosing;
+            Assert.Equal((home.Ssid, "secret-1"), (networks.DesiredNetwork.Ssid, networks.DesiredNetwork.Password));
+
+            // Connecting to the cloud takes the cloud itself (pairing through its gateway): the flow hands off here.
+            await Jobs.Run(() => networks.ConnectToCloud.ExecuteAsync(null));
+            await Step<NetworkConnectingPageModel>(flow);
         }
     }
 

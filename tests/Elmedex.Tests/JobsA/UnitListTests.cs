@@ -26,7 +26,9 @@ namespace Elmedex.Tests.JobsA
         /// them, signed in with cloud credentials still valid.
         public static ILifetimeScope MockMode()
         {
-            var sts = AppHost.Resolve<BaseContext>().StsCredentials;
+            var context = AppHost.Resolve<BaseContext>();
+            context.PartyId = "party-1";
+            var sts = context.StsCredentials;
             (sts.AccessKey, sts.SecretKey, sts.SessionToken, sts.Expiration) = ("key", "secret", "session", DateTime.UtcNow.AddHours(1));
             return AppHost.Resolve<ILifetimeScope>().BeginLifetimeScope(b =>
             {
