@@ -4,6 +4,7 @@ using System.Linq;
 using System.Threading;
 using System.Threading.Tasks;
 using Autofac;
+using Elmedex.Atmo.Services.Abstract;
 using Elmedex.Atmo.Services.Networking.BLE;
 using Elmedex.Atmo.ViewModels.Provisioning.WifiSelection;
 using Elmedex.ConEx.Domain.Networking.BLE;
@@ -11,6 +12,7 @@ using Elmedex.ConEx.Services.Networking.BLE;
 using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.PageModels.Unit.Details;
 using Xunit;
 
 namespace Elmedex.Tests.JobsA
@@ -30,8 +32,10 @@ namespace Elmedex.Tests.JobsA
             throw new TimeoutException($"{typeof(T).Name} not reached; at {flow.CurrentStep?.GetType().Name}");
         }
 
-        [Fact]
-        public async Task A_purifier_is_found_over_bluetooth_keys_exchanged_and_given_a_wifi_network_and_password()
+        [Theory]
+        [InlineData(false)]
+        [InlineData(true)]
+        public async Task A_purifier_is_found_over_bluetooth_and_set_up_on_wifi_or_bluetooth_only(bool bluetoothOnly)
         {
             await Jobs.Started;
             using var scope = UnitListTests.MockMode();
@@ -57,6 +61,19 @@ namespace Elmedex.Tests.JobsA
             instructions.Continue.Execute(null);
             // Discovered, connected and keys exchanged: the unit is asked for its Wi-Fi network.
             var wifi = await Step<NetworkSelectionInstructionsPageModel>(flow, 40);
+            if (bluetoothOnly)
+            {
+                _ = Jobs.Run(() => wifi.ConfirmBluetoothOnly.ExecuteAsync(null));
+                var only = (await Jobs.Until<SetupContainerPageModel<BluetoothOnlyPageModel>>()).CurrentStep;
+                await Jobs.Run(() => ((BluetoothOnlyPageModel)only).Confirm.ExecuteAsync(null));
+                var naming = await Step<CustomizationPageModel>(flow);
+                naming.Name = "Office";
+                await Jobs.Run(() => naming.Continue.ExecuteAsync(null));
+                Assert.True(flow.CurrentStep is RegistrationProvisioningPageModel || flow.CurrentStep is SetupSuccessPageModel, flow.CurrentStep.GetType().Name);
+                Assert.NotEmpty(scope.Resolve<IAtmoUnitListService>().GetBleConnectedUnits());
+                return;
+            }
+
             await Jobs.Run(() => wifi.ShowNetworks.ExecuteAsync(null));
             var networks = await Step<NetworkSelectionPageModel>(flow);
             for (var i = 0; i < 250 && networks.DiscoveredNetworks.Count < 2; i++) await Task.Delay(20);
