@@ -287,7 +287,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
         }
 
         public void SelectOption(string id) {
-            var option = Options.FirstOrDefault(x => x.Id == id);
+            var option = Details.Concat(Options).Concat(NetworkSettings).Concat(ProductInfo).FirstOrDefault(x => x.Id == id);
             if(option == null) { return; }
             SelectedOption = option;
         }
