@@ -19,6 +19,7 @@ namespace Elmedex.Tests.JobsA
             var app = AppHost.App;
             AppHost.RunOnMainThread(() => new Phone().Show(app));
             await shown;
+            for (var i = 0; i < 500 && Navigator.Peek() == null; i++) await Task.Delay(20);
             return Navigator.Peek();
         });
 
