@@ -1,5 +1,3 @@
-using System;
-
 namespace Elmedex.Atmo.Services
 {
     public static class StringExtensions
@@ -16,11 +14,6 @@ namespace Elmedex.Atmo.Services
             sn = sn.Substring(sn.Length - 8, 8);
 
             return string.Format("sky{0}", sn);
-        }
-
-        public static Guid ToGuid(this string uuid)
-        {
-            return Guid.Parse(uuid);
         }
     }
 }
