@@ -38,6 +38,10 @@ namespace Android.App
 			Application.Dispatch (c => c.OnActivityStarted (activity));
 		}
 
+		/// Hands an intent to a running activity (a single-instance one takes its deep links so).
+		public virtual void CallActivityOnNewIntent (Activity activity, Intent intent)
+			=> activity.PerformNewIntent (intent);
+
 		public virtual void CallActivityOnResume (Activity activity)
 		{
 			activity.PerformResume ();
@@ -59,6 +63,7 @@ namespace Android.App
 		internal void PerformCreate (Bundle icicle) => OnCreate (icicle);
 		internal void PerformStart () => OnStart ();
 		internal void PerformResume () => OnResume ();
+		internal void PerformNewIntent (Intent intent) => OnNewIntent (intent);
 	}
 
 	public partial class Application

@@ -1,0 +1,166 @@
+using System;
+using System.Linq;
+using System.Net;
+using System.Net.Http;
+using System.Net.Sockets;
+using System.Reflection;
+using System.Runtime.CompilerServices;
+using System.Runtime.InteropServices;
+using System.Text.RegularExpressions;
+using System.Threading.Tasks;
+using Android.App;
+using Android.Content;
+using Android.Host;
+using CloudServer;
+using Elmedex.Atmo;
+using Elmedex.Atmo.Droid;
+using Elmedex.Atmo.PageModels;
+using Elmedex.ConEx.Domain.ViewModels;
+using Elmedex.ConEx.Services.PageModels;
+using Elmedex.ConEx.Services.Navigation;
+using Xamarin.Forms;
+using Xunit;
+
+namespace Elmedex.Tests.Jobs
+{
+    /// The phone the job tests use: the app started as start/Program.cs starts it (MainApplication,
+    /// MainActivity and the main thread, through the Android stand-in), with the cloud stand-in
+    /// reached through the process's standard proxy and trust settings as the README's start is;
+    /// and what a user sees and does there: the page on top, the alert shown, the browser.
+    static class Phone
+    {
+        static readonly string cloudDir = System.IO.Directory.CreateTempSubdirectory("elmedex-jobs-cloud-").FullName;
+        static readonly int proxyPort = FreePort();
+        static readonly Lazy<Task<CloudApp.Running>> cloud = new Lazy<Task<CloudApp.Running>>(() =>
+            CloudApp.StartAsync(new[] { "--urls", "https://127.0.0.1:0", "--proxy-port", proxyPort.ToString(), "--ca-dir", cloudDir }));
+        static readonly Instrumentation instrumentation = new Instrumentation();
+        static Activity activity;
+
+        /// The settings the README's start command gives the app's process, set before anything
+        /// reads them: the proxy (read by .NET at first use) and the trusted roots (read by OpenSSL).
+        [ModuleInitializer]
+        internal static void PointAtTheCloudStandIn()
+        {
+            var caFile = new Certs(cloudDir).CaFile;
+            setenv("SSL_CERT_FILE", caFile, 1);
+            Environment.SetEnvironmentVariable("SSL_CERT_FILE", caFile);
+            Environment.SetEnvironmentVariable("HTTPS_PROXY", "http://127.0.0.1:" + proxyPort);
+        }
+
+        [DllImport("libc")]
+        static extern int setenv(string name, string value, int overwrite);
+
+        static int FreePort()
+        {
+            var listener = new TcpListener(IPAddress.Loopback, 0);
+            listener.Start();
+            var port = ((IPEndPoint)listener.LocalEndpoint).Port;
+            listener.Stop();
+            return port;
+        }
+
+        public static Task<CloudApp.Running> Cloud => cloud.Value;
+
+        /// Starts the app as the host does on a phone (the application once, then the launcher
+        /// activity) and waits for the page it settles on.
+        public static async Task<IPageModel> StartAsync()
+        {
+            await Cloud;
+            // Until the older job tests' own platform module leaves this process, 006's exports are put back.
+            DependencyService.Register<Elmedex.Atmo.Droid.Bootstrapping.DroidPlatformModule>();
+            DependencyService.Register<Elmedex.Atmo.Droid.Services.DeviceMapService>();
+            await Task.Run(() =>
+            {
+                if (activity == null)
+                {
+                    instrumentation.CallApplicationOnCreate(Instrumentation.NewApplication(typeof(MainApplication), null));
+                }
+                activity = instrumentation.NewActivity(typeof(MainActivity), null);
+                instrumentation.CallActivityOnCreate(activity, null);
+                instrumentation.CallActivityOnStart(activity);
+                instrumentation.CallActivityOnResume(activity);
+            });
+            for (var end = DateTime.UtcNow.AddSeconds(60); !App.Initialization.HasSetMainPage && DateTime.UtcNow < end;) await Task.Delay(50);
+            for (var end = DateTime.UtcNow.AddSeconds(10); Top == null && DateTime.UtcNow < end;) await Task.Delay(20);
+            return Top;
+        }
+
+        public static App App => Xamarin.Forms.Application.Current as App;
+
+        public static T Resolve<T>() => ((App.IServiceResolver)App).Resolve<T>();
+
+        public static INavigator Navigator => Resolve<INavigator>();
+
+        /// The page model on top; for the drawer page, the page it shows beside its menu.
+        public static IPageModel Top => Navigator.Peek() is IDrawerPageModel drawer ? drawer.DetailPageModel : Navigator.Peek();
+
+        public static Task Run(Func<Task> action) => Device.InvokeOnMainThreadAsync(action);
+
+        public static T OnMainThread<T>(Func<T> func) => Device.InvokeOnMainThreadAsync(func).GetAwaiter().GetResult();
+
+        public static T Alert<T>(AtmoPageModel pageModel) where T : class =>
+            typeof(AtmoPageModel).GetField("_currentAlert", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pageModel) as T;
+
+        /// Waits for a page model to show an alert of type T.
+        public static async Task<T> AlertOn<T>(AtmoPageModel pageModel, int seconds = 20) where T : class
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if (Alert<T>(pageModel) is T alert)
+                {
+                    return alert;
+                }
+            }
+            throw new TimeoutException($"{typeof(T).Name} not shown on {pageModel.GetType().Name}");
+        }
+
+        /// Waits for the page model on top to be a T, as a user waits for the next screen.
+        public static async Task<T> Until<T>(int seconds = 20) where T : class, IPageModel
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if (Top is T model)
+                {
+                    return model;
+                }
+            }
+            throw new TimeoutException($"{typeof(T).Name} not shown; on top: {Top?.GetType().Name}");
+        }
+
+        /// Waits for the app to ask Android to open a page or app other than itself, and returns it.
+        public static async Task<Intent> Opened(int before, int seconds = 20)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if (AndroidDevice.StartedActivities.Count > before)
+                {
+                    return AndroidDevice.StartedActivities.Last();
+                }
+            }
+            throw new TimeoutException("nothing opened");
+        }
+
+        /// The user's browser on the page the app opened: fills the sign-in form and follows its
+        /// redirect back to the app, which Android hands to the app's single-instance activity.
+        public static async Task SignInOnThePageAsync(Intent opened, string user, string password)
+        {
+            using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
+            var page = new Uri(opened.DataString);
+            var html = await http.GetStringAsync(page);
+            var form = Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
+                .ToDictionary(m => WebUtility.HtmlDecode(m.Groups[1].Value), m => WebUtility.HtmlDecode(m.Groups[2].Value));
+            (form["username"], form["password"]) = (user, password);
+            var action = new Uri(page, Regex.Match(html, "<form method=\"post\" action=\"([^\"]*)\"").Groups[1].Value);
+            var signedIn = await http.PostAsync(action, new FormUrlEncodedContent(form));
+            FollowLink(signedIn.Headers.Location.AbsoluteUri);
+        }
+
+        /// A link to the app's scheme, opened on the phone: Android gives it to the running activity.
+        public static void FollowLink(string uri) =>
+            instrumentation.CallActivityOnNewIntent(activity, new Intent(Intent.ActionView, Android.Net.Uri.Parse(uri)));
+    }
+
+    // The app takes the whole Android host (application, activity, main thread): its jobs run one at a time.
+    [CollectionDefinition("Phone", DisableParallelization = true)]
+    public class PhoneCollection { }
+}
