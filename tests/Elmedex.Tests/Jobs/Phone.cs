@@ -15,6 +15,9 @@ using CloudServer;
 using Elmedex.Atmo;
 using Elmedex.Atmo.Droid;
 using Elmedex.Atmo.PageModels;
+using Elmedex.Atmo.PageModels.Global;
+using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.PageModels;
 using Elmedex.ConEx.Services.Navigation;
@@ -140,19 +143,47 @@ namespace Elmedex.Tests.Jobs
             throw new TimeoutException("nothing opened");
         }
 
-        /// The user's browser on the page the app opened: fills the sign-in form and follows its
-        /// redirect back to the app, which Android hands to the app's single-instance activity.
-        public static async Task SignInOnThePageAsync(Intent opened, string user, string password)
+        /// The user's browser on the page the app opened: fills in its form, if it has one, with
+        /// the user's name and password, and follows the redirect back to the app's scheme, which
+        /// Android hands to the app's single-instance activity.
+        public static async Task BrowseAsync(Intent opened, string user = null, string password = null)
         {
             using var http = new HttpClient(new HttpClientHandler { AllowAutoRedirect = false });
             var page = new Uri(opened.DataString);
-            var html = await http.GetStringAsync(page);
-            var form = Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
-                .ToDictionary(m => WebUtility.HtmlDecode(m.Groups[1].Value), m => WebUtility.HtmlDecode(m.Groups[2].Value));
-            (form["username"], form["password"]) = (user, password);
-            var action = new Uri(page, Regex.Match(html, "<form method=\"post\" action=\"([^\"]*)\"").Groups[1].Value);
-            var signedIn = await http.PostAsync(action, new FormUrlEncodedContent(form));
-            FollowLink(signedIn.Headers.Location.AbsoluteUri);
+            var response = await http.GetAsync(page);
+            var html = await response.Content.ReadAsStringAsync();
+            var action = Regex.Match(html, "<form method=\"post\" action=\"([^\"]*)\"");
+            if (action.Success)
+            {
+                var form = Regex.Matches(html, "<input type=\"hidden\" name=\"([^\"]*)\" value=\"([^\"]*)\">")
+                    .ToDictionary(m => WebUtility.HtmlDecode(m.Groups[1].Value), m => WebUtility.HtmlDecode(m.Groups[2].Value));
+                (form["username"], form["password"]) = (user, password);
+                response = await http.PostAsync(new Uri(page, action.Groups[1].Value), new FormUrlEncodedContent(form));
+            }
+            FollowLink(response.Headers.Location.AbsoluteUri);
+        }
+
+        /// Signs a user in from the landing page as a new user does (region, agreement, the
+        /// sign-in page, location permission), unless the app shows a signed-in user already.
+        public static async Task SignInAsync(string user = "ann", string password = "secret")
+        {
+            var cloud = await Cloud;
+            if (!(Top is LandingPageModel landing))
+            {
+                return;
+            }
+            cloud.Identity.Register(user, password, user + "@mail.test"); // the user's account, made once
+            await Run(() => landing.LogIn.ExecuteAsync(null));
+            var region = await Until<RegionSelectPageModel>();
+            region.SetDefaultOption();
+            await Run(() => region.Next.ExecuteAsync(null));
+            var agreement = await Until<AgreementPageModel>();
+            var opened = AndroidDevice.StartedActivities.Count;
+            agreement.AgreeClick.Execute(null);
+            Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
+            await BrowseAsync(await Opened(opened), user, password);
+            (await AlertOn<CommandAlertViewModel>(agreement)).ButtonCommand.Execute(null);
+            await Until<UnitListPageModel>();
         }
 
         /// A link to the app's scheme, opened on the phone: Android gives it to the running activity.

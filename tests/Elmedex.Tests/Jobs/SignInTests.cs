@@ -13,24 +13,22 @@ namespace Elmedex.Tests.Jobs
     public class SignInTests
     {
         [Fact]
-        public async Task A_new_user_signs_in_on_the_sign_in_page_and_sees_the_unit_list()
+        public async Task A_user_signs_in_on_the_sign_in_page_and_signs_out_from_the_settings()
         {
-            (await Phone.Cloud).Identity.Register("ann", "secret", "ann@mail.test");
-            Assert.IsType<LandingPageModel>(await Phone.StartAsync());
+            await Phone.StartAsync();
+            await Phone.SignInAsync();
+            Assert.IsType<UnitListPageModel>(Phone.Top);
 
-            await Phone.Run(() => ((LandingPageModel)Phone.Top).LogIn.ExecuteAsync(null));
-            var region = await Phone.Until<RegionSelectPageModel>();
-            region.SetDefaultOption();
-            await Phone.Run(() => region.Next.ExecuteAsync(null));
-            var agreement = await Phone.Until<AgreementPageModel>();
+            var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
+            await Phone.Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));
+            var settings = await Phone.Until<SettingsPageModel>();
             var opened = AndroidDevice.StartedActivities.Count;
-            agreement.AgreeClick.Execute(null);
-            Phone.Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
-
-            await Phone.SignInOnThePageAsync(await Phone.Opened(opened), "ann", "secret");
-            var enableLocation = await Phone.AlertOn<CommandAlertViewModel>(agreement);
-            enableLocation.ButtonCommand.Execute(null);
-            await Phone.Until<UnitListPageModel>();
+            settings.LogOut.Execute(null);
+            Phone.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
+            var signOutPage = await Phone.Opened(opened);
+            Assert.Contains("/logout?", signOutPage.DataString);
+            await Phone.BrowseAsync(signOutPage);
+            await Phone.Until<LandingPageModel>();
         }
     }
 }
