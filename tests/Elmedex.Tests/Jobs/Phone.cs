@@ -64,25 +64,26 @@ namespace Elmedex.Tests.Jobs
 
         public static Task<CloudApp.Running> Cloud => cloud.Value;
 
-        /// Starts the app as the host does on a phone (the application once, then the launcher
-        /// activity) and waits for the page it settles on.
+        /// Starts the app as the host does on a phone (the application, then the launcher
+        /// activity) and waits for the page it settles on; once a test run has started it, a
+        /// job goes on from what the app shows.
         public static async Task<IPageModel> StartAsync()
         {
             await Cloud;
-            // Until the older job tests' own platform module leaves this process, 006's exports are put back.
-            DependencyService.Register<Elmedex.Atmo.Droid.Bootstrapping.DroidPlatformModule>();
-            DependencyService.Register<Elmedex.Atmo.Droid.Services.DeviceMapService>();
-            await Task.Run(() =>
+            if (activity == null)
             {
-                if (activity == null)
+                // Until the older job tests' own platform module leaves this process, 006's exports are put back.
+                DependencyService.Register<Elmedex.Atmo.Droid.Bootstrapping.DroidPlatformModule>();
+                DependencyService.Register<Elmedex.Atmo.Droid.Services.DeviceMapService>();
+                await Task.Run(() =>
                 {
                     instrumentation.CallApplicationOnCreate(Instrumentation.NewApplication(typeof(MainApplication), null));
-                }
-                activity = instrumentation.NewActivity(typeof(MainActivity), null);
-                instrumentation.CallActivityOnCreate(activity, null);
-                instrumentation.CallActivityOnStart(activity);
-                instrumentation.CallActivityOnResume(activity);
-            });
+                    activity = instrumentation.NewActivity(typeof(MainActivity), null);
+                    instrumentation.CallActivityOnCreate(activity, null);
+                    instrumentation.CallActivityOnStart(activity);
+                    instrumentation.CallActivityOnResume(activity);
+                });
+            }
             for (var end = DateTime.UtcNow.AddSeconds(60); !App.Initialization.HasSetMainPage && DateTime.UtcNow < end;) await Task.Delay(50);
             for (var end = DateTime.UtcNow.AddSeconds(10); Top == null && DateTime.UtcNow < end;) await Task.Delay(20);
             return Top;
