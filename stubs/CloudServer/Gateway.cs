@@ -217,7 +217,8 @@ public sealed class Gateway
     }
 
     /// <summary>Pairs an account with a thing; a thing new to the cloud registers itself with the
-    /// proof token the app has just written to it and makes its first report.</summary>
+    /// proof token the app has just written to it and makes its first report, and one that was
+    /// offline comes back on the network it was just given.</summary>
     public async Task<(bool Exists, int Others)> PairAsync(Account a, string id, string thingType, string proofToken)
     {
         var (exists, others, isNew) = _store.Change(s =>
@@ -227,14 +228,14 @@ public sealed class Gateway
             {
                 t = s.Things[id] = new ThingRec { ThingId = id, ThingType = thingType ?? "sky", Paired = Store.Now() };
                 t.Attributes["hardware_version"] = id.Length >= 15 ? id.Substring(14, 1) : "";
-                (t.Attributes["version_current"], t.Attributes["cohort"], t.Attributes["firmware_install_date"]) = ("0.0.0", "default", Store.Now().ToString());
+                t.Attributes["cohort"] = "default";
             }
             t.ProofToken = proofToken ?? t.ProofToken;
             var exists = t.Users.Contains(a.PartyId);
             if (!exists) t.Users.Add(a.PartyId);
             return (exists, t.Users.Count - 1, isNew);
         });
-        if (isNew) await _shadows.UpdateAsync(id, new JsonObject { ["reported"] = Shadows.FirstReport() });
+        await _shadows.ConnectAsync(id, isNew);
         return (exists, others);
     }
 
@@ -244,10 +245,7 @@ public sealed class Gateway
     {
         string type = r.Query["thingType"], hw = r.Query["hw"], cohort = r.Query["cohort"];
         var running = r.Query["versions"].ToString().Split(',').Select(v => v.Split('|')).Where(v => v.Length == 2).ToDictionary(v => v[0], v => v[1]);
-        return _store.Read(s => new JsonArray(s.Releases
-            .Where(x => (string)x["thingType"] == type && ((string)x["hardwareVersion"] is null || string.Equals((string)x["hardwareVersion"], hw, StringComparison.OrdinalIgnoreCase))
-                        && ((string)x["cohort"] is null || cohort == null || (string)x["cohort"] == cohort))
-            .OrderByDescending(x => (long?)x["firmwareReleaseDate"] ?? 0)
+        return _store.Read(s => new JsonArray(Store.Releases(s, type, hw, cohort)
             .Select(x =>
             {
                 var files = (x["files"] as JsonArray ?? new JsonArray()).OfType<JsonObject>().ToList();
@@ -281,6 +279,9 @@ public sealed class Gateway
             p["productName"] ??= s.Things.GetValueOrDefault(serial)?.ThingType;
             var reg = s.Registrations.GetValueOrDefault(serial);
             (p["registered"], p["registrationDate"], p["registration"]) = (reg != null, reg?["registrationDate"]?.DeepClone(), reg?.DeepClone());
+            // A record's warranty runs its months from the day the product is registered.
+            if (reg != null && (int?)p["warrantyMonths"] is int months && DateTime.TryParse((string)reg["registrationDate"], null, System.Globalization.DateTimeStyles.RoundtripKind, out var from))
+                (p["warrantyStart"], p["warrantyEnd"]) = (from.ToString("o"), from.AddMonths(months).ToString("o"));
             return p;
         }
 

@@ -3,7 +3,7 @@
 // air-quality, weather and geocoding providers, on 127.0.0.1 over HTTPS with a certificate made at
 // start, plus an HTTPS proxy (CONNECT) that brings any host name the app uses here.
 //   dotnet run --project stubs/CloudServer -- --urls https://127.0.0.1:8443 [--proxy-port 8444]
-//       [--state cloud-state.json] [--ca-dir DIR] [--broker HOST] [--log true]
+//       [--state FILE (begun as a copy of the shipped cloud-state.json)] [--ca-dir DIR] [--broker HOST] [--log true]
 using MQTTnet.AspNetCore;
 
 namespace CloudServer;
@@ -24,7 +24,7 @@ public static class CloudApp
         var builder = WebApplication.CreateBuilder(new WebApplicationOptions { Args = args, ContentRootPath = AppContext.BaseDirectory });
         var cfg = builder.Configuration;
         var certs = new Certs(cfg["ca-dir"] ?? Path.Combine(AppContext.BaseDirectory, "cloud-ca"));
-        var store = new Store(cfg["state"]);
+        var store = new Store(cfg["state"], Path.Combine(AppContext.BaseDirectory, "cloud-state.json"));
         if (cfg["urls"] == null) builder.WebHost.UseUrls("https://127.0.0.1:8443");
         builder.WebHost.ConfigureKestrel(k => k.ConfigureHttpsDefaults(h => h.ServerCertificateSelector = (_, name) => certs.For(name)));
         builder.Logging.SetMinimumLevel(LogLevel.Warning);
@@ -55,6 +55,7 @@ public static class CloudApp
         var port = new Uri(app.Urls.First().Replace("*", "localhost").Replace("+", "localhost")).Port;
         var proxy = new ConnectProxy(int.Parse(cfg["proxy-port"] ?? (port + 1).ToString()), () => port);
         _ = proxy.RunAsync(app.Lifetime.ApplicationStopping);
+        _ = shadows.RunAsync(app.Lifetime.ApplicationStopping);
         return new Running(app, proxy, certs, port, store, identity, gateway);
     }
 }

@@ -1,7 +1,9 @@
 // Stands in for the cloud's databases: accounts, paired purifiers with their shadows and history,
 // schedules, agreements, registrations and notification subscriptions, kept in memory and, when a
 // state file is given, saved to it as JSON after every change. Releases, content entries, places
-// and product records are read from that file as an operator wrote them (none by default).
+// and product records are read from that file as an operator wrote them. A state file that does not
+// exist yet starts as a copy of the operator's data shipped beside the program (cloud-state.json),
+// which is never written.
 using System.Text.Json;
 using System.Text.Json.Nodes;
 
@@ -23,7 +25,7 @@ public sealed class Sample
 public sealed class ThingRec
 {
     public string ThingId, ThingType, ProofToken;
-    public long Paired;
+    public long Paired, Accounted;
     public List<string> Users = new();
     public JsonObject ThingInfo = new();
     public Dictionary<string, JsonObject> UserInfo = new();
@@ -31,6 +33,8 @@ public sealed class ThingRec
     public JsonObject Shadow = new();
     public JsonObject Schedules;
     public List<Sample> History = new();
+    /// <summary>Running seconds each filter has had since it was put in (the prefilter: since it was cleaned).</summary>
+    public Dictionary<string, long> Wear = new();
 }
 
 public sealed class State
@@ -55,10 +59,12 @@ public sealed class Store
 
     public State S { get; }
 
-    public Store(string file)
+    public Store(string file, string seed = null)
     {
         _file = file;
-        S = file != null && File.Exists(file) ? JsonSerializer.Deserialize<State>(File.ReadAllText(file), Options) : new State();
+        var from = file != null && File.Exists(file) ? file : seed != null && File.Exists(seed) ? seed : null;
+        S = from != null ? JsonSerializer.Deserialize<State>(File.ReadAllText(from), Options) : new State();
+        if (file != null) Directory.CreateDirectory(Path.GetDirectoryName(Path.GetFullPath(file)));
     }
 
     /// <summary>Runs a change under the store's lock and saves the state afterwards.</summary>
@@ -81,4 +87,11 @@ public sealed class Store
         partyId == null ? null : Read(s => s.Accounts.Values.FirstOrDefault(a => a.PartyId == partyId));
 
     public static long Now() => DateTimeOffset.UtcNow.ToUnixTimeSeconds();
+
+    /// <summary>Releases (firmware or app) of a thing type for a hardware version and cohort, newest
+    /// first: a release naming no hardware version or cohort is for all of them.</summary>
+    public static IEnumerable<JsonObject> Releases(State s, string type, string hw, string cohort) => s.Releases
+        .Where(x => (string)x["thingType"] == type && ((string)x["hardwareVersion"] is null || string.Equals((string)x["hardwareVersion"], hw, StringComparison.OrdinalIgnoreCase))
+                    && ((string)x["cohort"] is null || cohort == null || (string)x["cohort"] == cohort))
+        .OrderByDescending(x => (long?)x["firmwareReleaseDate"] ?? 0);
 }
