@@ -1,0 +1,124 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.Host;
+using Elmedex.Atmo.Domain.Enums;
+using Elmedex.Atmo.PageModels;
+using Elmedex.Atmo.PageModels.Global;
+using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.PageModels.Unit;
+using Elmedex.Atmo.PageModels.Unit.Details;
+using Elmedex.Atmo.ViewModels.Alerts;
+using Elmedex.ConEx.Domain.Models;
+using Elmedex.ConEx.Domain.ViewModels;
+using Elmedex.ConEx.Services.Things;
+using Xunit;
+
+namespace Elmedex.Tests.Jobs
+{
+    [Collection("Phone")]
+    public class UnitDetailsTests
+    {
+        const string Serial = "17014A000032453PD";
+
+        /// The unit list, once the walkthrough that shows over it after sign-in has been closed.
+        static async Task<UnitListPageModel> UnitList(bool walkthroughDue)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if (Phone.Navigator.Peek() is AppWalkthroughPageModel walkthrough)
+                {
+                    walkthroughDue = false;
+                    await Phone.Run(async () => walkthrough.DismissCommand.Execute(null));
+                }
+                else if (!walkthroughDue && Phone.Top is UnitListPageModel list)
+                {
+                    return list;
+                }
+            }
+            throw new TimeoutException("unit list not shown; on top: " + Phone.Navigator.Peek()?.GetType().Name);
+        }
+
+        /// Waits for a page model to be on top and hands it the page's Appearing (no window raises it here).
+        static async Task<T> Shown<T>() where T : class, IPageModel
+        {
+            var model = await Phone.Until<T>();
+            Phone.OnMainThread(() => { model.OnAppearing(model, EventArgs.Empty); return 0; });
+            return model;
+        }
+
+        static async Task Until(Func<bool> condition, string what)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(30); !condition(); await Task.Delay(20))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException(what);
+            }
+        }
+
+        [Fact]
+        public async Task A_paired_purifier_run_in_auto_shows_that_time_in_its_usage_and_its_details_offer_scheduling_and_a_firmware_update()
+        {
+            var cloud = await Phone.Cloud;
+            cloud.Identity.Register("cy", "secret", "cy@mail.test");
+            var signIn = await Phone.StartAsync() is LandingPageModel;
+            if (signIn)
+            {
+                await Phone.Run(() => ((LandingPageModel)Phone.Top).LogIn.ExecuteAsync(null));
+                var region = await Phone.Until<RegionSelectPageModel>();
+                region.SelectedOption = region.Options.First(o => o.CountryCode.Equals("us", StringComparison.OrdinalIgnoreCase));
+                await Phone.Run(() => region.Next.ExecuteAsync(null));
+                var agreement = await Phone.Until<AgreementPageModel>();
+                var opened = AndroidDevice.StartedActivities.Count;
+                agreement.AgreeClick.Execute(null);
+                Phone.Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
+                await Phone.SignInOnThePageAsync(await Phone.Opened(opened), "cy", "secret");
+                (await Phone.AlertOn<CommandAlertViewModel>(agreement)).ButtonCommand.Execute(null);
+            }
+            var list = await UnitList(signIn);
+
+            // Paired and named as the app does once it has set a purifier up.
+            var things = Phone.Resolve<ICloudThingsService>();
+            await things.PairThingAsync("sky", Serial, "proof");
+            await things.UpdateMetadataAsync(Serial, new Dictionary<string, object> { ["name"] = "Study", ["location"] = "Office" });
+            await Phone.Run(() => list.Refresh.ExecuteAsync(null));
+            await Until(() => list.Units.Any(u => u.Name == "Study" && !u.IsLoading && u.ConnectionState == ConnectionState.Connected), "purifier listed");
+            // A tap that lands while the list is still taking in its refresh opens nothing; the user taps again.
+            for (var tap = 0; tap < 5 && Phone.Top is not SkyDashboardPageModel; tap++)
+            {
+                Phone.OnMainThread(() => list.SelectedUnit = list.Units.First(u => u.Name == "Study"));
+                await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
+                for (var end = DateTime.UtcNow.AddSeconds(3); DateTime.UtcNow < end && Phone.Top is not SkyDashboardPageModel;) await Task.Delay(20);
+            }
+            var dashboard = await Shown<SkyDashboardPageModel>();
+
+            await Phone.Run(() => dashboard.RemoteViewModel.SetAutoMode.ExecuteAsync(null));
+            Assert.Equal(OperatingMode.Auto, dashboard.AtmoUnit.OperatingMode);
+            cloud.Store.Change(s => s.Things[Serial].Accounted -= 3600); // an hour passes
+
+            await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
+            var details = (DetailsListPageModel)(await Shown<UnitDetailsPageModel>()).Master;
+            await Until(() => details.Options.Any(o => o.Id == "Option_Scheduling"), "scheduling offered");
+
+            details.SelectedOption = details.Details.Single(o => o.Id == "Option_Usage");
+            var usage = (await Shown<SkyUsagePageModel>()).Usage;
+            await Until(() => usage.AutoDuration >= 3600, "an hour in auto");
+            Assert.Equal(0, usage.NightDuration + usage.TurboDuration);
+            await Phone.Navigator.PopAsync();
+
+            details.SelectedOption = details.NetworkSettings.Single(o => o.Id == "Option_Firmware");
+            var firmware = await Shown<FirmwarePageModel>();
+            await Until(() => !firmware.IsLoading, "firmware details");
+            Assert.True(new SoftwareVersion(firmware.AvailableFirmwareVersion) > new SoftwareVersion(firmware.CurrentFirmwareVersion));
+            Assert.True(firmware.ShowAvailableVersion && firmware.IsButtonAvailable);
+
+            // Signed out again, as the other jobs on this phone find it.
+            var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
+            menu.MenuOptions.First(o => o.Id == "ListOption_Settings").Command.Execute(null);
+            var settings = await Phone.Until<SettingsPageModel>();
+            settings.LogOut.Execute(null);
+            Phone.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
+            await Phone.Until<LandingPageModel>();
+        }
+    }
+}
