@@ -166,7 +166,7 @@ namespace Elmedex.Tests.Jobs
 
         /// Signs a user in from the landing page as a new user does (region, agreement, the
         /// sign-in page, location permission), unless the app shows a signed-in user already.
-        public static async Task SignInAsync(string user = "ann", string password = "secret")
+        public static async Task SignInAsync(string user = "ann", string password = "secret", string country = "us")
         {
             var cloud = await Cloud;
             if (!(Top is LandingPageModel landing))
@@ -176,7 +176,7 @@ namespace Elmedex.Tests.Jobs
             cloud.Identity.Register(user, password, user + "@mail.test"); // the user's account, made once
             await Run(() => landing.LogIn.ExecuteAsync(null));
             var region = await Until<RegionSelectPageModel>();
-            region.SetDefaultOption();
+            region.SelectedOption = region.Options.First(o => o.CountryCode.Equals(country, StringComparison.OrdinalIgnoreCase));
             await Run(() => region.Next.ExecuteAsync(null));
             var agreement = await Until<AgreementPageModel>();
             var opened = AndroidDevice.StartedActivities.Count;
@@ -184,7 +184,6 @@ namespace Elmedex.Tests.Jobs
             Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
             await BrowseAsync(await Opened(opened), user, password);
             (await AlertOn<CommandAlertViewModel>(agreement)).ButtonCommand.Execute(null);
-            await Until<UnitListPageModel>();
         }
 
         /// A link to the app's scheme, opened on the phone: Android gives it to the running activity.

@@ -17,7 +17,7 @@ namespace Elmedex.Tests.Jobs
         {
             await Phone.StartAsync();
             await Phone.SignInAsync();
-            Assert.IsType<UnitListPageModel>(Phone.Top);
+            await Phone.Until<UnitListPageModel>();
 
             var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
             await Phone.Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));

@@ -60,21 +60,8 @@ namespace Elmedex.Tests.Jobs
         public async Task A_paired_purifier_run_in_auto_shows_that_time_in_its_usage_and_its_details_offer_scheduling_and_a_firmware_update()
         {
             var cloud = await Phone.Cloud;
-            cloud.Identity.Register("cy", "secret", "cy@mail.test");
             var signIn = await Phone.StartAsync() is LandingPageModel;
-            if (signIn)
-            {
-                await Phone.Run(() => ((LandingPageModel)Phone.Top).LogIn.ExecuteAsync(null));
-                var region = await Phone.Until<RegionSelectPageModel>();
-                region.SelectedOption = region.Options.First(o => o.CountryCode.Equals("us", StringComparison.OrdinalIgnoreCase));
-                await Phone.Run(() => region.Next.ExecuteAsync(null));
-                var agreement = await Phone.Until<AgreementPageModel>();
-                var opened = AndroidDevice.StartedActivities.Count;
-                agreement.AgreeClick.Execute(null);
-                Phone.Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
-                await Phone.SignInOnThePageAsync(await Phone.Opened(opened), "cy", "secret");
-                (await Phone.AlertOn<CommandAlertViewModel>(agreement)).ButtonCommand.Execute(null);
-            }
+            await Phone.SignInAsync("cy", "secret");
             var list = await UnitList(signIn);
 
             // Paired and named as the app does once it has set a purifier up.
