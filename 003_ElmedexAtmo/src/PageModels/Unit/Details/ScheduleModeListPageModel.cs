@@ -110,6 +110,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             AddScheduleCommand = createCommand.Invoke(OnAddScheduleCommand);
             EditScheduleCommand = createCommand.Invoke(OnEditScheduleCommand);
             ToggleScheduleCommand = createCommand.Invoke(OnToggleSchedule);
+            ToggleScheduleTapCommand = createCommand.Invoke(OnToggleScheduleTap);
             DeleteCommand = createCommand.Invoke(OnDeleteCommand);
             DismissBanner = new Command(PerformDismissBanner);
         }
@@ -163,6 +164,17 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
 
                 return;
             }
+        }
+
+        private Task OnToggleScheduleTap(object parameter, CancellationToken token)
+        {
+            if (!(parameter is Schedule schedule) || !SwitchesEnabled)
+            {
+                return Task.CompletedTask;
+            }
+
+            schedule.Enabled = !schedule.Enabled;
+            return OnToggleSchedule(schedule, token);
         }
 
         public async Task OnDeleteCommand(object paramater, CancellationToken cancellationToken)
