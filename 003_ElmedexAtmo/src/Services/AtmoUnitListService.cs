@@ -653,7 +653,8 @@ namespace Elmedex.Atmo.Services
             return Units
                 .Select(unit => unit.GetBleConnected<IBleConnectedAtmoUnit>())
                 .Where((bleConnected) => bleConnected != null)
-                .Union(_provisionedBleUnits);
+                .Union(_provisionedBleUnits)
+                .ToList();
         }
 
         public async Task DisconnectBleUnitsAsync()
