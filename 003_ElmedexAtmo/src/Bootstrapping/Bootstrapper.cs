@@ -131,6 +131,11 @@ namespace Elmedex.Atmo.Bootstrapping
 
             var platformModule = DependencyService.Get<PlatformModule>();
             builder.RegisterModule(platformModule);
+
+            if (MockModule.IsMockMode)
+            {
+                builder.RegisterModule<MockModule>();
+            }
         }
 
         public void RegisterResources()
