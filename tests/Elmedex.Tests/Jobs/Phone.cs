@@ -17,6 +17,7 @@ using Elmedex.Atmo.Droid;
 using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.Pages.Startup;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.PageModels;
@@ -38,6 +39,7 @@ namespace Elmedex.Tests.Jobs
             CloudApp.StartAsync(new[] { "--urls", "https://127.0.0.1:0", "--proxy-port", proxyPort.ToString(), "--ca-dir", cloudDir }));
         static readonly Instrumentation instrumentation = new Instrumentation();
         static Activity activity;
+        static bool startedInMockMode;
 
         /// The settings the README's start command gives the app's process, set before anything
         /// reads them: the proxy (read by .NET at first use) and the trusted roots (read by OpenSSL).
@@ -65,26 +67,45 @@ namespace Elmedex.Tests.Jobs
         public static Task<CloudApp.Running> Cloud => cloud.Value;
 
         /// Starts the app as the host does on a phone (the application, then the launcher
-        /// activity) and waits for the page it settles on; once a test run has started it, a
-        /// job goes on from what the app shows.
-        public static async Task<IPageModel> StartAsync()
+        /// activity) and waits for the page it settles on. Once a test run has started it in a
+        /// mode, a job goes on from the app's first screen, where the user goes back to from what
+        /// an earlier job left open; asked for the other mode, the app is
+        /// started again with the mock-mode setting (ATMO_MOCK_MODE) the README's start gives.
+        public static async Task<IPageModel> StartAsync(bool mockMode = false)
         {
             await Cloud;
-            if (activity == null)
+            if (activity == null || mockMode != startedInMockMode)
             {
+                var previous = App;
+                Environment.SetEnvironmentVariable(Elmedex.Atmo.Bootstrapping.Modules.MockModule.Setting, mockMode ? "1" : null);
+                startedInMockMode = mockMode;
                 // Until the older job tests' own platform module leaves this process, 006's exports are put back.
                 DependencyService.Register<Elmedex.Atmo.Droid.Bootstrapping.DroidPlatformModule>();
                 DependencyService.Register<Elmedex.Atmo.Droid.Services.DeviceMapService>();
                 await Task.Run(() =>
                 {
-                    instrumentation.CallApplicationOnCreate(Instrumentation.NewApplication(typeof(MainApplication), null));
+                    if (activity == null)
+                    {
+                        instrumentation.CallApplicationOnCreate(Instrumentation.NewApplication(typeof(MainApplication), null));
+                    }
                     activity = instrumentation.NewActivity(typeof(MainActivity), null);
                     instrumentation.CallActivityOnCreate(activity, null);
                     instrumentation.CallActivityOnStart(activity);
                     instrumentation.CallActivityOnResume(activity);
                 });
+                for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end; await Task.Delay(50))
+                {
+                    if (App != previous && App.Initialization.HasSetMainPage && OnMainThread(() => App.MainPage) is Page page && !(page is LoadingPage))
+                    {
+                        break;
+                    }
+                }
             }
-            for (var end = DateTime.UtcNow.AddSeconds(60); !App.Initialization.HasSetMainPage && DateTime.UtcNow < end;) await Task.Delay(50);
+            else
+            {
+                while (OnMainThread(() => App.MainPage.Navigation.ModalStack.Count) > 0) await Navigator.PopModalAsync();
+                await Navigator.PopToRootAsync();
+            }
             for (var end = DateTime.UtcNow.AddSeconds(10); Top == null && DateTime.UtcNow < end;) await Task.Delay(20);
             return Top;
         }
@@ -183,7 +204,11 @@ namespace Elmedex.Tests.Jobs
             agreement.AgreeClick.Execute(null);
             Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
             await BrowseAsync(await Opened(opened), user, password);
-            (await AlertOn<CommandAlertViewModel>(agreement)).ButtonCommand.Execute(null);
+            // The phone asks for its location once, where the app's location service asks it.
+            for (var end = DateTime.UtcNow.AddSeconds(30); !(Top is BaseUnitListPageModel) && DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                Alert<CommandAlertViewModel>(agreement)?.ButtonCommand.Execute(null);
+            }
         }
 
         /// A link to the app's scheme, opened on the phone: Android gives it to the running activity.

@@ -51,20 +51,8 @@ namespace Elmedex.Tests.Jobs
         static async Task<BaseUnitListPageModel> UnitListAsync()
         {
             var cloud = await Phone.Cloud;
-            if (!(await Phone.StartAsync() is BaseUnitListPageModel))
-            {
-                if (cloud.Store.Read(s => s.Accounts.Values.All(a => a.UserName != "owner"))) cloud.Identity.Register("owner", "secret", "owner@mail.test");
-                await Phone.Run(() => ((LandingPageModel)Phone.Top).LogIn.ExecuteAsync(null));
-                var region = await Phone.Until<RegionSelectPageModel>();
-                region.SetDefaultOption();
-                await Phone.Run(() => region.Next.ExecuteAsync(null));
-                var agreement = await Phone.Until<AgreementPageModel>();
-                var opened = AndroidDevice.StartedActivities.Count;
-                agreement.AgreeClick.Execute(null);
-                Phone.Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
-                await Phone.SignInOnThePageAsync(await Phone.Opened(opened), "owner", "secret");
-                (await Phone.AlertOn<CommandAlertViewModel>(agreement)).ButtonCommand.Execute(null);
-            }
+            await Phone.StartAsync();
+            await Phone.SignInAsync("owner", "secret");
             var list = await Phone.Until<BaseUnitListPageModel>();
             var account = cloud.Store.AccountByParty(Phone.Resolve<BaseContext>().PartyId);
             foreach (var (id, type) in new[] { (Sky, "sky"), (Mini, "sky-mini") })
