@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Net.Http;
@@ -23,6 +24,7 @@ using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.PageModels;
 using Elmedex.ConEx.Services.Navigation;
 using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace Elmedex.Tests.Jobs
@@ -79,9 +81,6 @@ namespace Elmedex.Tests.Jobs
                 var previous = App;
                 Environment.SetEnvironmentVariable(Elmedex.Atmo.Bootstrapping.Modules.MockModule.Setting, mockMode ? "1" : null);
                 startedInMockMode = mockMode;
-                // Until the older job tests' own platform module leaves this process, 006's exports are put back.
-                DependencyService.Register<Elmedex.Atmo.Droid.Bootstrapping.DroidPlatformModule>();
-                DependencyService.Register<Elmedex.Atmo.Droid.Services.DeviceMapService>();
                 await Task.Run(() =>
                 {
                     if (activity == null)
@@ -209,6 +208,101 @@ namespace Elmedex.Tests.Jobs
             {
                 Alert<CommandAlertViewModel>(agreement)?.ButtonCommand.Execute(null);
             }
+            if (!walkthroughSeen)
+            {
+                walkthroughSeen = true;
+                await WalkThroughAsync();
+            }
+        }
+
+        static bool walkthroughSeen;
+
+        /// The first sign-in of the app (here: of a test run) shows what is new over the unit list:
+        /// the user swipes through its pages, and the last one offers the button that closes it.
+        static async Task WalkThroughAsync()
+        {
+            var walkthrough = await Until<AppWalkthroughPageModel>();
+            await Until(() => walkthrough.ViewModels.Count > 1, "walkthrough pages");
+            for (var page = 0; page < walkthrough.ViewModels.Count; page++)
+            {
+                OnMainThread(() => { walkthrough.CarouselCurrentPosition = page; walkthrough.CarouselPositionChangedCommand.Execute(null); return 0; });
+                Assert.Equal(page == walkthrough.ViewModels.Count - 1, walkthrough.ShowButton);
+            }
+            await Run(async () => walkthrough.DismissCommand.Execute(null));
+            await Until<BaseUnitListPageModel>();
+        }
+
+        /// Signs out through the menu's settings, unless the app shows the landing page already.
+        public static async Task SignOutAsync()
+        {
+            if (Top is LandingPageModel || Top == null)
+            {
+                return;
+            }
+            while (OnMainThread(() => App.MainPage.Navigation.ModalStack.Count) > 0) await Navigator.PopModalAsync();
+            var menu = (NavigationMenuPageModel)Resolve<DrawerPageModel>().MasterPageModel;
+            await Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));
+            var settings = await Until<SettingsPageModel>();
+            settings.LogOut.Execute(null);
+            Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
+            await Until<LandingPageModel>();
+        }
+
+        /// Waits for what the screen shows to meet a condition (read on the main thread).
+        public static async Task Until(Func<bool> condition, string what, int seconds = 20)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); !OnMainThread(condition); await Task.Delay(20))
+            {
+                if (DateTime.UtcNow > end) throw new TimeoutException(what + "; on top: " + Top?.GetType().Name);
+            }
+        }
+
+        /// The alerts on screen, each in a window of its own over the activity.
+        public static List<T> AlertsShown<T>() => OnMainThread(() => ((Android.Views.WindowManager)activity.WindowManager).Views
+            .OfType<IVisualElementRenderer>().Select(r => r.Element.BindingContext).OfType<T>().ToList());
+
+        public static Activity Activity => activity;
+
+        /// The elements on screen (pages, their modal pages and what they hold).
+        public static IEnumerable<Element> Screen() => OnMainThread(() =>
+        {
+            IEnumerable<Element> Tree(Element e) => new[] { e }.Concat(((IElementController)e).LogicalChildren.ToList().SelectMany(Tree));
+            var main = Xamarin.Forms.Application.Current.MainPage;
+            return Tree(main).Concat(main.Navigation.ModalStack.SelectMany(Tree)).ToList();
+        });
+
+        public static T Find<T>(Func<T, bool> match) where T : Element => Screen().OfType<T>().First(match);
+
+        /// The control shown for a model (the first whose binding context it is, or is inside).
+        public static T Find<T>(object model, Func<T, bool> match = null) where T : Element =>
+            Screen().OfType<T>().First(x => (match?.Invoke(x) ?? true) && OnMainThread(() => Ancestors(x).Any(a => a.BindingContext == model)));
+
+        /// The button shown for a model's command.
+        public static Button Bound(object model, object command) => Find<Button>(model, b => ReferenceEquals(b.Command, command));
+
+        static IEnumerable<Element> Ancestors(Element e)
+        {
+            for (; e != null; e = e.Parent) yield return e;
+        }
+
+        public static void Tap(Button button) => OnMainThread(() => { ((IButtonController)button).SendClicked(); return 0; });
+
+        /// A tap on a unit's card, as the grid renderer reports it, and the page it opens.
+        public static async Task<T> TapCardAsync<T>(BaseUnitListPageModel list, string serial) where T : class, IPageModel
+        {
+            var grid = Find<Elmedex.ConEx.Services.Views.GridView>(list);
+            var unit = list.Units.First(u => u.SerialNumber == serial);
+            await Run(async () => grid.InvokeItemSelectedEvent(grid, new SelectedItemChangedEventArgs(unit, list.Units.IndexOf(unit))));
+            return await Until<T>();
+        }
+
+        /// A push notification the user taps: Android hands its data to the running activity.
+        public static void OpenNotification(string category, string thingId)
+        {
+            var intent = new Intent();
+            intent.PutExtra("category", category);
+            intent.PutExtra("thingId", thingId);
+            instrumentation.CallActivityOnNewIntent(activity, intent);
         }
 
         /// A link to the app's scheme, opened on the phone: Android gives it to the running activity.

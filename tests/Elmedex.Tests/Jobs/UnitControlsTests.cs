@@ -19,6 +19,7 @@ using Elmedex.ConEx.Services.Views;
 using Android.Host;
 using Xamarin.Forms;
 using Xunit;
+using static Elmedex.Tests.Jobs.Phone;
 
 namespace Elmedex.Tests.Jobs
 {
@@ -76,51 +77,42 @@ namespace Elmedex.Tests.Jobs
             return list;
         }
 
-        /// A tap on the unit's card, as the grid renderer reports it, and the dashboard it opens.
-        static async Task<T> OpenAsync<T>(BaseUnitListPageModel list, string serial) where T : class, IPageModel
-        {
-            var grid = Find<GridView>(list);
-            var unit = list.Units.First(u => u.SerialNumber == serial);
-            await Phone.Run(async () => grid.InvokeItemSelectedEvent(grid, new SelectedItemChangedEventArgs(unit, list.Units.IndexOf(unit))));
-            return await Phone.Until<T>();
-        }
-
         [Fact]
         public async Task The_unit_list_keeps_the_order_its_cards_are_dragged_to_in_edit_mode()
         {
             var list = await UnitListAsync();
             var grid = Find<GridView>(list);
-            Tap(Bound<Button>(list, list.ToggleIsEditing));
+            Tap(Bound(list, list.ToggleIsEditing));
             Assert.True(grid.IsEditing);
             var moved = list.Units[0];
             Phone.OnMainThread(() => { grid.ItemsSource.Remove(moved); grid.ItemsSource.Insert(1, moved); return 0; });
-            Tap(Bound<Button>(list, list.ToggleIsEditing));
+            Tap(Bound(list, list.ToggleIsEditing));
             Assert.Equal((false, 1), (grid.IsEditing, moved.StoredUnit.ListIndex));
         }
 
         [Fact]
         public async Task The_mini_remote_changes_the_purifier_mode_fan_speed_child_lock_and_power()
         {
-            var dashboard = await OpenAsync<MiniDashboardPageModel>(await UnitListAsync(), Mini);
+            var dashboard = await TapCardAsync<MiniDashboardPageModel>(await UnitListAsync(), Mini);
             var remote = dashboard.RemoteViewModel;
             var mini = dashboard.AtmoUnit;
 
-            Tap(Bound<Button>(remote, remote.SetAutoMode));
+            Tap(Bound(remote, remote.SetAutoMode));
             await Until(() => mini.OperatingMode == OperatingMode.Auto);
             var speed = mini.FanSpeed == 3 ? 1 : 3;
             await Drag(Find<FanSpeedSlider>(remote), speed);
             await Until(() => mini.OperatingMode == OperatingMode.Manual && mini.FanSpeed == speed && remote.FanSpeedDisplay == speed);
             var locked = mini.ChildLockEnabled;
-            Tap(Bound<Button>(remote, remote.ToggleChildLockCommand));
+            Tap(Bound(remote, remote.ToggleChildLockCommand));
             await Until(() => mini.ChildLockEnabled != locked && !remote.IsSendingCommand);
-            Tap(Bound<Button>(remote, remote.SetStandbyMode));
+            Tap(Bound(remote, remote.SetStandbyMode));
             await Until(() => mini.OperatingMode == OperatingMode.Standby);
         }
 
         [Fact]
         public async Task The_sky_slider_sets_a_fan_speed_the_purifier_reports_back()
         {
-            var dashboard = await OpenAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky);
+            var dashboard = await TapCardAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky);
             var sky = dashboard.AtmoUnit;
             var speed = sky.FanSpeed >= 4 ? 2 : sky.FanSpeed + 2;
             await Drag(Find<FanSpeedSlider>(dashboard.RemoteViewModel), speed);
@@ -130,14 +122,14 @@ namespace Elmedex.Tests.Jobs
         [Fact]
         public async Task A_schedule_switch_saves_its_new_value_and_its_delete_button_removes_it()
         {
-            var dashboard = await OpenAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky);
+            var dashboard = await TapCardAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky);
             var cloud = await Phone.Cloud;
-            Tap(Bound<Button>(dashboard.RemoteViewModel, dashboard.RemoteViewModel.ShowDetails));
+            Tap(Bound(dashboard.RemoteViewModel, dashboard.RemoteViewModel.ShowDetails));
             var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
             await Until(() => details.AreOptionsAvailable);
             Tap(Find<Button>(details, b => b.BindingContext is Atmo.ListOption o && o.Id == "Option_Scheduling"));
             var scheduling = await Phone.Until<SchedulingPageModel>();
-            Tap(Bound<Button>(scheduling, scheduling.AutoViewModel.NavigateToListPage));
+            Tap(Bound(scheduling, scheduling.AutoViewModel.NavigateToListPage));
             var list = await Phone.Until<ScheduleModeListPageModel>();
             await Until(() => list.Schedules?.Count == 2);
             string Saved() => cloud.Store.Read(s => s.Things[Sky].Schedules?.ToJsonString() ?? "");
@@ -159,15 +151,15 @@ namespace Elmedex.Tests.Jobs
             var country = await Phone.Until<CountryPageModel>();
             country.SelectedOption = country.Options.First(o => o.CountryCode.Equals("us", StringComparison.OrdinalIgnoreCase));
             await Phone.Run(() => country.Save.ExecuteAsync(null));
-            var dashboard = await OpenAsync<SkyDashboardPageModel>(await Phone.Until<BaseUnitListPageModel>(), Sky);
-            Tap(Bound<Button>(dashboard, dashboard.FiltersCommand));
+            var dashboard = await TapCardAsync<SkyDashboardPageModel>(await Phone.Until<BaseUnitListPageModel>(), Sky);
+            Tap(Bound(dashboard, dashboard.FiltersCommand));
             var filters = await Phone.Until<SkyFiltersPageModel>();
             await Until(() => filters.IsHepaRegisterEnabled);
-            Tap(Bound<Button>(filters, filters.TogglePrefilterLearnMore));
-            Tap(Bound<Button>(filters, filters.ToggleCarbonLearnMore));
-            Tap(Bound<Button>(filters, filters.ToggleHepaLearnMore));
+            Tap(Bound(filters, filters.TogglePrefilterLearnMore));
+            Tap(Bound(filters, filters.ToggleCarbonLearnMore));
+            Tap(Bound(filters, filters.ToggleHepaLearnMore));
             await Until(() => filters.IsPrefilterDescriptionVisible && filters.IsCarbonDescriptionVisible && filters.IsHepaRegStateVisible);
-            var register = Bound<Button>(filters, filters.RegisterFilter);
+            var register = Bound(filters, filters.RegisterFilter);
             Tap(register);
             var prompt = await Phone.AlertOn<MultiOptionAlertViewModel>(filters);
             Assert.Equal("HEPA" + Sky, register.CommandParameter);
@@ -181,35 +173,12 @@ namespace Elmedex.Tests.Jobs
             slider.DesiredValue = speed;
         });
 
-        static void Tap(Button button) => Phone.OnMainThread(() => { ((IButtonController)button).SendClicked(); return 0; });
-
         static async Task Until(Func<bool> condition, int seconds = 20)
         {
             for (var end = DateTime.UtcNow.AddSeconds(seconds); !Phone.OnMainThread(condition); await Task.Delay(50))
             {
                 if (DateTime.UtcNow > end) throw new TimeoutException();
             }
-        }
-
-        /// The elements on screen (pages, their modal pages and what they hold).
-        static IEnumerable<Element> Screen() => Phone.OnMainThread(() =>
-        {
-            IEnumerable<Element> Tree(Element e) => new[] { e }.Concat(((IElementController)e).LogicalChildren.ToList().SelectMany(Tree));
-            var main = Xamarin.Forms.Application.Current.MainPage;
-            return Tree(main).Concat(main.Navigation.ModalStack.SelectMany(Tree)).ToList();
-        });
-
-        static T Find<T>(Func<T, bool> match) where T : Element => Screen().OfType<T>().First(match);
-
-        /// The control shown for a model (the first whose binding context it is, or is inside).
-        static T Find<T>(object model, Func<T, bool> match = null) where T : Element =>
-            Screen().OfType<T>().First(x => (match?.Invoke(x) ?? true) && Phone.OnMainThread(() => Ancestors(x).Any(a => a.BindingContext == model)));
-
-        static T Bound<T>(object model, object command) where T : Button => Find<T>(model, b => ReferenceEquals(b.Command, command));
-
-        static IEnumerable<Element> Ancestors(Element e)
-        {
-            for (; e != null; e = e.Parent) yield return e;
         }
     }
 }
