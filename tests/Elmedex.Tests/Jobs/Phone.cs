@@ -248,8 +248,22 @@ namespace Elmedex.Tests.Jobs
             await Until<LandingPageModel>();
         }
 
+        /// Chooses the phone's country in the menu's settings, and goes back to the page before.
+        public static async Task ChooseCountryAsync(string code)
+        {
+            var menu = (NavigationMenuPageModel)Resolve<DrawerPageModel>().MasterPageModel;
+            await Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));
+            var settings = await Until<SettingsPageModel>();
+            await Run(async () => settings.CultureOptions.Single(o => o.Id == "Option_Country").Command.Execute(null));
+            var country = await Until<CountryPageModel>();
+            country.SelectedOption = country.Options.First(o => o.CountryCode.Equals(code, StringComparison.OrdinalIgnoreCase));
+            await Run(() => country.Save.ExecuteAsync(null));
+            await Until<SettingsPageModel>();
+            await Run(() => Navigator.PopAsync());
+        }
+
         /// Waits for what the screen shows to meet a condition (read on the main thread).
-        public static async Task Until(Func<bool> condition, string what, int seconds = 20)
+        public static async Task Until(Func<bool> condition, [CallerArgumentExpression(nameof(condition))] string what = null, int seconds = 20)
         {
             for (var end = DateTime.UtcNow.AddSeconds(seconds); !OnMainThread(condition); await Task.Delay(20))
             {

@@ -8,15 +8,18 @@ using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Startup;
 using Elmedex.Atmo.PageModels.Unit;
+using Elmedex.Atmo.PageModels.Unit.AirQuality;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Elmedex.Atmo.PageModels.Unit.Filters;
 using Elmedex.Atmo.ViewModels.Alerts;
+using Elmedex.Atmo.ViewModels;
 using Elmedex.Atmo.ViewModels.Unit;
 using Elmedex.Atmo.Views;
 using Elmedex.ConEx.Domain;
 using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.Views;
 using Android.Host;
+using CloudServer;
 using Xamarin.Forms;
 using Xunit;
 using static Elmedex.Tests.Jobs.Phone;
@@ -32,18 +35,7 @@ namespace Elmedex.Tests.Jobs
         {
             public Task InitializeAsync() => Task.CompletedTask;
 
-            public async Task DisposeAsync()
-            {
-                if (Phone.Top is LandingPageModel || Phone.Top == null)
-                {
-                    return;
-                }
-                await Phone.Run(() => Phone.Navigator.PushAsync<SettingsPageModel>());
-                var settings = await Phone.Until<SettingsPageModel>();
-                settings.LogOut.Execute(null);
-                Phone.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
-                await Phone.Until<LandingPageModel>();
-            }
+            public Task DisposeAsync() => Phone.SignOutAsync();
         }
 
         const string Sky = "2400110001324518A", Mini = "2400110001367618A";
@@ -110,51 +102,111 @@ namespace Elmedex.Tests.Jobs
         }
 
         [Fact]
-        public async Task The_sky_slider_sets_a_fan_speed_the_purifier_reports_back()
+        public async Task The_sky_remote_powers_off_and_on_toggles_turbo_sets_a_fan_speed_and_child_lock_the_purifier_reports_back()
         {
             var dashboard = await TapCardAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky);
+            var remote = dashboard.RemoteViewModel;
             var sky = dashboard.AtmoUnit;
+
+            Press(remote.StandbyButtonViewModel);
+            await Until(() => sky.OperatingMode == OperatingMode.Standby && dashboard.OperatingMode == OperatingMode.Standby && !remote.IsSendingCommand);
+            Press(remote.StandbyButtonViewModel);
+            await Until(() => sky.OperatingMode != OperatingMode.Standby && !remote.IsSendingCommand);
+            Press(remote.TurboButtonViewModel);
+            await Until(() => sky.OperatingMode == OperatingMode.Turbo && remote.IsOnModeBackground && !remote.IsSendingCommand);
+            Press(remote.TurboButtonViewModel);
+            await Until(() => sky.OperatingMode == OperatingMode.Manual && !remote.IsSendingCommand);
             var speed = sky.FanSpeed >= 4 ? 2 : sky.FanSpeed + 2;
-            await Drag(Find<FanSpeedSlider>(dashboard.RemoteViewModel), speed);
-            await Until(() => sky.FanSpeed == speed && dashboard.RemoteViewModel.FanSpeedDisplay == speed);
+            await Drag(Find<FanSpeedSlider>(remote), speed);
+            await Until(() => sky.FanSpeed == speed && remote.FanSpeedDisplay == speed && !remote.IsSendingCommand);
+            var locked = sky.ChildLockEnabled;
+            Tap(Bound(remote, remote.ToggleChildLockCommand));
+            await Until(() => sky.ChildLockEnabled != locked && remote.IsChildLockOn != locked);
         }
 
         [Fact]
-        public async Task A_schedule_switch_saves_its_new_value_and_its_delete_button_removes_it()
+        public async Task A_cards_air_quality_opens_the_history_the_purifier_reported_ending_with_its_current_reading()
+        {
+            var list = await UnitListAsync();
+            Tap(Find<Button>(list.Units.First(u => u.SerialNumber == Sky), b => b.Text == "IndoorAir"));
+            var history = await Phone.Until<IndoorAirQualityPageModel>();
+            await Until(() => !history.IsLoading && history.Data.Count > 1);
+            Assert.Same(history.CurrentDataPoint, history.Data.Last());
+            Assert.All(history.Data.SkipLast(1), point => Assert.InRange(point.DateTime, history.StartDate, history.EndDate));
+        }
+
+        [Fact]
+        public async Task Schedules_are_made_edited_switched_and_deleted_on_the_purifier_in_the_cloud()
         {
             var dashboard = await TapCardAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky);
             var cloud = await Phone.Cloud;
+            string Saved() => cloud.Store.Read(s => s.Things[Sky].Schedules?.ToJsonString() ?? "");
             Tap(Bound(dashboard.RemoteViewModel, dashboard.RemoteViewModel.ShowDetails));
             var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
             await Until(() => details.AreOptionsAvailable);
             Tap(Find<Button>(details, b => b.BindingContext is Atmo.ListOption o && o.Id == "Option_Scheduling"));
             var scheduling = await Phone.Until<SchedulingPageModel>();
+
+            // No turbo schedule yet: the mode opens a new one, which needs a start and days only and runs half an hour.
+            Tap(Bound(scheduling, scheduling.TurboViewModel.NavigateToListPage));
+            var turbo = await Phone.Until<CreateSchedulePageModel>();
+            Phone.OnMainThread(() => Find<TimePicker>(turbo).Time = new TimeSpan(7, 45, 0));
+            Assert.False(turbo.Save.CanExecute(null));
+            foreach (var day in turbo.RepeatDaysViewModels.Where(d => d.Abbreviation is "M" or "F"))
+            {
+                Tap(Find<Button>(day, b => ReferenceEquals(b.Command, day.ToggleSelected)));
+            }
+            Assert.True(turbo.Save.CanExecute(null));
+            Tap(Bound(turbo, turbo.Save));
+            await Until(() => Saved().Contains(@"{""start"":""07:45"",""end"":""08:15"",""command"":""TurboOn"",""enabled"":true,""startDays"":""MF""}"));
+            await Phone.Until<SchedulingPageModel>();
+
             Tap(Bound(scheduling, scheduling.AutoViewModel.NavigateToListPage));
             var list = await Phone.Until<ScheduleModeListPageModel>();
             await Until(() => list.Schedules?.Count == 2);
-            string Saved() => cloud.Store.Read(s => s.Things[Sky].Schedules?.ToJsonString() ?? "");
-
             var first = list.Schedules[0];
-            var toggle = Find<Switch>(list, s => s.BindingContext == first);
+            Tap(Find<Button>(list, b => ReferenceEquals(b.Command, list.EditScheduleCommand) && b.CommandParameter == first));
+            var edit = await Phone.Until<CreateSchedulePageModel>();
+            Phone.OnMainThread(() => Find<TimePicker>(edit, p => p.Time == new TimeSpan(9, 0, 0)).Time = new TimeSpan(10, 30, 0));
+            Tap(Bound(edit, edit.Save));
+            await Until(() => Saved().Contains(@"""end"":""10:30""") && Saved().Contains("TurboOn"));
+            await Phone.Until<ScheduleModeListPageModel>();
+
+            await Until(() => list.Schedules?.Count == 2 && list.SwitchesEnabled);
+            var toggle = Find<Switch>(list, s => s.BindingContext == list.Schedules[0]);
             Phone.OnMainThread(() => toggle.IsToggled = false);
-            await Until(() => list.SwitchesEnabled && Saved().Contains("\"enabled\":false"));
+            await Until(() => list.SwitchesEnabled && Saved().Contains(@"""enabled"":false"));
             Tap(Find<Button>(list, b => ReferenceEquals(b.Command, list.DeleteCommand) && b.CommandParameter == list.Schedules[1]));
             await Until(() => !Saved().Contains("18:00"));
         }
 
         [Fact]
-        public async Task The_filters_page_opens_each_description_and_asks_to_register_the_unit_with_the_filter()
+        public async Task The_filters_page_cleans_the_prefilter_opens_each_description_and_order_page_and_asks_to_register_the_filter()
         {
             var list = await UnitListAsync();
             // Filters are registered in the United States, among other countries.
-            await Phone.Run(() => Phone.Navigator.PushAsync<CountryPageModel>());
-            var country = await Phone.Until<CountryPageModel>();
-            country.SelectedOption = country.Options.First(o => o.CountryCode.Equals("us", StringComparison.OrdinalIgnoreCase));
-            await Phone.Run(() => country.Save.ExecuteAsync(null));
+            await Phone.ChooseCountryAsync("us");
+            var cloud = await Phone.Cloud;
+            string Cleaned() => cloud.Store.Read(s => Shadows.Document(s.Things[Sky])["state"]["reported"]["prefilter"]?["resetTime"]?.ToJsonString());
+            var before = Cleaned();
             var dashboard = await TapCardAsync<SkyDashboardPageModel>(await Phone.Until<BaseUnitListPageModel>(), Sky);
             Tap(Bound(dashboard, dashboard.FiltersCommand));
             var filters = await Phone.Until<SkyFiltersPageModel>();
             await Until(() => filters.IsHepaRegisterEnabled);
+
+            Tap(Bound(filters, filters.NavigateToPrefilterCleanining));
+            var cleaning = await Phone.Until<PrefilterCleaningPageModel>();
+            Phone.OnMainThread(() => Find<CarouselView>(cleaning).Position = 2);
+            Assert.Equal(new[] { true, true, true }, cleaning.Steps.Take(3).Select(s => s.CheckImage != null));
+            Assert.DoesNotContain(cleaning.Steps.Skip(3), s => s.CheckImage != null);
+            Tap(Bound(cleaning, cleaning.ResetPrefilter));
+            Assert.Same(filters, await Phone.Until<SkyFiltersPageModel>());
+            await Until(() => Cleaned() != before);
+
+            var opened = AndroidDevice.StartedActivities.Count;
+            Tap(Find<Button>(filters, b => ReferenceEquals(b.Command, filters.OrderFilter) && (string)b.CommandParameter == "hepa"));
+            Assert.StartsWith("https://", (await Phone.Opened(opened)).DataString);
+
             Tap(Bound(filters, filters.TogglePrefilterLearnMore));
             Tap(Bound(filters, filters.ToggleCarbonLearnMore));
             Tap(Bound(filters, filters.ToggleHepaLearnMore));
@@ -166,19 +218,18 @@ namespace Elmedex.Tests.Jobs
             Assert.Equal(filters.ReplicatedContentService.GetString("Alert_Message_FilterRegNoUnit"), prompt.Message);
         }
 
+        /// A mode button of the sky remote, tapped.
+        static void Press(AnimatedButtonViewModel button)
+        {
+            var shown = Find<AnimatedButton>(b => b.BindingContext == button);
+            OnMainThread(() => { shown.AnimatedButton_Tapped(shown, EventArgs.Empty); return 0; });
+        }
+
         /// The slider dragged to a speed and let go, as its renderer reports it.
         static Task Drag(FanSpeedSlider slider, int speed) => Phone.Run(async () =>
         {
             ((IElementController)slider).SetValueFromRenderer(Slider.ValueProperty, (double)speed);
             slider.DesiredValue = speed;
         });
-
-        static async Task Until(Func<bool> condition, int seconds = 20)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(seconds); !Phone.OnMainThread(condition); await Task.Delay(50))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException();
-            }
-        }
     }
 }
