@@ -175,6 +175,16 @@ namespace Elmedex.ConEx.Services.Navigation
                         continue;
                     }
 
+                    // Modals open over the stack that holds the target close first.
+                    var modals = Application.Current.MainPage.Navigation;
+                    while (modals.ModalStack.Count > 0 && modals.ModalStack.Last() != navigation)
+                    {
+                        foreach (var page in PagesOf(await modals.PopModalAsync(false)))
+                        {
+                            Release(page);
+                        }
+                    }
+
                     // Pages between the target and the top go first, so a single pop reveals it.
                     foreach (var page in stack.Skip(index + 1).Take(stack.Count - index - 2).ToList())
                     {

@@ -307,7 +307,7 @@ namespace Android.Bluetooth
 			Post (cb => {
 				var pc = PeerCharacteristic (characteristic);
 				if (pc != null)
-					characteristic.SetValue (pc.Value);
+					characteristic.SetValue (pc.Read ());
 				cb.OnCharacteristicRead (this, characteristic, pc != null ? GattStatus.Success : GattStatus.Failure);
 			});
 			return true;

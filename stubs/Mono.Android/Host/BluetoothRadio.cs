@@ -131,8 +131,13 @@ namespace Android.Host
 		public GattProperty Properties { get; }
 		public byte [] Value { get; set; }
 
+		/// Answers a central's read, when the value is made at the time it is read; else Value.
+		public Func<byte []> Reading { get; set; }
+
 		/// Raised with the bytes a central wrote.
 		public event EventHandler<byte []> Written;
+
+		internal byte [] Read () => Reading != null ? Reading () : Value;
 
 		internal void Write (byte [] data)
 		{
