@@ -1,0 +1,136 @@
+using System;
+using System.Linq;
+using System.Text;
+using System.Threading.Tasks;
+using Android.Host;
+using Elmedex.Atmo.Domain.Enums;
+using Elmedex.Atmo.PageModels;
+using Elmedex.Atmo.PageModels.Global;
+using Elmedex.Atmo.PageModels.Provisioning;
+using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.PageModels.Unit.Details;
+using Elmedex.Atmo.ViewModels.Alerts;
+using Elmedex.Atmo.ViewModels.Provisioning.WifiSelection;
+using Elmedex.ConEx.Domain;
+using Purifier;
+using Xunit;
+
+namespace Elmedex.Tests.Jobs
+{
+    [Collection("Phone")]
+    public class AddPurifierTests
+    {
+        static async Task<T> Step<T>(SetupContainerPageModel flow, int seconds = 60) where T : SetupPageModel
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if (flow.CurrentStep is T step)
+                {
+                    return step;
+                }
+            }
+            throw new TimeoutException($"{typeof(T).Name} not reached; at {flow.CurrentStep?.GetType().Name}");
+        }
+
+        /// The password page the flow opens over itself; a retry's is the one that says so.
+        static async Task<EnterNetworkPasswordPageModel> PasswordPage(bool retry)
+        {
+            for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if ((Phone.Navigator.Peek() as SetupContainerPageModel<EnterNetworkPasswordPageModel>)?.CurrentStep is EnterNetworkPasswordPageModel page && page.IsReEnterPassword == retry)
+                {
+                    return page;
+                }
+            }
+            throw new TimeoutException("no password page; on top: " + Phone.Navigator.Peek()?.GetType().Name);
+        }
+
+        [Theory]
+        [InlineData("21020A00013245WF1", false)]
+        [InlineData("21020A00023245BT1", true)]
+        public async Task A_purifier_in_range_is_set_up_on_the_cloud_through_its_wifi_or_kept_on_bluetooth(string serial, bool bluetoothOnly)
+        {
+            var cloud = await Phone.Cloud;
+            var purifier = new PurifierPeripheral(serial); // in range, as the start's --purifier puts it
+            BluetoothRadio.Add(purifier);
+            try
+            {
+                var walkthroughDue = await Phone.StartAsync() is LandingPageModel;
+                await Phone.SignInAsync("dee", "secret");
+                for (var end = DateTime.UtcNow.AddSeconds(30); walkthroughDue && DateTime.UtcNow < end; await Task.Delay(20))
+                {
+                    if (Phone.Navigator.Peek() is AppWalkthroughPageModel walkthrough)
+                    {
+                        walkthroughDue = false;
+                        await Phone.Run(async () => walkthrough.DismissCommand.Execute(null));
+                    }
+                }
+                var list = await Phone.Until<UnitListPageModel>();
+
+                await Phone.Run(() => list.ShowPairThingPage.ExecuteAsync(null));
+                var flow = (SetupContainerPageModel)Phone.Navigator.Peek();
+                (await Step<BluetoothInstructionsPageModel>(flow)).Continue.Execute(null);
+                // Found, connected, keys exchanged: the purifier is asked for a network.
+                var wifi = await Step<NetworkSelectionInstructionsPageModel>(flow, 120);
+                string name;
+                if (bluetoothOnly)
+                {
+                    _ = Phone.Run(() => wifi.ConfirmBluetoothOnly.ExecuteAsync(null));
+                    for (var end = DateTime.UtcNow.AddSeconds(20); !(Phone.Navigator.Peek() is SetupContainerPageModel<BluetoothOnlyPageModel>) && DateTime.UtcNow < end;) await Task.Delay(20);
+                    var only = ((SetupContainerPageModel<BluetoothOnlyPageModel>)Phone.Navigator.Peek()).CurrentStep;
+                    await Phone.Run(() => ((BluetoothOnlyPageModel)only).Confirm.ExecuteAsync(null));
+                    name = "Office";
+                }
+                else
+                {
+                    await Phone.Run(() => wifi.ShowNetworks.ExecuteAsync(null));
+                    var networks = await Step<NetworkSelectionPageModel>(flow);
+                    for (var end = DateTime.UtcNow.AddSeconds(20); networks.DiscoveredNetworks.Count < 2 && DateTime.UtcNow < end;) await Task.Delay(20);
+                    var home = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure);
+                    Phone.OnMainThread(() => networks.SelectedNetwork = home);
+
+                    var password = await PasswordPage(retry: false);
+                    Assert.False(password.Confirm.CanExecute(null)); // nothing typed yet
+                    password.Password = "not-the-password";
+                    await Phone.Run(() => password.Confirm.ExecuteAsync(null));
+                    // The purifier can't join with it: the flow asks again; this purifier takes the network's name.
+                    password = await PasswordPage(retry: true);
+                    password.Password = home.Ssid;
+                    await Phone.Run(() => password.Confirm.ExecuteAsync(null));
+                    await Step<NetworkSelectionPageModel>(flow);
+                    await Phone.Run(() => networks.ConnectToCloud.ExecuteAsync(null));
+                    name = "Bedroom";
+                }
+
+                var naming = await Step<CustomizationPageModel>(flow, 120);
+                naming.Name = name;
+                await Phone.Run(() => naming.Continue.ExecuteAsync(null));
+                if (flow.CurrentStep is RegistrationProvisioningPageModel registration)
+                {
+                    await Phone.Run(() => registration.Continue.ExecuteAsync(null));
+                }
+                await Step<SetupSuccessPageModel>(flow);
+                list = await Phone.Until<UnitListPageModel>();
+                await Phone.Run(() => list.Refresh.ExecuteAsync(null));
+                var unit = list.Units.Single(u => u.SerialNumber == serial);
+                Assert.Equal((name, bluetoothOnly ? ConnectionType.Bluetooth : ConnectionType.Cloud), (unit.Name, unit.ConnectionType));
+
+                var party = Phone.Resolve<BaseContext>().PartyId;
+                var paired = cloud.Store.Read(s => s.Things.TryGetValue(serial, out var t) ? (t.Users.Contains(party), t.ProofToken, (string)t.ThingInfo["name"]) : default);
+                var written = purifier.FindCharacteristic("04315200-0005-FFFF-2621-3775EDC659AD").Value;
+                Assert.Equal(bluetoothOnly ? default : (true, Encoding.UTF8.GetString(written), name), paired);
+
+                // Signed out again, as the other jobs on this phone find it.
+                await Phone.Run(() => Phone.Navigator.PushAsync<SettingsPageModel>());
+                var settings = await Phone.Until<SettingsPageModel>();
+                settings.LogOut.Execute(null);
+                Phone.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
+                await Phone.Until<LandingPageModel>();
+            }
+            finally
+            {
+                BluetoothRadio.Remove(purifier);
+            }
+        }
+    }
+}
