@@ -213,7 +213,6 @@ namespace Elmedex.Atmo.PageModels.Global
             this._unitListService.Units.CollectionChanged += this.Units_CollectionChanged;
 
             this.MenuOptions = new ObservableCollection<ListOption>();
-            this.SetMenuItems();
 
             this.MenuPageTitle = " ";
             this.NavigateToHub = new Command(this.PerformNavigateToHub);
@@ -222,6 +221,7 @@ namespace Elmedex.Atmo.PageModels.Global
 
             this.LearnMoreContentCommand = createCommand.Invoke(this.NavigateToLearnMoreContent, null);
             this.CustomerServiceContentCommand = createCommand.Invoke(this.NavigateToCustomerServiceContent, null);
+            this.SetMenuItems();
         }
 
         private void Units_CollectionChanged(object sender, System.Collections.Specialized.NotifyCollectionChangedEventArgs e)
