@@ -1,0 +1,34 @@
+using System.Linq;
+using System.Threading.Tasks;
+using Android.Host;
+using Elmedex.Atmo.PageModels;
+using Elmedex.Atmo.PageModels.Global;
+using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.ViewModels.Alerts;
+using Xunit;
+
+namespace Elmedex.Tests.Jobs
+{
+    [Collection("Phone")]
+    public class SignInTests
+    {
+        [Fact]
+        public async Task A_user_signs_in_on_the_sign_in_page_and_signs_out_from_the_settings()
+        {
+            await Phone.StartAsync();
+            await Phone.SignInAsync();
+            Assert.IsType<UnitListPageModel>(Phone.Top);
+
+            var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
+            await Phone.Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));
+            var settings = await Phone.Until<SettingsPageModel>();
+            var opened = AndroidDevice.StartedActivities.Count;
+            settings.LogOut.Execute(null);
+            Phone.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
+            var signOutPage = await Phone.Opened(opened);
+            Assert.Contains("/logout?", signOutPage.DataString);
+            await Phone.BrowseAsync(signOutPage);
+            await Phone.Until<LandingPageModel>();
+        }
+    }
+}
