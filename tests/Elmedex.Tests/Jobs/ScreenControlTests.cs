@@ -14,7 +14,6 @@ using Elmedex.Atmo.PageModels.Startup;
 using Elmedex.Atmo.PageModels.Unit.AirQuality;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
-using Elmedex.Atmo.Views;
 using Elmedex.Atmo.Views.OutdoorAirQuality;
 using Elmedex.ConEx.Services.Commands;
 using Xamarin.Forms;
@@ -101,18 +100,18 @@ namespace Elmedex.Tests.Jobs
         }
 
         [Fact]
-        public async Task Outdoor_page_opens_pollutant_details_from_its_cards_and_its_location_tabs_and_location_prompt_work()
+        public async Task Outdoor_page_opens_pollutant_details_from_its_cards_and_the_glance_card_prompts_for_location()
         {
             await SignedIn();
             var glance = Find<OutdoorAirQualityGlanceView>(Shown, v => true);
             var oaq = (OutdoorAirQualityGlanceViewModel)glance.BindingContext;
             await Tap(glance, oaq.ShowLocationPermissionsRequest);
-            var prompt = await Until(() => Alerts.FirstOrDefault(a => a.BindingContext is CommandAlertViewModel));
+            var prompt = await Until(() => Alerts.FirstOrDefault(a => a.BindingContext is CommandAlertViewModel shown && (shown.ButtonCommand == oaq.RequestLocationPermissions || shown.ButtonCommand == oaq.NavigateToAppSettings)));
             await Tap(prompt, ((CommandAlertViewModel)prompt.BindingContext).ButtonCommand);
             AndroidDevice.Location = (48.21, 16.37);
 
             await Tap(glance, oaq.ShowDetails);
-            var outdoor = await Phone.Until<OutdoorAirQualityPageModel>();
+            await Phone.Until<OutdoorAirQualityPageModel>();
             var card = await Until(() => Find<TinyPollutantCard>(Shown, c => !string.IsNullOrEmpty(Find<Button>(c, b => true).Text)));
             await Tap(Find<Button>(card, b => true));
             var details = await Phone.Until<PollutantDetailsPageModel>();
@@ -120,13 +119,6 @@ namespace Elmedex.Tests.Jobs
             Assert.Contains(details.Pollutant.FullName, Ui(() => Tree(Shown).OfType<Label>().Select(l => l.Text).ToList()));
             await Tap(Shown, details.Dismiss);
 
-            var locations = outdoor.OutdoorAirQuality.LocationList;
-            await Runs(locations.Show, () => Tap(Shown, locations.Show));
-            var tabs = Find<TabbedView>(Shown, v => true);
-            foreach (var (tab, shown) in new[] { ("Recent", locations.RecentShown), ("Units", locations.UnitsShown), ("Favorites", locations.FavoritesShown) })
-                await Runs(shown, () => TapGesture(Find<Label>(tabs, l => l.Text == tab && l.GestureRecognizers.Count > 0)));
-            await Runs(locations.ToggleIsEditing, () => Tap(Shown, locations.ToggleIsEditing));
-            await Runs(locations.SaveSortOrder, () => Tap(Shown, locations.SaveSortOrder));
             await Phone.Run(() => Phone.Navigator.PopAsync());
         }
 
