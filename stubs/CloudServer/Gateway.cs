@@ -125,7 +125,8 @@ public sealed class Gateway
         g.MapDelete("/things/{id}/registration", OnThing(async (c, a, id) =>
         {
             var proof = (string)(await Body(c.Request))["proofToken"];
-            return _store.Change(s => s.Things[id].ProofToken == proof && s.Things.Remove(id))
+            // The token given at pairing, or the one the purifier last reported in its shadow.
+            return _store.Change(s => (s.Things[id].ProofToken == proof || proof != null && (string)s.Things[id].Shadow["state"]?["reported"]?["proofToken"]?["token"] == proof) && s.Things.Remove(id))
                 ? Results.Json(new JsonObject { ["thingId"] = id, ["success"] = true }) : Error(400, 2102, "Proof token mismatch");
         }));
 

@@ -47,7 +47,9 @@ public static class CloudApp
         app.MapMqtt("/mqtt");
         app.UseMqttServer(shadows.Attach);
         identity.Map(app);
-        var gateway = new Gateway(store, identity, shadows, cfg["broker"] ?? "standin.iot.local");
+        var broker = cfg["broker"] ?? "standin.iot.local";
+        shadows.Map(app, broker);
+        var gateway = new Gateway(store, identity, shadows, broker);
         gateway.Map(app);
         new Providers(store).Map(app);
 

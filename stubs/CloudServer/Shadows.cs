@@ -7,7 +7,8 @@
 // values taken as they are. It leaves the factory with the first firmware released for it, and
 // reports the time it has run in each mode and at each fan speed and the life its filters have
 // left, worked out from the time it ran: once a second while the app asks for detail
-// (detailModeSeconds), else once a minute.
+// (detailModeSeconds), else once a minute. A purifier's own report reaches its shadow over HTTPS on
+// the IoT host too (POST /things/{id}/shadow), as a device updates its shadow.
 using System.Text;
 using System.Text.Json.Nodes;
 using System.Text.RegularExpressions;
@@ -52,6 +53,13 @@ public sealed class Shadows
             await UpdateAsync(id, state, (string)body["clientToken"]);
         };
     }
+
+    /// <summary>The device's side: a purifier updates its own shadow on the IoT host (its client
+    /// certificate is not stood in).</summary>
+    public void Map(WebApplication app, string host) =>
+        app.MapPost("/things/{id}/shadow", async (HttpContext c, string id) =>
+            (await JsonNode.ParseAsync(c.Request.Body))?["state"] is JsonObject state && await UpdateAsync(id, state)
+                ? Results.Json(new JsonObject { ["state"] = state.DeepClone() }) : Gateway.Error(404, 404, "No shadow exists with name: '" + id + "'")).RequireHost(host);
 
     Task Publish(string topic, JsonNode body) => _server == null ? Task.CompletedTask :
         _server.InjectApplicationMessage(new InjectedMqttApplicationMessage(new MqttApplicationMessageBuilder()

@@ -8,6 +8,7 @@ using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.PageModels.Unit;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.Provisioning.WifiSelection;
@@ -48,7 +49,7 @@ namespace Elmedex.Tests.Jobs
         [Theory]
         [InlineData("21020A00013245WF1", false)]
         [InlineData("21020A00023245BT1", true)]
-        public async Task A_purifier_in_range_is_set_up_on_the_cloud_through_its_wifi_or_kept_on_bluetooth(string serial, bool bluetoothOnly)
+        public async Task A_purifier_in_range_is_set_up_on_the_cloud_through_its_wifi_or_kept_on_bluetooth_and_restored_to_factory_settings(string serial, bool bluetoothOnly)
         {
             var cloud = await Phone.Cloud;
             var purifier = new PurifierPeripheral(serial); // in range, as the start's --purifier puts it
@@ -119,6 +120,24 @@ namespace Elmedex.Tests.Jobs
                 var paired = cloud.Store.Read(s => s.Things.TryGetValue(serial, out var t) ? (t.Users.Contains(party), t.ProofToken, (string)t.ThingInfo["name"]) : default);
                 var written = purifier.FindCharacteristic("04315200-0005-FFFF-2621-3775EDC659AD").Value;
                 Assert.Equal(bluetoothOnly ? default : (true, Encoding.UTF8.GetString(written), name), paired);
+
+                // Restored to factory settings from its details, over Bluetooth: it leaves the list and the cloud.
+                for (var end = DateTime.UtcNow.AddSeconds(60); (unit.IsLoading || unit.ConnectionState != ConnectionState.Connected) && DateTime.UtcNow < end;) await Task.Delay(20);
+                Phone.OnMainThread(() => list.SelectedUnit = unit);
+                await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
+                var dashboard = await Phone.Until<SkyDashboardPageModel>();
+                await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
+                var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
+                Phone.OnMainThread(() => details.SelectedOption = details.Details.Single(o => o.Id == "Option_About"));
+                var about = await Phone.Until<AboutPageModel>();
+                await Phone.Run(async () => about.ShowRestoreConfirmationAlert.Execute(null));
+                Phone.Alert<MultiOptionAlertViewModel>(about).PrimaryButtonCommand.Execute(null);
+                var reset = await Phone.Until<SetupContainerPageModel>();
+                (await Step<BluetoothInstructionsPageModel>(reset)).Continue.Execute(null);
+                var restore = await Step<RestoreFactorySettingsPageModel>(reset, 120);
+                await Phone.Run(() => restore.Connect.ExecuteAsync(null));
+                list = await Phone.Until<UnitListPageModel>();
+                Assert.Equal((false, false), (list.Units.Any(u => u.SerialNumber == serial), cloud.Store.Read(s => s.Things.ContainsKey(serial))));
 
                 // Signed out again, as the other jobs on this phone find it.
                 await Phone.Run(() => Phone.Navigator.PushAsync<SettingsPageModel>());
