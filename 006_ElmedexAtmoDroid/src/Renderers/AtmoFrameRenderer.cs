@@ -6,6 +6,8 @@ using Elmedex.ConEx.Services.Droid;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Frame), typeof(Elmedex.Atmo.Droid.Renderers.AtmoFrameRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class AtmoFrameRenderer : VisualElementRenderer<Frame>

@@ -16,6 +16,8 @@ using SeekBar = Android.Widget.SeekBar;
 using Color = Xamarin.Forms.Color;
 using System.ComponentModel;
 
+[assembly: ExportRenderer(typeof(FanSpeedSlider), typeof(Elmedex.Atmo.Droid.Renderers.FanSpeedSliderRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class FanSpeedSliderRenderer : SliderRenderer, SeekBar.IOnSeekBarChangeListener

@@ -3,6 +3,8 @@ using Android.Text.Util;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Elmedex.Atmo.Views.HyperlinkLabel), typeof(Elmedex.Atmo.Droid.Renderers.HyperlinkLabelRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class HyperlinkLabelRenderer : LabelRenderer

@@ -1,6 +1,8 @@
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(Elmedex.Atmo.Views.LinkButton), typeof(Elmedex.Atmo.Droid.Renderers.LinkButtonRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class LinkButtonRenderer : ButtonRenderer

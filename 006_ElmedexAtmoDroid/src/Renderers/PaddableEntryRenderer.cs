@@ -5,6 +5,8 @@ using Android.Views;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
+[assembly: ExportRenderer(typeof(PaddableEntry), typeof(Elmedex.Atmo.Droid.Renderers.PaddableEntryRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class PaddableEntryRenderer : Xamarin.Forms.Platform.Android.EntryRenderer

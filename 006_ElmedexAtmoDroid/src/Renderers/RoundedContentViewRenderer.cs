@@ -6,6 +6,8 @@ using Elmedex.Atmo.Views;
 using Xamarin.Forms.Platform.Android;
 using VisualElement = Xamarin.Forms.VisualElement;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(RoundedContentView), typeof(Elmedex.Atmo.Droid.Renderers.RoundedContentViewRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class RoundedContentViewRenderer : VisualElementRenderer<RoundedContentView>

@@ -10,6 +10,8 @@ using AndroidX.RecyclerView.Widget;
 using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(SavedLocationCardView), typeof(Elmedex.Atmo.Droid.Renderers.SavedLocationCardViewRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class SavedLocationCardViewRenderer : VisualElementRenderer<SavedLocationCardView>

@@ -4,6 +4,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Elmedex.Atmo.Views;
 
+[assembly: ExportRenderer(typeof(ShapeView), typeof(Elmedex.Atmo.Droid.Renderers.ShapeRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class ShapeRenderer : ViewRenderer<ShapeView, Shape>

@@ -29,6 +29,8 @@ using View = Android.Views.View;
 using Point = Android.Graphics.Point;
 using Rect = Android.Graphics.Rect;
 
+[assembly: ExportRenderer(typeof(InteractiveIndoorAirQualityChart), typeof(Elmedex.Atmo.Droid.Renderers.AirQuality.InteractiveIndoorAirQualityChartRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.AirQuality
 {
     public class InteractiveIndoorAirQualityChartRenderer : ViewRenderer<InteractiveIndoorAirQualityChart, InteractiveIndoorAirQualityChartRenderer.InteractiveChartView>

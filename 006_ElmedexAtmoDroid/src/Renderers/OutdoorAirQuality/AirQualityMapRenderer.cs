@@ -22,6 +22,8 @@ using Bitmap = Android.Graphics.Bitmap;
 using Point = Android.Graphics.Point;
 using View = Android.Views.View;
 
+[assembly: Xamarin.Forms.ExportRenderer(typeof(AirQualityMap), typeof(Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality.AirQualityMapRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 {
     public class AirQualityMapRenderer : Xamarin.Forms.Maps.Android.MapRenderer, GoogleMap.IInfoWindowAdapter, GoogleMap.IOnMarkerClickListener

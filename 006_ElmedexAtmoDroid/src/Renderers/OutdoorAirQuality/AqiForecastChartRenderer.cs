@@ -16,6 +16,8 @@ using Application = Android.App.Application;
 using Color = Android.Graphics.Color;
 using Rect = Android.Graphics.Rect;
 
+[assembly: ExportRenderer(typeof(AqiForecastChart), typeof(Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality.AqiForecastChartRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 {
     /// <summary>

@@ -7,6 +7,8 @@ using Xamarin.Forms.Maps.Android;
 using Xamarin.Forms.Platform.Android;
 using MapContentView = Elmedex.Atmo.Views.OutdoorAirQuality.MapContentView;
 
+[assembly: ExportRenderer(typeof(MapContentView), typeof(Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality.MapContentViewRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 {
     public class MapContentViewRenderer : ViewRenderer

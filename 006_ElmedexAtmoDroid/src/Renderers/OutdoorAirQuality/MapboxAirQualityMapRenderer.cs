@@ -31,6 +31,8 @@ using ImageSource = Com.Mapbox.Mapboxsdk.Style.Sources.ImageSource;
 using Com.Mapbox.Mapboxsdk.Plugins.Annotation;
 using System.Drawing;
 
+[assembly: ExportRenderer(typeof(MapboxAirQualityMap), typeof(MapboxAirQualityMapRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 {
     public class MapboxAirQualityMapRenderer : ViewRenderer<MapboxAirQualityMap, View>, IOnMapReadyCallback, Com.Mapbox.Mapboxsdk.Maps.Style.IOnStyleLoaded, IOnAnnotationClickListener, MapboxMap.IOnCameraIdleListener

@@ -9,6 +9,8 @@ using Xamarin.Forms.Platform.Android;
 using AView = Android.Views.View;
 using Math = System.Math;
 
+[assembly: ExportRenderer(typeof(SegmentedArcGauge), typeof(Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality.SegmentedArcGaugeRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 {
     public class SegmentedArcGaugeRenderer : ViewRenderer<SegmentedArcGauge, SegmentedArcGaugeRenderer._View>

@@ -6,6 +6,8 @@ using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using View = Android.Views.View;
 
+[assembly: ExportRenderer(typeof(Elmedex.Atmo.Pages.Provisioning.SetupContainerPage), typeof(Elmedex.Atmo.Droid.Renderers.Provisioning.SetupContainerPageRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers.Provisioning
 {
     public class SetupContainerPageRenderer : CarouselPageRenderer, View.IOnTouchListener
