@@ -154,6 +154,9 @@ namespace Xamarin.Forms.Platform.Android
 
 		void AddChild (VisualElement child)
 		{
+			// A child the subclass added while taking its element has its renderer already.
+			if (children.Any (c => c.Element == child))
+				return;
 			var r = Platform.CreateRendererWithContext (child, Context);
 			children.Add (r);
 			AddView (r.View);
@@ -184,7 +187,14 @@ namespace Xamarin.Forms.Platform.Android
 			r.Dispose ();
 		}
 
-		void OnPropertyChanged (object sender, PropertyChangedEventArgs e) => OnElementPropertyChanged (sender, e);
+		void OnPropertyChanged (object sender, PropertyChangedEventArgs e)
+		{
+			// The element's bounds moved (a layout after its renderer was made): its views follow.
+			if (e.PropertyName == VisualElement.XProperty.PropertyName || e.PropertyName == VisualElement.YProperty.PropertyName
+				|| e.PropertyName == VisualElement.WidthProperty.PropertyName || e.PropertyName == VisualElement.HeightProperty.PropertyName)
+				UpdateLayout ();
+			OnElementPropertyChanged (sender, e);
+		}
 
 		protected virtual void OnElementChanged (ElementChangedEventArgs<TElement> e)
 			=> ElementChanged?.Invoke (this, new VisualElementChangedEventArgs (e.OldElement, e.NewElement));
