@@ -1,7 +1,7 @@
 // Stands in for the Mapbox Maps SDK for Android as the app's map renderer calls it: the SDK
 // instance, map options, a map view handing out its map, the map's camera, projection and style
 // (images, sources and layers it holds), raster layers and image sources. Nothing draws; the map
-// is ready, and its style loaded, as soon as they are asked for.
+// is handed over once its view is laid out, and its style loaded as soon as it is asked for.
 using System;
 using System.Collections.Generic;
 using Android.Content;
@@ -124,10 +124,40 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 
 		public MapboxMapOptions Options { get; } = new MapboxMapOptions ();
 
-		public void GetMapAsync (IOnMapReadyCallback callback) => callback.OnMapReady (map ??= new MapboxMap (this));
+		readonly List<IOnMapReadyCallback> waiting = new List<IOnMapReadyCallback> ();
+
+		/// The map is handed over once the view has a size to draw on (as on a phone, where it
+		/// waits for its surface), on the main thread's next turn.
+		public void GetMapAsync (IOnMapReadyCallback callback)
+		{
+			waiting.Add (callback);
+			if (Width > 0 && Height > 0)
+				HandOverMap ();
+		}
+
+		protected override void OnLayout (bool changed, int l, int t, int r, int b)
+		{
+			base.OnLayout (changed, l, t, r, b);
+			if (r > l && b > t)
+				HandOverMap ();
+		}
+
+		void HandOverMap ()
+		{
+			var callbacks = waiting.ToArray ();
+			waiting.Clear ();
+			var mainThread = System.Threading.SynchronizationContext.Current;
+			foreach (var callback in callbacks) {
+				if (mainThread == null)
+					callback.OnMapReady (map ??= new MapboxMap (this));
+				else
+					mainThread.Post (_ => callback.OnMapReady (map ??= new MapboxMap (this)), null);
+			}
+		}
 	}
 
-	/// What part of the world the map shows: the camera's target, spread over the view by zoom.
+	/// What part of the world the map shows: the camera's target, spread over the view by zoom
+	/// (the world is 512 density-independent pixels wide at zoom 0).
 	public class Projection : Java.Lang.Object
 	{
 		readonly MapboxMap map;
@@ -138,7 +168,8 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 		{
 			var target = map.CameraPosition.Target ?? new LatLng ();
 			var view = map.View;
-			double degreesPerPixel = 360.0 / (256 * Math.Pow (2, map.CameraPosition.Zoom));
+			double density = view?.Context?.Resources?.DisplayMetrics?.Density ?? 1;
+			double degreesPerPixel = 360.0 / (512 * Math.Pow (2, map.CameraPosition.Zoom)) / density;
 			double halfW = Math.Max (view?.Width ?? 0, 1) / 2.0 * degreesPerPixel;
 			double halfH = Math.Max (view?.Height ?? 0, 1) / 2.0 * degreesPerPixel;
 			return new VisibleRegion (new LatLngBounds (Math.Min (85, target.Latitude + halfH), Math.Min (180, target.Longitude + halfW), Math.Max (-85, target.Latitude - halfH), Math.Max (-180, target.Longitude - halfW)));
