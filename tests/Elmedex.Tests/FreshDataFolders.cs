@@ -14,7 +14,8 @@ namespace Elmedex.Tests
         internal static void Use()
         {
             var home = Path.Combine(Path.GetTempPath(), "elmedex-tests-" + Guid.NewGuid().ToString("N"));
-            Environment.SetEnvironmentVariable("HOME", home); // the personal folder, where the app keeps its databases
+            Environment.SetEnvironmentVariable("HOME", home);
+            Directory.CreateDirectory(Path.Combine(home, "Documents")); // the personal folder, where the app keeps its databases
             Environment.SetEnvironmentVariable("XDG_DATA_HOME", Path.Combine(home, ".local", "share"));
             Environment.SetEnvironmentVariable("ESSENTIALS_DATA_DIR", Path.Combine(home, "essentials"));
         }
