@@ -1,10 +1,19 @@
 using System;
 using System.Linq;
+using System.Text;
 using System.Threading.Tasks;
+using Android.Host;
+using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.PageModels;
+using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Provisioning;
+using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.PageModels.Unit;
 using Elmedex.Atmo.PageModels.Unit.Details;
+using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.Provisioning.WifiSelection;
+using Elmedex.ConEx.Domain;
+using Purifier;
 using Xunit;
 
 namespace Elmedex.Tests.Jobs
@@ -12,7 +21,7 @@ namespace Elmedex.Tests.Jobs
     [Collection("Phone")]
     public class AddPurifierTests
     {
-        static async Task<T> Step<T>(SetupContainerPageModel flow, int seconds = 30) where T : SetupPageModel
+        static async Task<T> Step<T>(SetupContainerPageModel flow, int seconds = 60) where T : SetupPageModel
         {
             for (var end = DateTime.UtcNow.AddSeconds(seconds); DateTime.UtcNow < end; await Task.Delay(20))
             {
@@ -24,55 +33,110 @@ namespace Elmedex.Tests.Jobs
             throw new TimeoutException($"{typeof(T).Name} not reached; at {flow.CurrentStep?.GetType().Name}");
         }
 
-        /// In its mock mode the app sets up its mock purifier: found over Bluetooth, then joined to
-        /// a secured Wi-Fi network (whose password, for the mock purifier, is its name) or kept on Bluetooth alone.
-        [Theory]
-        [InlineData(false)]
-        [InlineData(true)]
-        public async Task A_purifier_is_found_over_bluetooth_and_set_up_on_wifi_or_bluetooth_only(bool bluetoothOnly)
+        /// The password page the flow opens over itself; a retry's is the one that says so.
+        static async Task<EnterNetworkPasswordPageModel> PasswordPage(bool retry)
         {
-            await Phone.StartAsync(mockMode: true);
-            await Phone.SignInAsync();
-            var list = await Phone.Until<UnitListPageModel>();
-            Phone.Tap(Phone.Bound(list, list.ShowPairThingPage));
-            var settings = await Phone.Until<MockProvisioningSettingsPageModel>();
-            settings.Continue.Execute(null);
-            var flow = await Phone.Until<SetupContainerPageModel>();
+            for (var end = DateTime.UtcNow.AddSeconds(60); DateTime.UtcNow < end; await Task.Delay(20))
+            {
+                if ((Phone.Navigator.Peek() as SetupContainerPageModel<EnterNetworkPasswordPageModel>)?.CurrentStep is EnterNetworkPasswordPageModel page && page.IsReEnterPassword == retry)
+                {
+                    return page;
+                }
+            }
+            throw new TimeoutException("no password page; on top: " + Phone.Navigator.Peek()?.GetType().Name);
+        }
 
-            var instructions = await Step<BluetoothInstructionsPageModel>(flow);
-            instructions.Continue.Execute(null);
-            // Discovered, connected and keys exchanged: the unit is asked for its Wi-Fi network.
-            var wifi = await Step<NetworkSelectionInstructionsPageModel>(flow, 60);
-            if (bluetoothOnly)
+        [Theory]
+        [InlineData("21020A00013245WF1", false)]
+        [InlineData("21020A00023245BT1", true)]
+        public async Task A_purifier_in_range_is_set_up_on_the_cloud_through_its_wifi_or_kept_on_bluetooth_and_restored_to_factory_settings(string serial, bool bluetoothOnly)
+        {
+            var cloud = await Phone.Cloud;
+            var purifier = new PurifierPeripheral(serial); // in range, as the start's --purifier puts it
+            BluetoothRadio.Add(purifier);
+            try
             {
-                _ = Phone.Run(() => wifi.ConfirmBluetoothOnly.ExecuteAsync(null));
-                var only = (await Phone.Until<SetupContainerPageModel<BluetoothOnlyPageModel>>()).CurrentStep;
-                await Phone.Run(() => ((BluetoothOnlyPageModel)only).Confirm.ExecuteAsync(null));
+                await Phone.StartAsync();
+                await Phone.SignInAsync("dee", "secret");
+                var list = await Phone.Until<UnitListPageModel>();
+
+                await Phone.Run(() => list.ShowPairThingPage.ExecuteAsync(null));
+                var flow = (SetupContainerPageModel)Phone.Navigator.Peek();
+                (await Step<BluetoothInstructionsPageModel>(flow)).Continue.Execute(null);
+                // Found, connected, keys exchanged: the purifier is asked for a network.
+                var wifi = await Step<NetworkSelectionInstructionsPageModel>(flow, 120);
+                string name;
+                if (bluetoothOnly)
+                {
+                    _ = Phone.Run(() => wifi.ConfirmBluetoothOnly.ExecuteAsync(null));
+                    for (var end = DateTime.UtcNow.AddSeconds(20); !(Phone.Navigator.Peek() is SetupContainerPageModel<BluetoothOnlyPageModel>) && DateTime.UtcNow < end;) await Task.Delay(20);
+                    var only = ((SetupContainerPageModel<BluetoothOnlyPageModel>)Phone.Navigator.Peek()).CurrentStep;
+                    await Phone.Run(() => ((BluetoothOnlyPageModel)only).Confirm.ExecuteAsync(null));
+                    name = "Office";
+                }
+                else
+                {
+                    await Phone.Run(() => wifi.ShowNetworks.ExecuteAsync(null));
+                    var networks = await Step<NetworkSelectionPageModel>(flow);
+                    for (var end = DateTime.UtcNow.AddSeconds(20); networks.DiscoveredNetworks.Count < 2 && DateTime.UtcNow < end;) await Task.Delay(20);
+                    var home = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure);
+                    Phone.OnMainThread(() => networks.SelectedNetwork = home);
+
+                    var password = await PasswordPage(retry: false);
+                    Assert.False(password.Confirm.CanExecute(null)); // nothing typed yet
+                    password.Password = "not-the-password";
+                    await Phone.Run(() => password.Confirm.ExecuteAsync(null));
+                    // The purifier can't join with it: the flow asks again; this purifier takes the network's name.
+                    password = await PasswordPage(retry: true);
+                    password.Password = home.Ssid;
+                    await Phone.Run(() => password.Confirm.ExecuteAsync(null));
+                    await Step<NetworkSelectionPageModel>(flow);
+                    await Phone.Run(() => networks.ConnectToCloud.ExecuteAsync(null));
+                    name = "Bedroom";
+                }
+
+                var naming = await Step<CustomizationPageModel>(flow, 120);
+                naming.Name = name;
+                await Phone.Run(() => naming.Continue.ExecuteAsync(null));
+                if (flow.CurrentStep is RegistrationProvisioningPageModel registration)
+                {
+                    await Phone.Run(() => registration.Continue.ExecuteAsync(null));
+                }
+                await Step<SetupSuccessPageModel>(flow);
+                list = await Phone.Until<UnitListPageModel>();
+                await Phone.Run(() => list.Refresh.ExecuteAsync(null));
+                var unit = list.Units.Single(u => u.SerialNumber == serial);
+                Assert.Equal((name, bluetoothOnly ? ConnectionType.Bluetooth : ConnectionType.Cloud), (unit.Name, unit.ConnectionType));
+
+                var party = Phone.Resolve<BaseContext>().PartyId;
+                var paired = cloud.Store.Read(s => s.Things.TryGetValue(serial, out var t) ? (t.Users.Contains(party), t.ProofToken, (string)t.ThingInfo["name"]) : default);
+                var written = purifier.FindCharacteristic("04315200-0005-FFFF-2621-3775EDC659AD").Value;
+                Assert.Equal(bluetoothOnly ? default : (true, Encoding.UTF8.GetString(written), name), paired);
+
+                // Restored to factory settings from its details, over Bluetooth: it leaves the list and the cloud.
+                for (var end = DateTime.UtcNow.AddSeconds(60); (unit.IsLoading || unit.ConnectionState != ConnectionState.Connected) && DateTime.UtcNow < end;) await Task.Delay(20);
+                Phone.OnMainThread(() => list.SelectedUnit = unit);
+                await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
+                var dashboard = await Phone.Until<SkyDashboardPageModel>();
+                await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
+                var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
+                Phone.OnMainThread(() => details.SelectedOption = details.Details.Single(o => o.Id == "Option_About"));
+                var about = await Phone.Until<AboutPageModel>();
+                await Phone.Run(async () => about.ShowRestoreConfirmationAlert.Execute(null));
+                Phone.Alert<MultiOptionAlertViewModel>(about).PrimaryButtonCommand.Execute(null);
+                var reset = await Phone.Until<SetupContainerPageModel>();
+                (await Step<BluetoothInstructionsPageModel>(reset)).Continue.Execute(null);
+                var restore = await Step<RestoreFactorySettingsPageModel>(reset, 120);
+                await Phone.Run(() => restore.Connect.ExecuteAsync(null));
+                list = await Phone.Until<UnitListPageModel>();
+                Assert.Equal((false, false), (list.Units.Any(u => u.SerialNumber == serial), cloud.Store.Read(s => s.Things.ContainsKey(serial))));
+
+                await Phone.SignOutAsync();
             }
-            else
+            finally
             {
-                await Phone.Run(() => wifi.ShowNetworks.ExecuteAsync(null));
-                var networks = await Step<NetworkSelectionPageModel>(flow);
-                await Phone.Until(() => networks.DiscoveredNetworks.OfType<WifiViewModel>().Any(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure), "a secured network found");
-                var home = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure);
-                // The network chosen, as the list's selected item binds it (the model then asks for its password).
-                Phone.OnMainThread(() => networks.SelectedNetwork = home);
-                var password = (EnterNetworkPasswordPageModel)(await Phone.Until<SetupContainerPageModel<EnterNetworkPasswordPageModel>>()).CurrentStep;
-                password.Password = home.Ssid;
-                await Phone.Run(() => password.Confirm.ExecuteAsync(null));
-                await Phone.Until(() => Phone.Top is SetupContainerPageModel, "the password taken");
-                await Phone.Run(() => networks.ConnectToCloud.ExecuteAsync(null));
-                await Step<NetworkConnectingPageModel>(flow);
+                BluetoothRadio.Remove(purifier);
             }
-            var naming = await Step<CustomizationPageModel>(flow, 60);
-            naming.Name = "Office";
-            await Phone.Run(() => naming.Continue.ExecuteAsync(null));
-            // Registered in the mock cloud, the success page shows and closes the flow by itself; the user closes the mock settings under it.
-            await Phone.Until(() => flow.CurrentStep is SetupSuccessPageModel, "set up", 60);
-            await Phone.Until<MockProvisioningSettingsPageModel>(30);
-            settings.Close.Execute(null);
-            await Phone.Until<UnitListPageModel>();
-            await Phone.SignOutAsync();
         }
     }
 }

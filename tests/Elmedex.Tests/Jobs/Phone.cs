@@ -120,7 +120,14 @@ namespace Elmedex.Tests.Jobs
 
         public static Task Run(Func<Task> action) => Device.InvokeOnMainThreadAsync(action);
 
-        public static T OnMainThread<T>(Func<T> func) => Device.InvokeOnMainThreadAsync(func).GetAwaiter().GetResult();
+        /// Runs on the main thread (at once when called there); a main thread that stays busy fails the job instead of stopping the run.
+        public static T OnMainThread<T>(Func<T> func)
+        {
+            if (!Device.IsInvokeRequired) return func();
+            var task = Device.InvokeOnMainThreadAsync(func);
+            if (!task.Wait(TimeSpan.FromSeconds(60))) throw new TimeoutException("the main thread did not answer within a minute");
+            return task.GetAwaiter().GetResult();
+        }
 
         public static T Alert<T>(AtmoPageModel pageModel) where T : class =>
             typeof(AtmoPageModel).GetField("_currentAlert", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(pageModel) as T;

@@ -125,10 +125,10 @@ namespace Elmedex.Tests.Jobs
         }
 
         [Fact]
-        public async Task A_cards_air_quality_opens_the_history_the_purifier_reported_ending_with_its_current_reading()
+        public async Task The_dashboards_air_quality_opens_the_history_the_purifier_reported_ending_with_its_current_reading()
         {
-            var list = await UnitListAsync();
-            Tap(Find<Button>(list.Units.First(u => u.SerialNumber == Sky), b => b.Text == "IndoorAir"));
+            var remote = (await TapCardAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky)).RemoteViewModel;
+            Tap(Bound(remote, remote.NavigateToIndoorAirQualityPage));
             var history = await Phone.Until<IndoorAirQualityPageModel>();
             await Until(() => !history.IsLoading && history.Data.Count > 1);
             Assert.Same(history.CurrentDataPoint, history.Data.Last());

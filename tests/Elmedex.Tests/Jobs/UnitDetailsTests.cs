@@ -22,24 +22,6 @@ namespace Elmedex.Tests.Jobs
     {
         const string Serial = "17014A000032453PD";
 
-        /// The unit list, once the walkthrough that shows over it after sign-in has been closed.
-        static async Task<UnitListPageModel> UnitList(bool walkthroughDue)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(30); DateTime.UtcNow < end; await Task.Delay(20))
-            {
-                if (Phone.Navigator.Peek() is AppWalkthroughPageModel walkthrough)
-                {
-                    walkthroughDue = false;
-                    await Phone.Run(async () => walkthrough.DismissCommand.Execute(null));
-                }
-                else if (!walkthroughDue && Phone.Top is UnitListPageModel list)
-                {
-                    return list;
-                }
-            }
-            throw new TimeoutException("unit list not shown; on top: " + Phone.Navigator.Peek()?.GetType().Name);
-        }
-
         /// Waits for a page model to be on top and hands it the page's Appearing (no window raises it here).
         static async Task<T> Shown<T>() where T : class, IPageModel
         {
@@ -60,9 +42,9 @@ namespace Elmedex.Tests.Jobs
         public async Task A_paired_purifier_run_in_auto_shows_that_time_in_its_usage_and_its_details_offer_scheduling_and_a_firmware_update()
         {
             var cloud = await Phone.Cloud;
-            var signIn = await Phone.StartAsync() is LandingPageModel;
+            await Phone.StartAsync();
             await Phone.SignInAsync("cy", "secret");
-            var list = await UnitList(signIn);
+            var list = await Phone.Until<UnitListPageModel>();
 
             // Paired and named as the app does once it has set a purifier up.
             var things = Phone.Resolve<ICloudThingsService>();

@@ -2,11 +2,12 @@ using Autofac;
 using Elmedex.Atmo.Domain.Enums;
 using Elmedex.Atmo.Domain.Models.Things.Filters;
 using Elmedex.Atmo.ViewModels.Unit;
+using Elmedex.Tests.Jobs;
 using Xunit;
 
 namespace Elmedex.Tests.Part003
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class FilterStatusTests
     {
         [Theory]
@@ -16,9 +17,10 @@ namespace Elmedex.Tests.Part003
         [InlineData(FilterStatus.Replace, 5, "Error_Red.png")]
         [InlineData(FilterStatus.Missing, 50, "Error_Red.png")]
         [InlineData(FilterStatus.Good, 0, "Error_Red.png")]
-        public void The_filter_card_warns_by_status_and_when_no_life_is_left(FilterStatus status, long lifeLeft, string warning)
+        public async System.Threading.Tasks.Task The_filter_card_warns_by_status_and_when_no_life_is_left(FilterStatus status, long lifeLeft, string warning)
         {
-            using var scope = AppHost.BeginScope();
+            await Phone.StartAsync();
+            using var scope = Phone.Resolve<ILifetimeScope>().BeginLifetimeScope();
             var unit = (MiniUnitViewModel)scope.Resolve<IMiniUnitViewModel>();
             unit.Filter = new FilterViewModel(new ThreeInOneFilter { Status = status, LifeLeft = lifeLeft });
 

@@ -7,25 +7,27 @@ using Elmedex.ConEx.Domain.ViewModels;
 using Elmedex.ConEx.Services.Bootstrapping;
 using Elmedex.ConEx.Services.Views;
 using Xamarin.Forms;
+using Elmedex.Tests.Jobs;
 using Xunit;
 
 namespace Elmedex.Tests.Part003
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class ViewFactoryTests
     {
         [Fact]
-        public void Every_registered_page_alert_and_view_is_created_by_the_view_factory_with_its_model_bound()
+        public async System.Threading.Tasks.Task Every_registered_page_alert_and_view_is_created_by_the_view_factory_with_its_model_bound()
         {
-            var app = AppHost.App;
+            await Phone.StartAsync();
+            var app = Phone.App;
             var failures = new List<string>();
             var bootstrapper = new Bootstrapper(app);
 
-            var pages = new Recorder<Page>(AppHost.Resolve<IViewFactory<Page>>());
+            var pages = new Recorder<Page>(Phone.Resolve<IViewFactory<Page>>());
             bootstrapper.RegisterPages(pages);
-            var alerts = new Recorder<AlertView>(AppHost.Resolve<IViewFactory<AlertView>>());
+            var alerts = new Recorder<AlertView>(Phone.Resolve<IViewFactory<AlertView>>());
             bootstrapper.RegisterAlerts(alerts);
-            var views = new Recorder<View>(AppHost.Resolve<IViewFactory<View>>());
+            var views = new Recorder<View>(Phone.Resolve<IViewFactory<View>>());
             bootstrapper.RegisterViews(views);
 
             Assert.NotEmpty(pages.Models);
@@ -42,7 +44,7 @@ namespace Elmedex.Tests.Part003
             {
                 try
                 {
-                    AppHost.RunOnMainThread(() =>
+                    Phone.OnMainThread(() =>
                     {
                         var model = (IViewModel)Scope.Resolve(modelType);
                         var resolve = typeof(IViewFactory<T>).GetMethods()
@@ -61,7 +63,7 @@ namespace Elmedex.Tests.Part003
         }
 
         static ILifetimeScope scope;
-        static ILifetimeScope Scope => scope ??= AppHost.BeginScope();
+        static ILifetimeScope Scope => scope ??= Phone.Resolve<ILifetimeScope>().BeginLifetimeScope();
 
         /// Hands registrations on to the app's factory and keeps the model types registered.
         sealed class Recorder<T> : IViewFactory<T> where T : VisualElement

@@ -10,7 +10,7 @@ using Xunit;
 
 namespace Elmedex.Tests.Part017
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class BleAdapterTests
     {
         const string ServiceId = "0000fe00-0000-1000-8000-00805f9b34fb";

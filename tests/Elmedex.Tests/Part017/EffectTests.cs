@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Elmedex.Tests.Part017
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class EffectTests
     {
         [Fact]
