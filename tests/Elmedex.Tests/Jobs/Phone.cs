@@ -1,4 +1,5 @@
 using System;
+using Android.Views;
 using System.Collections.Generic;
 using System.Linq;
 using System.Net;
@@ -287,7 +288,11 @@ namespace Elmedex.Tests.Jobs
         /// The elements on screen (pages, their modal pages and what they hold).
         public static IEnumerable<Element> Screen() => OnMainThread(() =>
         {
-            IEnumerable<Element> Tree(Element e) => new[] { e }.Concat(((IElementController)e).LogicalChildren.ToList().SelectMany(Tree));
+            IEnumerable<Element> Tree(Element e) => new[] { e }.Concat(((IElementController)e).LogicalChildren.ToList().SelectMany(Tree))
+                .Concat(e is Elmedex.ConEx.Services.Views.GridView && Platform.GetRenderer((VisualElement)e)?.View is ViewGroup grid ? Drawn(grid).SelectMany(Tree) : Enumerable.Empty<Element>());
+            // A grid's cards are drawn by its renderer, outside the grid's own children.
+            IEnumerable<Element> Drawn(ViewGroup g) => Enumerable.Range(0, g.ChildCount).Select(g.GetChildAt)
+                .SelectMany(v => v is IVisualElementRenderer r && r.Element != null ? new Element[] { r.Element } : v is ViewGroup c ? Drawn(c) : Enumerable.Empty<Element>());
             var main = Xamarin.Forms.Application.Current.MainPage;
             return Tree(main).Concat(main.Navigation.ModalStack.SelectMany(Tree)).ToList();
         });

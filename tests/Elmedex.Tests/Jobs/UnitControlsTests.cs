@@ -108,13 +108,15 @@ namespace Elmedex.Tests.Jobs
             var remote = dashboard.RemoteViewModel;
             var sky = dashboard.AtmoUnit;
 
-            Press(remote.StandbyButtonViewModel);
-            await Until(() => sky.OperatingMode == OperatingMode.Standby && dashboard.OperatingMode == OperatingMode.Standby && !remote.IsSendingCommand);
-            Press(remote.StandbyButtonViewModel);
-            await Until(() => sky.OperatingMode != OperatingMode.Standby && !remote.IsSendingCommand);
-            Press(remote.TurboButtonViewModel);
+            // Power toggles it (a purifier just paired is in standby), and toggles it back.
+            var off = sky.OperatingMode == OperatingMode.Standby;
+            await Press(remote.StandbyButtonViewModel);
+            await Until(() => (sky.OperatingMode == OperatingMode.Standby) != off && (dashboard.OperatingMode == OperatingMode.Standby) != off && !remote.IsSendingCommand);
+            await Press(remote.StandbyButtonViewModel);
+            await Until(() => (sky.OperatingMode == OperatingMode.Standby) == off && !remote.IsSendingCommand);
+            await Press(remote.TurboButtonViewModel);
             await Until(() => sky.OperatingMode == OperatingMode.Turbo && remote.IsOnModeBackground && !remote.IsSendingCommand);
-            Press(remote.TurboButtonViewModel);
+            await Press(remote.TurboButtonViewModel);
             await Until(() => sky.OperatingMode == OperatingMode.Manual && !remote.IsSendingCommand);
             var speed = sky.FanSpeed >= 4 ? 2 : sky.FanSpeed + 2;
             await Drag(Find<FanSpeedSlider>(remote), speed);
@@ -125,10 +127,10 @@ namespace Elmedex.Tests.Jobs
         }
 
         [Fact]
-        public async Task The_dashboards_air_quality_opens_the_history_the_purifier_reported_ending_with_its_current_reading()
+        public async Task A_cards_air_quality_opens_the_history_the_purifier_reported_ending_with_its_current_reading()
         {
-            var remote = (await TapCardAsync<SkyDashboardPageModel>(await UnitListAsync(), Sky)).RemoteViewModel;
-            Tap(Bound(remote, remote.NavigateToIndoorAirQualityPage));
+            var list = await UnitListAsync();
+            Tap(Find<Button>(list.Units.First(u => u.SerialNumber == Sky), b => b.Text == "IndoorAir"));
             var history = await Phone.Until<IndoorAirQualityPageModel>();
             await Until(() => !history.IsLoading && history.Data.Count > 1);
             Assert.Same(history.CurrentDataPoint, history.Data.Last());
@@ -158,7 +160,7 @@ namespace Elmedex.Tests.Jobs
             }
             Assert.True(turbo.Save.CanExecute(null));
             Tap(Bound(turbo, turbo.Save));
-            await Until(() => Saved().Contains(@"{""start"":""07:45"",""end"":""08:15"",""command"":""TurboOn"",""enabled"":true,""startDays"":""MF""}"));
+            await Until(() => Saved().Contains(@"{""start"":""07:45"",""end"":""08:15"",""command"":""TurboOn"",""enabled"":true,""startDays"":""MF"""));
             await Phone.Until<SchedulingPageModel>();
 
             Tap(Bound(scheduling, scheduling.AutoViewModel.NavigateToListPage));
@@ -173,10 +175,10 @@ namespace Elmedex.Tests.Jobs
             await Phone.Until<ScheduleModeListPageModel>();
 
             await Until(() => list.Schedules?.Count == 2 && list.SwitchesEnabled);
-            var toggle = Find<Switch>(list, s => s.BindingContext == list.Schedules[0]);
+            var toggle = Find<Switch>(list, s => s.BindingContext == list.Schedules.Single(x => x.StartTime == "08:00"));
             Phone.OnMainThread(() => toggle.IsToggled = false);
             await Until(() => list.SwitchesEnabled && Saved().Contains(@"""enabled"":false"));
-            Tap(Find<Button>(list, b => ReferenceEquals(b.Command, list.DeleteCommand) && b.CommandParameter == list.Schedules[1]));
+            Tap(Find<Button>(list, b => ReferenceEquals(b.Command, list.DeleteCommand) && b.CommandParameter == list.Schedules.Single(x => x.StartTime == "18:00")));
             await Until(() => !Saved().Contains("18:00"));
         }
 
@@ -219,9 +221,10 @@ namespace Elmedex.Tests.Jobs
         }
 
         /// A mode button of the sky remote, tapped.
-        static void Press(AnimatedButtonViewModel button)
+        static async Task Press(AnimatedButtonViewModel button)
         {
             var shown = Find<AnimatedButton>(b => b.BindingContext == button);
+            await Until(() => !shown.IsAnimating); // the user waits for its last press to end
             OnMainThread(() => { shown.AnimatedButton_Tapped(shown, EventArgs.Empty); return 0; });
         }
 

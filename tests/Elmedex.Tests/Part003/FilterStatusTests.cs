@@ -1,13 +1,11 @@
-using Autofac;
 using Elmedex.Atmo.Domain.Enums;
+using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Domain.Models.Things.Filters;
 using Elmedex.Atmo.ViewModels.Unit;
-using Elmedex.Tests.Jobs;
 using Xunit;
 
 namespace Elmedex.Tests.Part003
 {
-    [Collection("Phone")]
     public class FilterStatusTests
     {
         [Theory]
@@ -17,11 +15,9 @@ namespace Elmedex.Tests.Part003
         [InlineData(FilterStatus.Replace, 5, "Error_Red.png")]
         [InlineData(FilterStatus.Missing, 50, "Error_Red.png")]
         [InlineData(FilterStatus.Good, 0, "Error_Red.png")]
-        public async System.Threading.Tasks.Task The_filter_card_warns_by_status_and_when_no_life_is_left(FilterStatus status, long lifeLeft, string warning)
+        public void The_filter_card_warns_by_status_and_when_no_life_is_left(FilterStatus status, long lifeLeft, string warning)
         {
-            await Phone.StartAsync();
-            using var scope = Phone.Resolve<ILifetimeScope>().BeginLifetimeScope();
-            var unit = (MiniUnitViewModel)scope.Resolve<IMiniUnitViewModel>();
+            var unit = new MiniUnitViewModel(null, new AtmoUnit { SerialNumber = "2400110001367618A" }, null, null);
             unit.Filter = new FilterViewModel(new ThreeInOneFilter { Status = status, LifeLeft = lifeLeft });
 
             var card = new MiniFilterLifeStatusViewModel(unit, null, null);
