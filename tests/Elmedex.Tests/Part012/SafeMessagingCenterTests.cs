@@ -5,7 +5,7 @@ using Xunit;
 
 namespace Elmedex.Tests.Part012
 {
-    [Collection("Xamarin.Forms")]
+    [Collection("Phone")]
     public class SafeMessagingCenterTests
     {
         class Sender { }
