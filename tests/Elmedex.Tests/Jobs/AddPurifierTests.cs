@@ -56,16 +56,8 @@ namespace Elmedex.Tests.Jobs
             BluetoothRadio.Add(purifier);
             try
             {
-                var walkthroughDue = await Phone.StartAsync() is LandingPageModel;
+                await Phone.StartAsync();
                 await Phone.SignInAsync("dee", "secret");
-                for (var end = DateTime.UtcNow.AddSeconds(30); walkthroughDue && DateTime.UtcNow < end; await Task.Delay(20))
-                {
-                    if (Phone.Navigator.Peek() is AppWalkthroughPageModel walkthrough)
-                    {
-                        walkthroughDue = false;
-                        await Phone.Run(async () => walkthrough.DismissCommand.Execute(null));
-                    }
-                }
                 var list = await Phone.Until<UnitListPageModel>();
 
                 await Phone.Run(() => list.ShowPairThingPage.ExecuteAsync(null));
@@ -139,12 +131,7 @@ namespace Elmedex.Tests.Jobs
                 list = await Phone.Until<UnitListPageModel>();
                 Assert.Equal((false, false), (list.Units.Any(u => u.SerialNumber == serial), cloud.Store.Read(s => s.Things.ContainsKey(serial))));
 
-                // Signed out again, as the other jobs on this phone find it.
-                await Phone.Run(() => Phone.Navigator.PushAsync<SettingsPageModel>());
-                var settings = await Phone.Until<SettingsPageModel>();
-                settings.LogOut.Execute(null);
-                Phone.Alert<CommandAlertViewModel>(settings).ButtonCommand.Execute(null);
-                await Phone.Until<LandingPageModel>();
+                await Phone.SignOutAsync();
             }
             finally
             {

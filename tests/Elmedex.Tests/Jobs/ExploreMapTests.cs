@@ -67,18 +67,8 @@ namespace Elmedex.Tests.Jobs
         {
             AndroidDevice.Location = (40.71, -74.0);
             using var log = new CloudLog();
-            var signIn = await Phone.StartAsync() is LandingPageModel;
+            await Phone.StartAsync();
             await Phone.SignInAsync();
-            // Once after a sign-in the walkthrough shows over the unit list; the user closes it.
-            for (var end = DateTime.UtcNow.AddSeconds(signIn ? 10 : 0); DateTime.UtcNow < end; await Task.Delay(20))
-            {
-                if (Phone.Navigator.Peek() is AppWalkthroughPageModel walkthrough)
-                {
-                    await Phone.Run(async () => walkthrough.DismissCommand.Execute(null));
-                    while (Phone.Navigator.Peek() is AppWalkthroughPageModel) await Task.Delay(20);
-                    break;
-                }
-            }
             var list = (UnitListPageModel)Phone.Resolve<DrawerPageModel>().DetailPageModel;
             await Phone.Run(() => ((OutdoorAirQualityGlanceViewModel)list.OaqModel).ShowDetails.ExecuteAsync(null));
             var outdoor = (await Phone.Until<OutdoorAirQualityPageModel>()).OutdoorAirQuality;

@@ -1,12 +1,11 @@
-using Autofac;
 using Elmedex.Atmo.Domain.Enums;
+using Elmedex.Atmo.Domain.Models.Things;
 using Elmedex.Atmo.Domain.Models.Things.Filters;
 using Elmedex.Atmo.ViewModels.Unit;
 using Xunit;
 
 namespace Elmedex.Tests.Part003
 {
-    [Collection("Android host")]
     public class FilterStatusTests
     {
         [Theory]
@@ -18,8 +17,7 @@ namespace Elmedex.Tests.Part003
         [InlineData(FilterStatus.Good, 0, "Error_Red.png")]
         public void The_filter_card_warns_by_status_and_when_no_life_is_left(FilterStatus status, long lifeLeft, string warning)
         {
-            using var scope = AppHost.BeginScope();
-            var unit = (MiniUnitViewModel)scope.Resolve<IMiniUnitViewModel>();
+            var unit = new MiniUnitViewModel(null, new AtmoUnit { SerialNumber = "2400110001367618A" }, null, null);
             unit.Filter = new FilterViewModel(new ThreeInOneFilter { Status = status, LifeLeft = lifeLeft });
 
             var card = new MiniFilterLifeStatusViewModel(unit, null, null);

@@ -12,7 +12,7 @@ using Xunit;
 
 namespace Elmedex.Tests.Part017
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class AlertServiceTests
     {
         [Fact]

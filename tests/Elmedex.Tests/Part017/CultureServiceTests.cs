@@ -9,7 +9,7 @@ using Xunit;
 
 namespace Elmedex.Tests.Part017
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class CultureServiceTests
     {
         [Theory]

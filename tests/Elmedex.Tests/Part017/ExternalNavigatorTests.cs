@@ -8,7 +8,7 @@ using Xunit;
 
 namespace Elmedex.Tests.Part017
 {
-    [Collection("Android host")]
+    [Collection("Phone")]
     public class ExternalNavigatorTests
     {
         static ExternalNavigator Navigator()
