@@ -12,6 +12,7 @@ using Elmedex.Atmo.PageModels.Unit;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.Provisioning.WifiSelection;
+using Elmedex.Atmo.Views;
 using Elmedex.ConEx.Domain;
 using Purifier;
 using Xunit;
@@ -118,6 +119,13 @@ namespace Elmedex.Tests.Jobs
                 Phone.OnMainThread(() => list.SelectedUnit = unit);
                 await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
                 var dashboard = await Phone.Until<SkyDashboardPageModel>();
+                // On the cloud, its dashboard sets a fan speed that the purifier reports back.
+                var speed = unit.FanSpeed == 3 ? 2 : 3;
+                if (!bluetoothOnly)
+                {
+                    await UnitControlsTests.Drag(Phone.Find<FanSpeedSlider>(dashboard.RemoteViewModel), speed);
+                    await Phone.Until(() => unit.FanSpeed == speed && dashboard.RemoteViewModel.FanSpeedDisplay == speed, seconds: 30);
+                }
                 await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
                 var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
                 Phone.OnMainThread(() => details.SelectedOption = details.Details.Single(o => o.Id == "Option_About"));

@@ -229,7 +229,7 @@ namespace Elmedex.Tests.Jobs
         }
 
         /// The slider dragged to a speed and let go, as its renderer reports it.
-        static Task Drag(FanSpeedSlider slider, int speed) => Phone.Run(async () =>
+        internal static Task Drag(FanSpeedSlider slider, int speed) => Phone.Run(async () =>
         {
             ((IElementController)slider).SetValueFromRenderer(Slider.ValueProperty, (double)speed);
             slider.DesiredValue = speed;
