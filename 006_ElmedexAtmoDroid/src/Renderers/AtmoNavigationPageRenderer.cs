@@ -34,6 +34,8 @@ using Toolbar = AndroidX.AppCompat.Widget.Toolbar;
 using ImageButton = Android.Widget.ImageButton;
 using FragmentTransaction = AndroidX.Fragment.App.FragmentTransaction;
 
+[assembly: ExportRenderer(typeof(AtmoNavigationPage), typeof(Elmedex.Atmo.Droid.Renderers.AtmoNavigationPageRenderer))]
+
 namespace Elmedex.Atmo.Droid.Renderers
 {
     public class AtmoNavigationPageRenderer : ConexNavigationPageRenderer
