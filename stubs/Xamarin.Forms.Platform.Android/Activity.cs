@@ -1,14 +1,10 @@
 // Stands in for Xamarin.Forms' Android platform: FormsAppCompatActivity, the activity that hosts a
 // Xamarin.Forms application. LoadApplication makes it the current application and puts its main
-// page on screen (laid out to the screen), again whenever the main page changes; a modal page the
-// application pushes is put on screen over it and taken away when popped, the page beneath
-// disappearing and appearing again; the activity's lifecycle starts, sleeps and resumes the application.
+// page on screen (laid out to the screen), again whenever the main page changes; the activity's
+// lifecycle starts, sleeps and resumes the application.
 using System;
-using System.Collections.Generic;
 using System.ComponentModel;
-using System.Linq;
 using Android.Runtime;
-using Android.Widget;
 using AndroidX.AppCompat.App;
 
 namespace Xamarin.Forms.Platform.Android
@@ -17,8 +13,6 @@ namespace Xamarin.Forms.Platform.Android
 	{
 		global::Xamarin.Forms.Application application;
 		IVisualElementRenderer mainRenderer;
-		readonly List<IVisualElementRenderer> modalRenderers = new List<IVisualElementRenderer> ();
-		FrameLayout screen;
 		bool started, paused;
 
 		protected FormsAppCompatActivity () { }
@@ -35,16 +29,11 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			if (!Forms.IsInitialized)
 				throw new InvalidOperationException ("Call Forms.Init (Activity, Bundle) before LoadApplication");
-			if (this.application != null) {
+			if (this.application != null)
 				this.application.PropertyChanged -= OnApplicationPropertyChanged;
-				this.application.ModalPushed -= OnModalPushed;
-				this.application.ModalPopped -= OnModalPopped;
-			}
 			this.application = application ?? throw new ArgumentNullException (nameof (application));
 			global::Xamarin.Forms.Application.Current = application;
 			application.PropertyChanged += OnApplicationPropertyChanged;
-			application.ModalPushed += OnModalPushed;
-			application.ModalPopped += OnModalPopped;
 			SetMainPage ();
 		}
 
@@ -61,49 +50,13 @@ namespace Xamarin.Forms.Platform.Android
 				return;
 			var old = mainRenderer;
 			mainRenderer = page == null ? null : Platform.GetRenderer (page) ?? Platform.CreateRendererWithContext (page, this);
-			if (screen == null)
-				SetContentView (screen = new FrameLayout (this));
-			// The new main page takes the screen alone: the old one and the modals over it leave.
-			screen.RemoveAllViews ();
-			Show (mainRenderer);
+			SetContentView (mainRenderer?.View);
 			old?.Dispose ();
-			foreach (var modal in modalRenderers)
-				modal.Dispose ();
-			modalRenderers.Clear ();
-		}
-
-		/// Puts a page's renderer on screen, over what is there, and lays the page out to the screen.
-		void Show (IVisualElementRenderer renderer)
-		{
-			if (renderer == null)
+			if (page == null)
 				return;
-			screen.AddView (renderer.View);
 			var metrics = Resources.DisplayMetrics;
-			renderer.Element.Layout (new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
-			renderer.UpdateLayout ();
-		}
-
-		/// The page on top: the last modal, else the main page.
-		Page TopPage => (modalRenderers.LastOrDefault () ?? mainRenderer)?.Element as Page;
-
-		void OnModalPushed (object sender, ModalPushedEventArgs e)
-		{
-			TopPage?.SendDisappearing ();
-			var renderer = Platform.GetRenderer (e.Modal) ?? Platform.CreateRendererWithContext (e.Modal, this);
-			modalRenderers.Add (renderer);
-			Show (renderer);
-		}
-
-		void OnModalPopped (object sender, ModalPoppedEventArgs e)
-		{
-			var renderer = modalRenderers.FirstOrDefault (r => r.Element == e.Modal);
-			if (renderer != null) {
-				modalRenderers.Remove (renderer);
-				screen.RemoveView (renderer.View);
-				renderer.Dispose ();
-			}
-			// The page now on top appears once the pop is done, as the platform's pop animation ends.
-			Device.BeginInvokeOnMainThread (() => TopPage?.SendAppearing ());
+			page.Layout (new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
+			mainRenderer.UpdateLayout ();
 		}
 
 		protected override void OnStart ()
