@@ -233,6 +233,9 @@ namespace Android.Bluetooth
 				state = ProfileState.Connecting;
 			}
 			Post (cb => {
+				// Setting up the link takes a radio a moment, as on a phone: the callback never comes
+				// before ConnectGatt has returned to its caller.
+				System.Threading.Thread.Sleep (100);
 				var p = BluetoothRadio.Find (Device.Address);
 				if (!BluetoothRadio.IsEnabled || p == null || !p.IsConnectable) {
 					lock (gate) state = ProfileState.Disconnected;

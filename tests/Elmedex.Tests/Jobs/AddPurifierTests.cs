@@ -137,7 +137,8 @@ namespace Elmedex.Tests.Jobs
                 var restore = await Step<RestoreFactorySettingsPageModel>(reset, 120);
                 await Phone.Run(() => restore.Connect.ExecuteAsync(null));
                 list = await Phone.Until<UnitListPageModel>();
-                Assert.Equal((false, false), (list.Units.Any(u => u.SerialNumber == serial), cloud.Store.Read(s => s.Things.ContainsKey(serial))));
+                await Phone.Until(() => !list.Units.Any(u => u.SerialNumber == serial), "the purifier gone from the list");
+                Assert.False(cloud.Store.Read(s => s.Things.ContainsKey(serial)));
 
                 await Phone.SignOutAsync();
             }

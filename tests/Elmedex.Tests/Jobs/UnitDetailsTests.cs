@@ -22,14 +22,6 @@ namespace Elmedex.Tests.Jobs
     {
         const string Serial = "17014A000032453PD";
 
-        /// Waits for a page model to be on top and hands it the page's Appearing (no window raises it here).
-        static async Task<T> Shown<T>() where T : class, IPageModel
-        {
-            var model = await Phone.Until<T>();
-            Phone.OnMainThread(() => { model.OnAppearing(model, EventArgs.Empty); return 0; });
-            return model;
-        }
-
         static async Task Until(Func<bool> condition, string what)
         {
             for (var end = DateTime.UtcNow.AddSeconds(30); !condition(); await Task.Delay(20))
@@ -59,24 +51,24 @@ namespace Elmedex.Tests.Jobs
                 await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
                 for (var end = DateTime.UtcNow.AddSeconds(3); DateTime.UtcNow < end && Phone.Top is not SkyDashboardPageModel;) await Task.Delay(20);
             }
-            var dashboard = await Shown<SkyDashboardPageModel>();
+            var dashboard = await Phone.Until<SkyDashboardPageModel>();
 
             await Phone.Run(() => dashboard.RemoteViewModel.SetAutoMode.ExecuteAsync(null));
             Assert.Equal(OperatingMode.Auto, dashboard.AtmoUnit.OperatingMode);
             cloud.Store.Change(s => s.Things[Serial].Accounted -= 3600); // an hour passes
 
             await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
-            var details = (DetailsListPageModel)(await Shown<UnitDetailsPageModel>()).Master;
+            var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
             await Until(() => details.Options.Any(o => o.Id == "Option_Scheduling"), "scheduling offered");
 
             details.SelectedOption = details.Details.Single(o => o.Id == "Option_Usage");
-            var usage = (await Shown<SkyUsagePageModel>()).Usage;
+            var usage = (await Phone.Until<SkyUsagePageModel>()).Usage;
             await Until(() => usage.AutoDuration >= 3600, "an hour in auto");
             Assert.Equal(0, usage.NightDuration + usage.TurboDuration);
             await Phone.Navigator.PopAsync();
 
             details.SelectedOption = details.NetworkSettings.Single(o => o.Id == "Option_Firmware");
-            var firmware = await Shown<FirmwarePageModel>();
+            var firmware = await Phone.Until<FirmwarePageModel>();
             await Until(() => !firmware.IsLoading, "firmware details");
             Assert.True(new SoftwareVersion(firmware.AvailableFirmwareVersion) > new SoftwareVersion(firmware.CurrentFirmwareVersion));
             Assert.True(firmware.ShowAvailableVersion && firmware.IsButtonAvailable);
