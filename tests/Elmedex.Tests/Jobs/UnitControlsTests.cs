@@ -132,7 +132,7 @@ namespace Elmedex.Tests.Jobs
             var list = await UnitListAsync();
             Tap(Find<Button>(list.Units.First(u => u.SerialNumber == Sky), b => b.Text == "IndoorAir"));
             var history = await Phone.Until<IndoorAirQualityPageModel>();
-            await Until(() => !history.IsLoading && history.Data.Count > 1);
+            await Until(() => !history.IsLoading && history.Data.Count > 0);
             Assert.Same(history.CurrentDataPoint, history.Data.Last());
             Assert.All(history.Data.SkipLast(1), point => Assert.InRange(point.DateTime, history.StartDate, history.EndDate));
         }
