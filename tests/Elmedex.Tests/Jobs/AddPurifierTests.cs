@@ -70,8 +70,7 @@ namespace Elmedex.Tests.Jobs
                 if (bluetoothOnly)
                 {
                     _ = Phone.Run(() => wifi.ConfirmBluetoothOnly.ExecuteAsync(null));
-                    for (var end = DateTime.UtcNow.AddSeconds(20); !(Phone.Navigator.Peek() is SetupContainerPageModel<BluetoothOnlyPageModel>) && DateTime.UtcNow < end;) await Task.Delay(20);
-                    var only = ((SetupContainerPageModel<BluetoothOnlyPageModel>)Phone.Navigator.Peek()).CurrentStep;
+                    var only = (await Phone.Until<SetupContainerPageModel<BluetoothOnlyPageModel>>()).CurrentStep;
                     await Phone.Run(() => ((BluetoothOnlyPageModel)only).Confirm.ExecuteAsync(null));
                     name = "Office";
                 }
@@ -79,7 +78,7 @@ namespace Elmedex.Tests.Jobs
                 {
                     await Phone.Run(() => wifi.ShowNetworks.ExecuteAsync(null));
                     var networks = await Step<NetworkSelectionPageModel>(flow);
-                    for (var end = DateTime.UtcNow.AddSeconds(20); networks.DiscoveredNetworks.Count < 2 && DateTime.UtcNow < end;) await Task.Delay(20);
+                    await Phone.Until(() => networks.DiscoveredNetworks.Count >= 2, "networks listed");
                     var home = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure);
                     Phone.OnMainThread(() => networks.SelectedNetwork = home);
 
@@ -115,7 +114,7 @@ namespace Elmedex.Tests.Jobs
                 Assert.Equal(bluetoothOnly ? default : (true, Encoding.UTF8.GetString(written), name), paired);
 
                 // Restored to factory settings from its details, over Bluetooth: it leaves the list and the cloud.
-                for (var end = DateTime.UtcNow.AddSeconds(60); (unit.IsLoading || unit.ConnectionState != ConnectionState.Connected) && DateTime.UtcNow < end;) await Task.Delay(20);
+                await Phone.Until(() => !unit.IsLoading && unit.ConnectionState == ConnectionState.Connected, "the purifier connected", seconds: 60);
                 Phone.OnMainThread(() => list.SelectedUnit = unit);
                 await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
                 var dashboard = await Phone.Until<SkyDashboardPageModel>();

@@ -22,14 +22,6 @@ namespace Elmedex.Tests.Jobs
     {
         const string Serial = "17014A000032453PD";
 
-        static async Task Until(Func<bool> condition, string what)
-        {
-            for (var end = DateTime.UtcNow.AddSeconds(30); !condition(); await Task.Delay(20))
-            {
-                if (DateTime.UtcNow > end) throw new TimeoutException(what);
-            }
-        }
-
         [Fact]
         public async Task A_paired_purifier_run_in_auto_shows_that_time_in_its_usage_and_its_details_offer_scheduling_and_a_firmware_update()
         {
@@ -43,7 +35,7 @@ namespace Elmedex.Tests.Jobs
             await things.PairThingAsync("sky", Serial, "proof");
             await things.UpdateMetadataAsync(Serial, new Dictionary<string, object> { ["name"] = "Study", ["location"] = "Office" });
             await Phone.Run(() => list.Refresh.ExecuteAsync(null));
-            await Until(() => list.Units.Any(u => u.Name == "Study" && !u.IsLoading && u.ConnectionState == ConnectionState.Connected), "purifier listed");
+            await Phone.Until(() => list.Units.Any(u => u.Name == "Study" && !u.IsLoading && u.ConnectionState == ConnectionState.Connected), "purifier listed", seconds: 30);
             // A tap that lands while the list is still taking in its refresh opens nothing; the user taps again.
             for (var tap = 0; tap < 5 && Phone.Top is not SkyDashboardPageModel; tap++)
             {
@@ -59,17 +51,17 @@ namespace Elmedex.Tests.Jobs
 
             await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
             var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
-            await Until(() => details.Options.Any(o => o.Id == "Option_Scheduling"), "scheduling offered");
+            await Phone.Until(() => details.Options.Any(o => o.Id == "Option_Scheduling"), "scheduling offered", seconds: 30);
 
             details.SelectedOption = details.Details.Single(o => o.Id == "Option_Usage");
             var usage = (await Phone.Until<SkyUsagePageModel>()).Usage;
-            await Until(() => usage.AutoDuration >= 3600, "an hour in auto");
+            await Phone.Until(() => usage.AutoDuration >= 3600, "an hour in auto", seconds: 30);
             Assert.Equal(0, usage.NightDuration + usage.TurboDuration);
             await Phone.Navigator.PopAsync();
 
             details.SelectedOption = details.NetworkSettings.Single(o => o.Id == "Option_Firmware");
             var firmware = await Phone.Until<FirmwarePageModel>();
-            await Until(() => !firmware.IsLoading, "firmware details");
+            await Phone.Until(() => !firmware.IsLoading, "firmware details", seconds: 30);
             Assert.True(new SoftwareVersion(firmware.AvailableFirmwareVersion) > new SoftwareVersion(firmware.CurrentFirmwareVersion));
             Assert.True(firmware.ShowAvailableVersion && firmware.IsButtonAvailable);
 
