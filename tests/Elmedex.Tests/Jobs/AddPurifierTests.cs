@@ -80,9 +80,11 @@ namespace Elmedex.Tests.Jobs
                     var networks = await Step<NetworkSelectionPageModel>(flow);
                     await Phone.Until(() => networks.DiscoveredNetworks.Count >= 2, "networks listed");
                     var home = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure);
-                    Phone.OnMainThread(() => networks.SelectedNetwork = home);
+                    Phone.Tap(Phone.Find<Xamarin.Forms.ListView>(networks), home);
 
                     var password = await PasswordPage(retry: false);
+                    Assert.Equal(1, Phone.OnMainThread(() => Phone.App.MainPage.Navigation.ModalStack // one tap, one password page
+                        .Count(m => (m as Xamarin.Forms.NavigationPage)?.CurrentPage.BindingContext is SetupContainerPageModel<EnterNetworkPasswordPageModel>)));
                     Assert.False(password.Confirm.CanExecute(null)); // nothing typed yet
                     password.Password = "not-the-password";
                     await Phone.Run(() => password.Confirm.ExecuteAsync(null));

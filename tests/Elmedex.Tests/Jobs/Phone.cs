@@ -313,6 +313,16 @@ namespace Elmedex.Tests.Jobs
 
         public static void Tap(Button button) => OnMainThread(() => { ((IButtonController)button).SendClicked(); return 0; });
 
+        /// A tap on a list's row, as the platform's list reports it: the row becomes the list's
+        /// SelectedItem (ItemSelected when it changes), then ItemTapped.
+        public static void Tap(ListView list, object item) => OnMainThread(() =>
+        {
+            var rows = ((ITemplatedItemsView<Cell>)list).TemplatedItems;
+            var index = rows.GetGlobalIndexOfItem(item);
+            list.NotifyRowTapped(index, rows[index]);
+            return 0;
+        });
+
         /// A tap on a unit's card, as the grid renderer reports it, and the page it opens.
         public static async Task<T> TapCardAsync<T>(BaseUnitListPageModel list, string serial) where T : class, IPageModel
         {
