@@ -71,8 +71,8 @@ namespace Elmedex.Tests.Jobs
                         break;
                     case NetworkSelectionPageModel networks:
                         await Until(() => networks.DiscoveredNetworks.OfType<WifiViewModel>().Any(n => n.IsSecure));
-                        // The list's selection, as its binding hands it to the model (the model runs SelectNetwork).
-                        Phone.OnMainThread(() => networks.SelectedNetwork = networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure));
+                        // A tap on the row: the list's selection, as its binding hands it to the model (the model runs SelectNetwork).
+                        Phone.Tap(Phone.Find<Xamarin.Forms.ListView>(networks), networks.DiscoveredNetworks.OfType<WifiViewModel>().First(n => n.GetType() == typeof(WifiViewModel) && n.IsSecure));
                         break;
                     case EnterNetworkPasswordPageModel password:
                         var secret = Find<Entry>(password);
