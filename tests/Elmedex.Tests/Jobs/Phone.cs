@@ -86,6 +86,8 @@ namespace Elmedex.Tests.Jobs
                 {
                     if (activity == null)
                     {
+                        // The installed app's version is the app's (as start's own 1.0.0), not the test host's.
+                        AndroidDevice.VersionName = typeof(MainApplication).Assembly.GetName().Version.ToString(3);
                         instrumentation.CallApplicationOnCreate(Instrumentation.NewApplication(typeof(MainApplication), null));
                     }
                     activity = instrumentation.NewActivity(typeof(MainActivity), null);
