@@ -118,13 +118,10 @@ namespace Elmedex.Tests.Jobs
                 Phone.OnMainThread(() => list.SelectedUnit = unit);
                 await Phone.Run(() => list.SelectUnit.ExecuteAsync(null));
                 var dashboard = await Phone.Until<SkyDashboardPageModel>();
-                // On the cloud, its dashboard sets a fan speed that the purifier reports back.
+                // On the cloud or over Bluetooth, its dashboard sets a fan speed that the purifier reports back.
                 var speed = unit.FanSpeed == 3 ? 2 : 3;
-                if (!bluetoothOnly)
-                {
-                    await UnitControlsTests.Drag(Phone.Find<FanSpeedSlider>(dashboard.RemoteViewModel), speed);
-                    await Phone.Until(() => unit.FanSpeed == speed && dashboard.RemoteViewModel.FanSpeedDisplay == speed, seconds: 30);
-                }
+                await UnitControlsTests.Drag(Phone.Find<FanSpeedSlider>(dashboard.RemoteViewModel), speed);
+                await Phone.Until(() => unit.FanSpeed == speed && dashboard.RemoteViewModel.FanSpeedDisplay == speed, seconds: 30);
                 await Phone.Run(() => dashboard.SettingsCommand.ExecuteAsync(null));
                 var details = (DetailsListPageModel)(await Phone.Until<UnitDetailsPageModel>()).Master;
                 Phone.OnMainThread(() => details.SelectedOption = details.Details.Single(o => o.Id == "Option_About"));

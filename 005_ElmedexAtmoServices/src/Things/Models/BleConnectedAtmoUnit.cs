@@ -548,7 +548,7 @@ namespace Elmedex.Atmo.Services.Things.Models
                 return;
             }
 
-            SetState(_statusCharacteristic.Value);
+            SetState(e.Characteristic.Value);
         }
 
         public abstract Task<bool> IsAuthenticationSupported(CancellationToken cancellationToken);
