@@ -1,10 +1,15 @@
 // Stands in for Xamarin.Forms' Android platform: FormsAppCompatActivity, the activity that hosts a
 // Xamarin.Forms application. LoadApplication makes it the current application and puts its main
-// page on screen (laid out to the screen), again whenever the main page changes; the activity's
-// lifecycle starts, sleeps and resumes the application.
+// page on screen (laid out to the screen), again whenever the main page changes. A modal page the
+// application pushes goes on screen over the page on top, which disappears first, and appears once
+// shown; a popped one disappears, leaves the screen, and the page then on top appears, as the
+// platform's modal navigation does. The activity's lifecycle starts, sleeps and resumes the application.
 using System;
+using System.Collections.Generic;
 using System.ComponentModel;
+using System.Linq;
 using Android.Runtime;
+using Android.Widget;
 using AndroidX.AppCompat.App;
 
 namespace Xamarin.Forms.Platform.Android
@@ -13,6 +18,8 @@ namespace Xamarin.Forms.Platform.Android
 	{
 		global::Xamarin.Forms.Application application;
 		IVisualElementRenderer mainRenderer;
+		readonly List<IVisualElementRenderer> modalRenderers = new List<IVisualElementRenderer> ();
+		FrameLayout screen;
 		bool started, paused;
 
 		protected FormsAppCompatActivity () { }
@@ -29,11 +36,20 @@ namespace Xamarin.Forms.Platform.Android
 		{
 			if (!Forms.IsInitialized)
 				throw new InvalidOperationException ("Call Forms.Init (Activity, Bundle) before LoadApplication");
-			if (this.application != null)
+			if (this.application != null) {
 				this.application.PropertyChanged -= OnApplicationPropertyChanged;
+				this.application.ModalPushing -= OnModalPushing;
+				this.application.ModalPushed -= OnModalPushed;
+				this.application.ModalPopping -= OnModalPopping;
+				this.application.ModalPopped -= OnModalPopped;
+			}
 			this.application = application ?? throw new ArgumentNullException (nameof (application));
 			global::Xamarin.Forms.Application.Current = application;
 			application.PropertyChanged += OnApplicationPropertyChanged;
+			application.ModalPushing += OnModalPushing;
+			application.ModalPushed += OnModalPushed;
+			application.ModalPopping += OnModalPopping;
+			application.ModalPopped += OnModalPopped;
 			SetMainPage ();
 		}
 
@@ -50,13 +66,56 @@ namespace Xamarin.Forms.Platform.Android
 				return;
 			var old = mainRenderer;
 			mainRenderer = page == null ? null : Platform.GetRenderer (page) ?? Platform.CreateRendererWithContext (page, this);
-			SetContentView (mainRenderer?.View);
+			if (screen == null)
+				SetContentView (screen = new FrameLayout (this));
+			// The new main page takes the screen alone: the old one and the modals over it leave.
+			screen.RemoveAllViews ();
+			Show (mainRenderer);
 			old?.Dispose ();
-			if (page == null)
+			foreach (var modal in modalRenderers)
+				modal.Dispose ();
+			modalRenderers.Clear ();
+		}
+
+		/// Puts a page's renderer on screen, over what is there, and lays the page out to the screen.
+		void Show (IVisualElementRenderer renderer)
+		{
+			if (renderer == null)
 				return;
+			screen.AddView (renderer.View);
 			var metrics = Resources.DisplayMetrics;
-			page.Layout (new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
-			mainRenderer.UpdateLayout ();
+			renderer.Element.Layout (new Rectangle (0, 0, metrics.WidthPixels / metrics.Density, metrics.HeightPixels / metrics.Density));
+			renderer.UpdateLayout ();
+		}
+
+		/// The page on top: the last modal, else the main page.
+		Page TopPage => (modalRenderers.LastOrDefault () ?? mainRenderer)?.Element as Page;
+
+		void OnModalPushing (object sender, ModalPushingEventArgs e) => TopPage?.SendDisappearing ();
+
+		void OnModalPushed (object sender, ModalPushedEventArgs e)
+		{
+			var renderer = Platform.GetRenderer (e.Modal) ?? Platform.CreateRendererWithContext (e.Modal, this);
+			modalRenderers.Add (renderer);
+			Show (renderer);
+			e.Modal.SendAppearing ();
+		}
+
+		void OnModalPopping (object sender, ModalPoppingEventArgs e)
+		{
+			if (!e.Cancel)
+				e.Modal.SendDisappearing ();
+		}
+
+		void OnModalPopped (object sender, ModalPoppedEventArgs e)
+		{
+			var renderer = modalRenderers.FirstOrDefault (r => r.Element == e.Modal);
+			if (renderer != null) {
+				modalRenderers.Remove (renderer);
+				screen.RemoveView (renderer.View);
+				renderer.Dispose ();
+			}
+			TopPage?.SendAppearing ();
 		}
 
 		protected override void OnStart ()

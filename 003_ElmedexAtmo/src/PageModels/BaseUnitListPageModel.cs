@@ -1124,7 +1124,7 @@ namespace Elmedex.Atmo.PageModels
                     Refresh.Execute(null);
                 }
             }
-            else
+            else if (!_initialize.IsExecuting)
             {
                 _initialize.Execute(null);
             }

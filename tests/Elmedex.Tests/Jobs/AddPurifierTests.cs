@@ -104,7 +104,7 @@ namespace Elmedex.Tests.Jobs
                 }
                 await Step<SetupSuccessPageModel>(flow);
                 list = await Phone.Until<UnitListPageModel>();
-                await Phone.Run(() => list.Refresh.ExecuteAsync(null));
+                await Phone.Until(() => list.Units.Any(u => u.SerialNumber == serial), "the purifier listed");
                 var unit = list.Units.Single(u => u.SerialNumber == serial);
                 Assert.Equal((name, bluetoothOnly ? ConnectionType.Bluetooth : ConnectionType.Cloud), (unit.Name, unit.ConnectionType));
 

@@ -65,6 +65,16 @@ namespace Elmedex.Tests.Jobs
             Assert.True(new SoftwareVersion(firmware.AvailableFirmwareVersion) > new SoftwareVersion(firmware.CurrentFirmwareVersion));
             Assert.True(firmware.ShowAvailableVersion && firmware.IsButtonAvailable);
 
+            // Updated, the purifier runs the new release: the Firmware entry opened again shows it, up to date.
+            var available = firmware.AvailableFirmwareVersion;
+            await Phone.Run(() => firmware.Update.ExecuteAsync(null));
+            await Phone.Until(() => firmware.AtmoUnit.ConnectionState == ConnectionState.FirmwareUpdating, "updating");
+            await Phone.Until(() => firmware.AtmoUnit.ConnectionState == ConnectionState.Connected, "updated", seconds: 30);
+            await Phone.Navigator.PopAsync();
+            details.SelectedOption = details.NetworkSettings.Single(o => o.Id == "Option_Firmware");
+            await Phone.Until(() => Phone.Top == firmware && !firmware.IsLoading && firmware.CurrentFirmwareVersion == available, "the new firmware shown", seconds: 30);
+            Assert.True(firmware.IsUpToDate && !firmware.ShowAvailableVersion && !firmware.IsUpdating);
+
             // Signed out again, as the other jobs on this phone find it.
             var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
             menu.MenuOptions.First(o => o.Id == "ListOption_Settings").Command.Execute(null);

@@ -38,7 +38,7 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
         public GattOperation Enqueue(GattOperation gattOperation)
         {
-            _queue.Enqueue(gattOperation);
+            lock (_queue) _queue.Enqueue(gattOperation);
 
 #pragma warning disable CS4014
             Task.Factory.StartNew(ConsumeAsync);
@@ -62,7 +62,7 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
                 // Set before executing, because the GATT callback looks the operation up here and
                 // can arrive before ExecuteAsync finishes.
-                CurrentOperation = _queue.Dequeue();
+                lock (_queue) CurrentOperation = _queue.Dequeue();
 
                 if (CurrentOperation != null)
                 {

@@ -380,6 +380,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
 
                 var cloudConnected = _atmoUnit.GetCloudConnected<ICloudConnectedAtmoUnit>();
                 cloudConnected?.BeginFirmwareUpdate();
+                _detailsLoaded = false;
             }
         }
 
