@@ -571,10 +571,12 @@ namespace Android.Bluetooth.LE
 	}
 
 	/// Reports each peripheral in range that passes the filters, once per scan, including those
-	/// that come into range while the scan runs.
+	/// that come into range while the scan runs. As on Android, callbacks come one after another,
+	/// never two at once.
 	public sealed class BluetoothLeScanner : Java.Lang.Object
 	{
 		readonly Dictionary<ScanCallback, (IList<ScanFilter> Filters, HashSet<string> Seen)> scans = new Dictionary<ScanCallback, (IList<ScanFilter>, HashSet<string>)> ();
+		Task delivered = Task.CompletedTask;
 
 		internal BluetoothLeScanner ()
 		{
@@ -595,7 +597,7 @@ namespace Android.Bluetooth.LE
 		{
 			lock (scans) {
 				if (scans.ContainsKey (callback)) {
-					Task.Run (() => callback.OnScanFailed (ScanFailure.AlreadyStarted));
+					Deliver (() => callback.OnScanFailed (ScanFailure.AlreadyStarted));
 					return;
 				}
 				scans [callback] = (filters, new HashSet<string> ());
@@ -610,9 +612,15 @@ namespace Android.Bluetooth.LE
 				scans.Remove (callback);
 		}
 
+		void Deliver (Action callback)
+		{
+			lock (scans)
+				delivered = delivered.ContinueWith (_ => callback (), TaskScheduler.Default);
+		}
+
 		void Report (ScanCallback callback, GattPeripheral p)
 		{
-			Task.Run (() => {
+			Deliver (() => {
 				lock (scans) {
 					if (!BluetoothRadio.IsEnabled || !scans.TryGetValue (callback, out var scan))
 						return;

@@ -30,14 +30,17 @@ namespace Elmedex.Tests.Jobs
             await Until(() => list.Units.Count == 8 && list.Units.All(u => !u.IsLoading), seconds: 60); // the mock purifiers
 
             // Discovered, keys exchanged, Bluetooth only; then the same purifier again, on a secured Wi-Fi network.
+            // Each button tapped as soon as it shows, each step comes once.
             var kitchen = await AddPurifierAsync(list, "Kitchen", bluetoothOnly: true);
             Assert.Contains(typeof(PhysicalAccessChallengePageModel), kitchen.Steps);
             Assert.Contains(typeof(BluetoothOnlyPageModel), kitchen.Steps);
+            Assert.Equal(kitchen.Steps.Distinct(), kitchen.Steps);
             Assert.Equal(("Kitchen", ConnectionType.Bluetooth), (kitchen.Unit.StoredUnit.Name, kitchen.Unit.ConnectionType));
 
             var office = await AddPurifierAsync(list, "Office", bluetoothOnly: false);
             Assert.Contains(typeof(EnterNetworkPasswordPageModel), office.Steps);
             Assert.Contains(typeof(NetworkConnectedPageModel), office.Steps);
+            Assert.Equal(office.Steps.Distinct(), office.Steps);
             Assert.Equal(("Office", ConnectionType.Cloud), (office.Unit.StoredUnit.Name, office.Unit.ConnectionType));
         }
 
@@ -63,6 +66,17 @@ namespace Elmedex.Tests.Jobs
                     case BluetoothInstructionsPageModel instructions:
                         Tap(Bound(instructions, instructions.Continue));
                         break;
+                    case BluetoothDiscoveredPageModel discovered:
+                        Tap(Bound(discovered, discovered.Next));
+                        break;
+                    case PhysicalAccessChallengeInstructionsPageModel:
+                    case BluetoothConnectedPageModel:
+                        // Pages that move on by themselves: whatever they offer, tapped at once.
+                        foreach (var button in Screen().OfType<Button>().Where(b => b.BindingContext == step).ToList())
+                        {
+                            Tap(button);
+                        }
+                        break;
                     case NetworkSelectionInstructionsPageModel wifi:
                         Tap(Bound(wifi, bluetoothOnly ? wifi.ConfirmBluetoothOnly : wifi.ShowNetworks));
                         break;
@@ -83,6 +97,7 @@ namespace Elmedex.Tests.Jobs
                         Tap(Bound(connected, connected.Advance));
                         break;
                     case CustomizationPageModel naming:
+                        await Task.Delay(TimeSpan.FromSeconds(6)); // typing a name, longer than the steps that move on by themselves wait
                         var entry = Find<Entry>(naming);
                         var next = Bound(naming, naming.Continue);
                         Assert.False(Phone.OnMainThread(() => next.IsEnabled)); // no name, no Continue
