@@ -251,6 +251,10 @@ namespace Elmedex.Atmo
                 authService.TryParseTokenAsync(uri.AbsoluteUri).ContinueWith(x =>
                 {
                     externalNavigator.CloseWebView();
+                    if (x.Status != TaskStatus.RanToCompletion || !x.Result)
+                    {
+                        return;
+                    }
                     crashReportingService.SetUserId(context.PartyId);
                     SafeMessagingCenter.Send(this, Messages.LoggedIn);
                 });
