@@ -73,7 +73,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
 		private string GetSymbolHtml(string symbol, int? value = null)
 		{
 			var regExp = new Regex(SubscriptSymbolPattern);
-			if (!regExp.IsMatch(symbol))
+			if (symbol == null || !regExp.IsMatch(symbol))
 				return symbol ?? "";
 
 			var htmlBuilder = new StringBuilder("<html>");
