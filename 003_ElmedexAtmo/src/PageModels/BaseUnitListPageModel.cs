@@ -376,7 +376,7 @@ namespace Elmedex.Atmo.PageModels
 
                         if (!result)
                         {
-                            return;
+                            continue;
                         }
 
                         ICloudConnectedAtmoUnit cloudUnit = unit.GetCloudConnected<ICloudConnectedAtmoUnit>();
@@ -1098,6 +1098,7 @@ namespace Elmedex.Atmo.PageModels
             _analyticsService.RemovePersistentDataSources("device_hardwareModel");
             _analyticsService.RemovePersistentDataSources("device_firmwareVersion");
             _analyticsService.RemovePersistentDataSources("device_connectionType");
+            _analyticsService.RemovePersistentDataSources("device_modelType");
             base.OnAppearing(sender , e);
             _deviceHelper.InternetConnectivityChanged += DeviceHelper_InternetConnectivityChanged;
 
