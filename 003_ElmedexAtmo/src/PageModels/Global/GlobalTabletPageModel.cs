@@ -53,8 +53,10 @@ namespace Elmedex.Atmo.PageModels.Global
 
             set
             {
+                var previous = this._detail;
                 if (this.SetProperty(ref this._detail, value))
                 {
+                    previous?.OnDisappearing(this, EventArgs.Empty);
                     this.Detail?.OnAppearing(this, EventArgs.Empty);
                 }
             }
