@@ -26,6 +26,8 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private bool _nextButtonClicked { get; set; }
 
+        private CancellationTokenSource _advanceCts;
+
         public ICommand Advance { get; private set; }
         public ICommand Next { get; private set; }
         public ICommand Back { get; private set; }
@@ -74,13 +76,23 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
             _nextButtonClicked = false;
 
-            Task.Delay(TimeSpan.FromSeconds(5)).ContinueWith(t =>
+            _advanceCts?.Cancel();
+            var advanceCts = _advanceCts = new CancellationTokenSource();
+
+            Task.Delay(TimeSpan.FromSeconds(5), advanceCts.Token).ContinueWith(t =>
                 {
-                    if (_nextButtonClicked == false)
+                    if (!t.IsCanceled && _nextButtonClicked == false)
                     {
                         Advance.Execute(this);
                     }
                 });
+        }
+
+        public override void OnDisappearing(object sender, EventArgs e)
+        {
+            base.OnDisappearing(sender, e);
+
+            _advanceCts?.Cancel();
         }
 
         private async Task Perform_Advance(object parameter, CancellationToken cancellationToken)
