@@ -144,7 +144,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             if(e.PropertyName == nameof(DesiredNetwork.Password))
             {
-                OnPropertyChanged(nameof(Password));
+                Password = _desiredNetwork.Password;
             }
             if(e.PropertyName == nameof(DesiredNetwork.Ssid))
             {
