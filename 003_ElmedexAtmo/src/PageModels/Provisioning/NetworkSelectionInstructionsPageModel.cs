@@ -137,6 +137,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             SendUtcOffset.Allow<Exception>(Handle_SendUtcOffset);
 
             RetrieveNetworkStatus = commandFactory.Invoke(Perform_RetrieveNetworkStatus);
+            RetrieveNetworkStatus.Allow<Exception>(Handle_RetrieveNetworkStatus);
 
             RetrieveFirmwareVersion = commandFactory.Invoke(Perform_RetrieveFirmwareVersion);
 
