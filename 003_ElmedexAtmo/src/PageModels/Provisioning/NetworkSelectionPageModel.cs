@@ -408,7 +408,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             {
                 DesiredNetwork = new DesiredNetwork
                 {
-                    Ssid = network.Text,
+                    Ssid = network.Ssid,
                     SecurityType = network.SecurityType,
                 };
             }
