@@ -289,7 +289,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             // If the key pairing has started and the unit is about to be dismounted, we need to disconnect the ble so
             // that the ble communication does not happen outside the scope of the device page model. Disconnecting 
             // the ble unit allows the ble connection to be re-enagaged.           
-            if (_isKeyExchangeComplete)
+            if (!_isKeyExchangeComplete)
             {
                 if (ExchangeKeys.IsExecuting)
                 {
