@@ -89,6 +89,10 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                     {
                         CurrentStep?.OnDisappearing(this, new EventArgs());
                         CurrentStep = Steps[index - 1];
+                        if (!CurrentStep.HasAppeared)
+                        {
+                            CurrentStep.OnAppearing(this, new EventArgs());
+                        }
                     }
                     else if (CurrentStep is NetworkSelectionPageModel networkSelectionPageModel)
                     {
@@ -107,9 +111,14 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         public SetupPageModel Restart()
         {
             var first = Steps.First();
+            CurrentStep?.OnDisappearing(this, new EventArgs());
             Steps.Clear();
             Steps.Add(first);
             CurrentStep = first;
+            if (!CurrentStep.HasAppeared)
+            {
+                CurrentStep.OnAppearing(this, new EventArgs());
+            }
 
             return CurrentStep;
         }
