@@ -105,7 +105,8 @@ namespace Elmedex.Atmo.PageModels.Startup
 
         public void SetDefaultOption()
         {
-            SelectedOption = Options.FirstOrDefault(x => x.CountryCode.ToUpperInvariant() == _cultureService.GetDeviceCountry().ToUpperInvariant() || x.CountryCode.ToUpperInvariant() == _cultureService.GetCountryPreference().ToUpperInvariant());
+            SelectedOption = Options.FirstOrDefault(x => x.CountryCode.ToUpperInvariant() == _cultureService.GetCountryPreference().ToUpperInvariant())
+                ?? Options.FirstOrDefault(x => x.CountryCode.ToUpperInvariant() == _cultureService.GetDeviceCountry().ToUpperInvariant());
         }
 
         void SaveRegion()
@@ -124,6 +125,10 @@ namespace Elmedex.Atmo.PageModels.Startup
 
         async Task Perform_Next(object parameter, CancellationToken cancellationToken)
         {
+            if (SelectedOption == null)
+            {
+                return;
+            }
             SaveRegion();
             await Task.Delay(100);
             if (IsLogIn) {
