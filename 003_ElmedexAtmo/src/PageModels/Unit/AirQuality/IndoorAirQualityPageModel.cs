@@ -196,6 +196,8 @@ namespace Elmedex.Atmo.PageModels.Unit.AirQuality
 
         bool Handle_LoadData(Exception ex)
         {
+            if (!Data.Contains(CurrentDataPoint))
+                Data.Add(CurrentDataPoint);
             IsLoading = false;
             return true;
         }
