@@ -225,6 +225,10 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
                     {
                         _atmoUnit.StoredUnit.CloudId = null;
                     }
+                    else
+                    {
+                        throw;
+                    }
                 }
             }
 
