@@ -244,7 +244,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
                 }
             }
 
-            firmwareReleases = firmwareReleases.OrderByDescending(x => x.FirmwareReleaseDate);
+            firmwareReleases = firmwareReleases?.OrderByDescending(x => x.FirmwareReleaseDate);
 
             if (currentFirmwareVersion == null || (string) currentFirmwareVersion == "0.0.0")
             {
