@@ -181,7 +181,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
 			// check fw versions
 			var newAppFwVersion = await reconnected.GetFirmwareVersionAsync(cancellationToken);
 			var newRadioFwVersion = await reconnected.GetRadioFirmwareVersionAsync(cancellationToken);
-			if (appFwMetadata.Version == (string)newAppFwVersion && radioFwMetadata.Version == (string)newRadioFwVersion)
+			if ((appFwMetadata == null || appFwMetadata.Version == (string)newAppFwVersion) && (radioFwMetadata == null || radioFwMetadata.Version == (string)newRadioFwVersion))
 			{
 			}
 		}
@@ -190,6 +190,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
 		private void Progress_ProgressChanged(object sender, Atmo.Domain.Networking.BLE.FirmwareUpdate.Models.FirmwareUpdateProgress e)
 		{
 			progress = (int)(e.Progress * 100);
+			Progress = e.Progress;
 		}
 
 		private async Task<IBleConnectedAtmoUnit> ReconnectAsync(string serialNumber, CancellationToken cancellationToken = default, int numRetries = 7)
