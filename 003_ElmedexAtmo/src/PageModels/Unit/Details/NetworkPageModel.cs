@@ -169,7 +169,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
                 if (_atmoUnit.UnitType == AtmoUnitType.Sky)
                 {
                     connectedUnit.GetFirmwareVersionAsync()
-                        .ContinueWith(t => { IsBleVisible = t.Result >= SkyFirmware.v1_3_7332; });
+                        .ContinueWith(t => { IsBleVisible = t.Exception == null && !t.IsCanceled && t.Result >= SkyFirmware.v1_3_7332; });
                 }
                 else
                 {
