@@ -185,7 +185,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
             {
                 Task.Delay(10).ContinueWith(t =>
                 {
-                    Detail = pageModel;
+                    Device.BeginInvokeOnMainThread(() => Detail = pageModel);
                 });
             }
         }
