@@ -220,7 +220,7 @@ namespace Elmedex.Atmo.PageModels.Unit
         {
             if (e.PropertyName == nameof(IAtmoUnitViewModel.Name))
             {
-                OnPropertyChanged(nameof(Name));
+                UpdateName();
             }
             if (e.PropertyName == nameof(IAtmoUnitViewModel.OperatingMode))
             {
