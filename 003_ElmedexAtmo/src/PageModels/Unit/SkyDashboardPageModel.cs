@@ -315,6 +315,12 @@ namespace Elmedex.Atmo.PageModels.Unit
             FiltersImage = FiltersImageHelper.FromStatuses(_atmoUnit.Prefilter.Status, 
                                                            _atmoUnit.HepaFilter.Status, 
                                                            _atmoUnit.CarbonFilter.Status, 'U');
+
+            string split_icon_status = FiltersImage.Substring(FiltersImage.IndexOf("_") + 1, 3);
+            FiltersImageSpeech = ReplicatedContentService.GetString("Filter_Pre_Accessibility") + " " + getStatusVerbiage(split_icon_status.Substring(0, 1)) + "." +
+                                 ReplicatedContentService.GetString("Filter_Hepa_Accessibility") + " " + getStatusVerbiage(split_icon_status.Substring(1, 1)) + "." +
+                                 ReplicatedContentService.GetString("Filter_Carbon_Accessibility") + " " + getStatusVerbiage(split_icon_status.Substring(2, 1)) + "." +
+                                 ReplicatedContentService.GetString("Filter_Status_Suffix_Accessibility");
         }
 
         void UpdateName()
