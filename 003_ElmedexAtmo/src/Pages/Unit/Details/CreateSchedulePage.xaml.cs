@@ -20,6 +20,17 @@ namespace Elmedex.Atmo.Pages.Unit.Details
             viewModel.ShowEndTimePicker += ViewModel_ShowEndTimePicker;
         }
 
+        protected override void OnDisappearing()
+        {
+            base.OnDisappearing();
+            var viewModel = BindingContext as CreateSchedulePageModel;
+            if (viewModel != null)
+            {
+                viewModel.ShowStartTimePicker -= ViewModel_ShowStartTimePicker;
+                viewModel.ShowEndTimePicker -= ViewModel_ShowEndTimePicker;
+            }
+        }
+
         private void ViewModel_ShowStartTimePicker(object sender, EventArgs e)
         {
             if (startTimePicker.Time == new System.TimeSpan())
