@@ -14,6 +14,9 @@ namespace Elmedex.Atmo.Pages.Unit.Details
         {
             base.OnAppearing();
             var viewModel = (EditNameLocationPageModel)BindingContext;
+            _nameEntry.TextChanged -= viewModel.TextChanged;
+            _nameEntry.Focused -= NameEditorFocusChanged;
+            _nameEntry.Unfocused -= NameEditorFocusChanged;
             _nameEntry.TextChanged += viewModel.TextChanged;
             _nameEntry.Focused += NameEditorFocusChanged;
             _nameEntry.Unfocused += NameEditorFocusChanged;
