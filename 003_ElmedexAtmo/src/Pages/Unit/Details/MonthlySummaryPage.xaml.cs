@@ -28,6 +28,9 @@ namespace Elmedex.Atmo.Pages.Unit.Details
         protected override void OnDisappearing()
         {
             base.OnDisappearing();
+            var viewModel = (MonthlySummaryPageModel)BindingContext;
+            viewModel.ScrollToNextMonth -= ViewModel_ScrollToNextMonth;
+            viewModel.ScrollToPreviousMonth -= ViewModel_ScrollToPreviousMonth;
             _isInitialized = false;
         }
 
