@@ -116,7 +116,7 @@ namespace Elmedex.Atmo.Services
 			var lastVersionSeen = Preferences.Get("build_last_seen_waskthrough", ZERO_VERSION);
 			List<UpdateNoteEntry> updateNoteEntriesOrdered;
 
-			if (!lastVersionSeen.Equals(_zeroVersion))
+			if (!new Version(lastVersionSeen).Equals(_zeroVersion))
 				updateNoteEntriesOrdered = entries.Where(x => new System.Version(x.AppVersion).CompareTo(new System.Version(lastVersionSeen)) > 0).OrderBy(y => y.DisplayOrder).ToList();
 			else
 				updateNoteEntriesOrdered = entries.OrderBy(y => y.DisplayOrder).ToList();
