@@ -127,6 +127,7 @@ namespace Elmedex.Atmo.Services
                     unit.IsLoading = false;
                 }
                 _refreshTcs?.TrySetResult(Units?.Count > 0);
+                _refreshTcs = null;
             }
             catch (ApiGatewayException e)
             {
@@ -147,6 +148,7 @@ namespace Elmedex.Atmo.Services
         private void OnRefreshFailed(Exception ex)
         {
             _refreshTcs?.TrySetException(ex);
+            _refreshTcs = null;
             var scanBle = false;
 
             foreach (var unit in Units)
@@ -284,19 +286,24 @@ namespace Elmedex.Atmo.Services
                 }
             }
 
-            if (_refreshTcs == null)
+            var refreshTcs = _refreshTcs;
+            if (refreshTcs == null)
             {
-                _refreshTcs = new TaskCompletionSource<bool>(cancellationToken);
+                refreshTcs = _refreshTcs = new TaskCompletionSource<bool>();
+                cancellationToken.Register(() =>
+                {
+                    refreshTcs.TrySetCanceled();
+                });
             }
             else
             {
                 cancellationToken.Register(() =>
                 {
-                    _refreshTcs?.TrySetCanceled();
+                    refreshTcs.TrySetCanceled();
                 });
             }
 
-            return await _refreshTcs.Task;
+            return await refreshTcs.Task;
         }
 
         public async Task<bool> WaitForCloudUnitConnection(string thingId, CancellationToken cancellationToken)
@@ -320,17 +327,24 @@ namespace Elmedex.Atmo.Services
 
             TaskCompletionSource<bool> tcs;
 
-            if (_cloudUnitConnectionTasks.TryGetValue(thingId, out tcs))
+            lock (_cloudUnitConnectionTasks)
             {
-                cancellationToken.Register(() =>
+                if (_cloudUnitConnectionTasks.TryGetValue(thingId, out tcs))
                 {
-                    tcs?.TrySetCanceled();
-                });
-            }
-            else
-            {
-                tcs = new TaskCompletionSource<bool>(cancellationToken);
-                _cloudUnitConnectionTasks[thingId] = tcs;
+                    cancellationToken.Register(() =>
+                    {
+                        tcs?.TrySetCanceled();
+                    });
+                }
+                else
+                {
+                    tcs = new TaskCompletionSource<bool>();
+                    _cloudUnitConnectionTasks[thingId] = tcs;
+                    cancellationToken.Register(() =>
+                    {
+                        tcs.TrySetCanceled();
+                    });
+                }
             }
 
             return await tcs.Task;
@@ -381,15 +395,23 @@ namespace Elmedex.Atmo.Services
             }
             catch (Exception)
             {
+                foreach (var unit in Units.Where(x => x.ConnectionType == ConnectionType.Cloud && x.ConnectionState == ConnectionState.Connecting).ToList())
+                {
+                    unit.SetCloudConnected(null);
+                    SetCloudUnitConnectionTaskResult(unit.StoredUnit.CloudId, false);
+                }
             }
         }
 
         private void SetCloudUnitConnectionTaskResult(string thingId, bool result)
         {
-            if (_cloudUnitConnectionTasks.TryGetValue(thingId, out var tcs))
+            lock (_cloudUnitConnectionTasks)
             {
-                tcs.TrySetResult(result);
-                _cloudUnitConnectionTasks.Remove(thingId);
+                if (_cloudUnitConnectionTasks.TryGetValue(thingId, out var tcs))
+                {
+                    tcs.TrySetResult(result);
+                    _cloudUnitConnectionTasks.Remove(thingId);
+                }
             }
         }
 
@@ -450,6 +472,7 @@ namespace Elmedex.Atmo.Services
                 }
                 catch (Exception)
                 {
+                    unit.SetCloudConnected(null);
                 }
             }
             else
