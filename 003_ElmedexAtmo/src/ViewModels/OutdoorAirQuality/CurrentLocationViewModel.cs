@@ -69,11 +69,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
                 var cancelAfterSeconds = TimeoutSeconds + 1;
                 var stopwatch = Stopwatch.StartNew();
                 var getCoordinatesTask = _locationPermissionsService.GetCoordinatesAsync(TimeSpan.FromSeconds(TimeoutSeconds), cancellationToken);
+
+                var completed = await Task.WhenAny(getCoordinatesTask, Task.Delay(TimeSpan.FromSeconds(cancelAfterSeconds)));
                 stopwatch.Stop();
                 var elapsedTime = stopwatch.ElapsedMilliseconds;
                 _analyticsService.LogPerformanceMetric("current location", "current location", elapsedTime);
-
-                var completed = await Task.WhenAny(getCoordinatesTask, Task.Delay(TimeSpan.FromSeconds(cancelAfterSeconds)));
                 if (completed != getCoordinatesTask)
                     throw new Exception($"Unable to retrieve location in {cancelAfterSeconds} seconds");
 
@@ -87,6 +87,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
             }
             catch (Exception)
             {
+                throw;
             }
         }
 
