@@ -259,7 +259,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
                     _weatherForecastRequested |= (changed = !_weatherForecastRequested);
                     break;
                 case OutdoorAirQualityParameters.WeatherForecastToday:
-                    _singleDayForecastRequested |= (changed = !_weatherForecastRequested);
+                    _singleDayForecastRequested |= (changed = !_singleDayForecastRequested);
                     break;
                 case OutdoorAirQualityParameters.AirQualityHourly:
                     _airQualityForecastRequested |= (changed = !_airQualityForecastRequested);
@@ -348,6 +348,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
                 airQualityForecast = airQualityForecast.Where(x => x.DateTime.ToLocalTime().Date == time.Date);
                 Date = time;
                 _replicatedContentService = replicatedContentService;
+                if (!airQualityForecast.Any())
+                {
+                    return;
+                }
+
                 var min = airQualityForecast.Min(x => x.Index.Baqi.AtmoAqi);
                 var max = airQualityForecast.Max(x => x.Index.Baqi.AtmoAqi);
                 var average = (double) airQualityForecast.Average(x => x.Index.Baqi.AtmoAqi);
