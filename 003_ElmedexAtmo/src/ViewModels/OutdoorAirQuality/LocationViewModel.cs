@@ -42,7 +42,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
         public string PlaceName
         {
             get => _placeName;
-            set => SetProperty(ref _placeName, value);
+            set
+            {
+                SetProperty(ref _placeName, value);
+                LocationPin = ToLocationPin();
+            }
 
         }
 
@@ -55,7 +59,11 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
         public LocationType LocationType
         {
             get => _locationType;
-            set => SetProperty(ref _locationType, value);
+            set
+            {
+                SetProperty(ref _locationType, value);
+                LocationPin = ToLocationPin();
+            }
         }
 
         public LocationPin LocationPin
