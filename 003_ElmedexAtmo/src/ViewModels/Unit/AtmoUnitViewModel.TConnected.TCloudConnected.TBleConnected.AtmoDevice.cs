@@ -302,7 +302,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
         {
             if (CloudConnected != null)
             {
-                if (BleConnected is IBleConnectedAtmoUnit units)
+                if (CloudConnected.IsConnected && BleConnected is IBleConnectedAtmoUnit units)
                 {
                     BleConnected = default;
                     Task.Run(units.DisconnectAsync);
