@@ -184,9 +184,10 @@ namespace Elmedex.Atmo.ViewModels.Unit
         {
             try
             {
-                var cts = new CancellationTokenSource(UnitFilterTimeTolerance);
-
-                CachedFirmwareVersion = await _skyUnit.Connected.GetFirmwareVersionAsync(cts.Token);
+                using (var cts = new CancellationTokenSource(UnitFilterTimeTolerance))
+                {
+                    CachedFirmwareVersion = await _skyUnit.Connected.GetFirmwareVersionAsync(cts.Token);
+                }
                 var currentCountry = _cultureService.GetCountryPreference();
                 IsEnabled = _countryFilterAlertWhitelist.Contains(currentCountry) && CachedFirmwareVersion != null && CachedFirmwareVersion >= SkyFirmware.v1_4_8060;
             }
@@ -504,7 +505,6 @@ namespace Elmedex.Atmo.ViewModels.Unit
                 {
 			        try {
 				        await _durablesService.UnRegisterProductAsync(filterSerial, cancellationToken);
-						await _durablesService.UnRegisterProductAsync(filterSerial, cancellationToken);
 
 						var filterRegistrationInfo = new FilterRegistrationInfo();
 
@@ -605,7 +605,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                 filterRegistrationInfo.Registerable = productDetails.IsRegisterable;
                 filterRegistrationInfo.RegistrationDate = productDetails.RegistrationDate.GetValueOrDefault();
             }
-            catch (ConEx.Domain.ApiGateway.DurablesApiGatewayException httpEx)
+            catch (ConEx.Domain.ApiGateway.DurablesApiGatewayException httpEx) when (httpEx.HttpStatusCode == HttpStatusCode.NotFound)
             {
                 // 404s when the filter can't be found, this is also the case when no information is available for it.
                 if (httpEx.HttpStatusCode == HttpStatusCode.NotFound)
