@@ -389,6 +389,11 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             var largestMetric = metricTotals[4];
 
+            if (largestMetric.GetValueOrDefault() == 0)
+            {
+                return _contentService.GetString("Label_DustLevel_Unavailable");
+            }
+
             if (largestMetric == DustLevel5Total)
             {
                 return _contentService.GetString("Label_DustLevel_Bad");
@@ -755,7 +760,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                 }
 
                 Value = Math.Round(motorTotal / total, 2);
-                Percentage = (Math.Round(motorTotal / total, 2) * 100) + "%";
+                Percentage = Math.Round(Math.Round(motorTotal / total, 2) * 100) + "%";
                 Total = Math.Round(TimeSpan.FromSeconds(motorTotal).TotalHours);
             }
         }
