@@ -107,7 +107,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
         public void Initialize(ScheduleType scheduleType, List<Schedule> schedules)
         {
             IAsyncCommand schedulePageNavigationCommand = _createCommand.Invoke(NavigateToScheduleListPageAsync, null);
-            Schedules = new ObservableCollection<Schedule>(schedules);
+            Schedules = new ObservableCollection<Schedule>(schedules ?? new List<Schedule>());
             _scheduleModeListPageModel.Schedules = Schedules;
             if (schedules != null && schedules.Count > 0)
             {
