@@ -486,11 +486,17 @@ namespace Elmedex.Atmo.ViewModels.Unit
             IsSendingCommand = true;
 
             Stopwatch timer = Stopwatch.StartNew();
-            await _skyUnit.Connected.ToggleStandbyModeAsync(cancellationToken);
+            try
+            {
+                await _skyUnit.Connected.ToggleStandbyModeAsync(cancellationToken);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
             timer.Stop();
 
             long elapsedMilliseconds = timer.ElapsedMilliseconds;
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", "standby", elapsedMilliseconds);
         }
@@ -701,14 +707,23 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             _skyUnit.Connected?.GetFirmwareVersionAsync(default).ContinueWith(t =>
             {
-                if (UnitOperatingMode == OperatingMode.Night && t.Result <= (SoftwareVersion)SkyFirmware.v1_5_8206)
+                bool firmwareRead = t.Status == TaskStatus.RanToCompletion;
+                if (!firmwareRead)
                 {
-                    MaxFanSpeed = 3;
+                    _ = t.Exception;
                 }
-                else
+
+                Device.BeginInvokeOnMainThread(() =>
                 {
-                    MaxFanSpeed = 5;
-                }
+                    if (UnitOperatingMode == OperatingMode.Night && (!firmwareRead || t.Result <= (SoftwareVersion)SkyFirmware.v1_5_8206))
+                    {
+                        MaxFanSpeed = 3;
+                    }
+                    else
+                    {
+                        MaxFanSpeed = 5;
+                    }
+                });
             });
 
             switch (UnitOperatingMode)
@@ -972,12 +987,18 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
         private void SetupFilterAlerts(ILifeLeftViewModel specificFilter = null)
         {
-            while (_bannerFilterAlerts.Count > 0)
+            if (specificFilter != null)
+            {
+                _bannerFilterAlerts = new Queue<FilterAlertParameters>(_bannerFilterAlerts.Where(x => x.Filter != specificFilter));
+                _modalFilterAlerts = new Queue<FilterAlertParameters>(_modalFilterAlerts.Where(x => x.Filter != specificFilter));
+            }
+
+            while (specificFilter == null && _bannerFilterAlerts.Count > 0)
             {
                 _bannerFilterAlerts.Dequeue();
             }
 
-            while (_modalFilterAlerts.Count > 0)
+            while (specificFilter == null && _modalFilterAlerts.Count > 0)
             {
                 _modalFilterAlerts.Dequeue();
             }
@@ -1017,7 +1038,7 @@ namespace Elmedex.Atmo.ViewModels.Unit
                     }
                 }
             }
-            else
+            else if (specificFilter == null)
             {
                 PerformDismissBanner();
             }
