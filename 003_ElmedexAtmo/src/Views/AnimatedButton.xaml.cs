@@ -157,20 +157,20 @@ namespace Elmedex.Atmo.Views
                 _commandComplete = false;
                 _commandTimeout = false;
 
-                ExecuteCommand(AnimateImageStart(DepressDuration).ContinueWith(async x =>
+                ExecuteCommand(AnimateImageStart(DepressDuration).ContinueWith(x =>
                 {
                     if (!_commandComplete)
                     {
-                        await AnimateImageWorking_Continue();
+                        _ = AnimateImageWorking_Continue();
                     }
-                }));
+                }, TaskScheduler.FromCurrentSynchronizationContext()));
             }
 
             //Execute Gestures / Buttons:
             var availableGestureArray = this.GestureRecognizers.Where(x => x is TapGestureRecognizer).Cast<TapGestureRecognizer>().ToArray();
             foreach (var gesture in availableGestureArray)
             {
-                if(gesture.Command.CanExecute(this))
+                if(gesture.Command != null && gesture.Command.CanExecute(this))
                 {
                     gesture.Command.Execute(this);
                 }
