@@ -35,6 +35,11 @@ namespace Elmedex.Atmo.Views
             // negative number takes the first LineHeightEffect found off the view.
             if (lineHeight > 0.0)
             {
+                var effect = view.Effects.FirstOrDefault(x => x is LineHeightEffect);
+
+                if (effect != null)
+                    view.Effects.Remove(effect);
+
                 view.Effects.Add(new LineHeightEffect()
                 {
                     Height = lineHeight,
@@ -78,6 +83,11 @@ namespace Elmedex.Atmo.Views
 
             if (cornerRadius > 0.0)
             {
+                var effect = view.Effects.FirstOrDefault(x => x is CornerEffect);
+
+                if (effect != null)
+                    view.Effects.Remove(effect);
+
                 view.Effects.Add(new CornerEffect()
                 {
                     Radius = cornerRadius,
