@@ -57,9 +57,10 @@ namespace Elmedex.Atmo.Views.Behaviors
             }
 
             this._view.BindingContextChanged += this.View_BindingContextChanged;
+            this.BindingContext = this._view.BindingContext;
 
-            this._view.Opacity = 0;
-            this._view.InputTransparent = true;
+            this._view.Opacity = this.IsExpanded ? 1 : 0;
+            this._view.InputTransparent = !this.IsExpanded;
         }
 
         protected override void OnDetachingFrom(View bindable)
@@ -75,12 +76,12 @@ namespace Elmedex.Atmo.Views.Behaviors
 
         private async Task Expand()
         {
-            this.IsLoading = true;
-
             if (this._view == null)
             {
                 return;
             }
+
+            this.IsLoading = true;
 
             this._view.Layout(this.GetCollapsedBounds());
             this._view.Opacity = 1;
