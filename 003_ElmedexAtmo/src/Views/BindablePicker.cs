@@ -38,6 +38,8 @@ namespace Elmedex.Atmo.Views
             typeof(BindablePicker),
             string.Empty);
 
+        private NotifyCollectionChangedEventHandler _collectionChangedHandler;
+
         public IList ItemsSource
         {
             get => (IList) GetValue(ItemsSourceProperty);
@@ -66,9 +68,15 @@ namespace Elmedex.Atmo.Views
         {
             var picker = (BindablePicker) bindable;
 
+            if (oldValue is INotifyCollectionChanged oldObservableCollection && picker._collectionChangedHandler != null)
+            {
+                oldObservableCollection.CollectionChanged -= picker._collectionChangedHandler;
+                picker._collectionChangedHandler = null;
+            }
+
             if (newValue is INotifyCollectionChanged newObservableCollection)
             {
-                newObservableCollection.CollectionChanged += (sender, e) =>
+                picker._collectionChangedHandler = (sender, e) =>
                 {
                     if (e.NewItems != null)
                         foreach (var item in e.NewItems)
@@ -78,6 +86,7 @@ namespace Elmedex.Atmo.Views
                         foreach (var item in e.OldItems)
                             picker.Items.Remove((item ?? "").ToString());
                 };
+                newObservableCollection.CollectionChanged += picker._collectionChangedHandler;
             }
 
             if (newValue == null)
@@ -97,7 +106,7 @@ namespace Elmedex.Atmo.Views
             {
                 var index = picker.ItemsSource.Count - 1;
                 for (;
-                    index >= 0 && picker.ItemsSource[index].ToString() != newValue.ToString();
+                    index >= 0 && picker.ItemsSource[index]?.ToString() != newValue?.ToString();
                     index--)
                 {
                 }
