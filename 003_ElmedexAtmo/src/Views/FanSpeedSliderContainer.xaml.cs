@@ -188,6 +188,10 @@ namespace Elmedex.Atmo.Views
 
         private void Handle_SmallFanTapped(object sender, EventArgs e)
         {
+            if (_slider.Value - 1 < _slider.Minimum)
+            {
+                return;
+            }
             if (DesiredValueChangedCommand == null || !DesiredValueChangedCommand.CanExecute(_slider.Value - 1))
             {
                 return;
