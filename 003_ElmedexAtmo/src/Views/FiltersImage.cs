@@ -56,7 +56,8 @@ namespace Elmedex.Atmo.Views
             returnType: typeof(char),
             declaringType: typeof(FiltersImage),
             defaultValue: 'U',
-            defaultBindingMode: BindingMode.TwoWay);
+            defaultBindingMode: BindingMode.TwoWay,
+            propertyChanged: OnFilterStatusChanged);
 
         public char UninstalledCharacter
         {
