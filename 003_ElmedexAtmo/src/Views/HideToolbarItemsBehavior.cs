@@ -41,7 +41,13 @@ namespace Elmedex.Atmo.Views
 
 		protected override void OnDetachingFrom(Page bindable)
 		{
-			// Dropping the snapshot means a later attach captures the page's items afresh.
+			// Hidden items go back to the page, and dropping the snapshot means a later attach
+			// captures the page's items afresh.
+			if (_toolbarItems != null && !_page.ToolbarItems.Any())
+			{
+				foreach (var toolbarItem in _toolbarItems)
+					_page.ToolbarItems.Add(toolbarItem);
+			}
 			_toolbarItems = null;
 			
 			_page.BindingContextChanged -= Page_BindingContextChanged;
