@@ -8,6 +8,7 @@ namespace Elmedex.Atmo.Views
     {
         private const double ROTATION_FPS = 60;
         private volatile bool isAnimating;
+        private int animationGeneration;
 
         public static readonly BindableProperty DurationProperty =
             BindableProperty.Create(
@@ -52,6 +53,7 @@ namespace Elmedex.Atmo.Views
                 return;
             }
             isAnimating = true;
+            var generation = ++animationGeneration;
 
             var frameMilliseconds = 1000 / ROTATION_FPS;
             var rotationPerFrame = (360 / Duration) * frameMilliseconds;
@@ -59,7 +61,7 @@ namespace Elmedex.Atmo.Views
             Device.StartTimer(TimeSpan.FromMilliseconds(frameMilliseconds), () =>
             {
                 Rotation += rotationPerFrame;
-                return isAnimating;
+                return isAnimating && generation == animationGeneration;
             });
         }
 
