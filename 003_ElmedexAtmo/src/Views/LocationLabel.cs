@@ -29,7 +29,7 @@ namespace Elmedex.Atmo.Views
         {
             var builder = new StringBuilder();
             builder.Append(_contentService.GetString("Accessibility_Label_UnitCard_UnitLocation")).Append(", ");
-            builder.Append(Text).Append(", ").Append(_contentService.GetString("Accessibility_Trait_Image")).Append(", ");
+            builder.Append(_contentService.GetString("Accessibility_Trait_Image")).Append(", ");
             builder.Append(Text).Append(", ");
             builder.Append(_contentService.GetString("Accessibility_Trait_Button"));
 
