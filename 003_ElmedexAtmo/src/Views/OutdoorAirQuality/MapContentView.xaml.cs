@@ -61,7 +61,9 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
         }
         public void Center(double zoom = 0)
         {
-            CenterMapRequested?.Invoke(this, new CenterMapEventArgs(this.Location));
+            if (this.Location == null)
+                return;
+            CenterMapRequested?.Invoke(this, new CenterMapEventArgs(this.Location, zoom));
 
         }
         public class CenterMapEventArgs : EventArgs
