@@ -102,7 +102,8 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
                     var overlap = (double)totalTicks / ((double)totalTicks + remainingTicks);
                     offset += 1 - overlap;
                 }
-                else if (offset < 1)
+
+                if (offset < 1)
                 {
                     _todayLabel.Style = _styleDayLabelSelected;
                     _day1Label.Style = _styleDayLabelDefault;
