@@ -21,7 +21,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
         {
             get
             {
-                return Convert.ToInt32(this.GetValue(ConcentrationProperty));
+                return (double?)this.GetValue(ConcentrationProperty);
             }
 
             set
