@@ -7,13 +7,13 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
     public partial class SegmentedGauge : ContentView
     {
         public static readonly BindableProperty MinimumProperty =
-            BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SegmentedArcGauge), default(double));
+            BindableProperty.Create(nameof(Minimum), typeof(double), typeof(SegmentedGauge), default(double));
 
         public static readonly BindableProperty MaximumProperty =
-            BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SegmentedArcGauge), default(double));
+            BindableProperty.Create(nameof(Maximum), typeof(double), typeof(SegmentedGauge), default(double));
 
         public static readonly BindableProperty ValueProperty =
-            BindableProperty.Create(nameof(Value), typeof(double), typeof(SegmentedArcGauge), default(double));
+            BindableProperty.Create(nameof(Value), typeof(double), typeof(SegmentedGauge), default(double));
 
         public static readonly BindableProperty SegmentHeightProperty =
             BindableProperty.Create(nameof(SegmentHeight), typeof(double), typeof(SegmentedGauge), 3.0);
