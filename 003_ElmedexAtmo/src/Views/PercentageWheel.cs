@@ -135,7 +135,10 @@ namespace Elmedex.Atmo.Views
 
         private static void AnimateChanged(BindableObject bindable, object oldValue, object newValue)
         {
-            (bindable as PercentageWheel).StartAnimation();
+            if ((bool)newValue)
+            {
+                (bindable as PercentageWheel).StartAnimation();
+            }
         }
 
         protected override void OnPaintSurface(SKPaintSurfaceEventArgs e)
@@ -296,6 +299,7 @@ namespace Elmedex.Atmo.Views
             DrawArc(canvas, barBounds, startDegrees, sweepDegrees, barPaint);
 
             canvas.Restore();
+            gradient.Dispose();
         }
 
         private void DrawArc(SKCanvas canvas, SKRect bounds, float startAngle, float sweepAngle, SKPaint paint)
