@@ -171,7 +171,11 @@ namespace Elmedex.Atmo.Views
             SetValue(ConEx.Services.Views.Accessibility.ContentDescriptionProperty, descriptionBuilder.ToString());
         }
 
-        private void OnCurrentCultureChanged(ICultureService arg1, CultureInfo arg2) => SetText();
+        private void OnCurrentCultureChanged(ICultureService arg1, CultureInfo arg2)
+        {
+            SetText();
+            SetAccessibility();
+        }
 
         #endregion Private Methods
     }
