@@ -85,6 +85,17 @@ namespace Elmedex.Atmo.Views
 
             var sections = StringFormat.Split(new string[] { "{0}" }, StringSplitOptions.RemoveEmptyEntries);
 
+            if (sections.Length == 0)
+            {
+                Spans.Add(new Span
+                {
+                    Text = Value?.ToString(),
+                    Style = ValueStyle
+                });
+
+                return;
+            }
+
             for(int i = 0; i < sections.Length; i ++)
             {
                 if (i == 0 && StringFormat.StartsWith("{0}", StringComparison.OrdinalIgnoreCase))
