@@ -8,7 +8,7 @@ namespace Elmedex.Atmo.Views.Unit
         public readonly static BindableProperty ConnectionTypeProperty = BindableProperty.Create(
             nameof(ConnectionType),
             typeof(ConnectionType),
-            typeof(StatusLabel),
+            typeof(ConnectionTypeImage),
             ConnectionType.Bluetooth,
             BindingMode.TwoWay,
             propertyChanged: OnPropertyChanged);
