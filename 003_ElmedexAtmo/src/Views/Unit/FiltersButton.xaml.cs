@@ -130,7 +130,7 @@ namespace Elmedex.Atmo.Views.Unit
                 SetImageSource();
             }
 
-            if (_label != null && propertyName == nameof(OperatingMode))
+            if (_label != null && (propertyName == nameof(OperatingMode) || propertyName == nameof(IsEnabled)))
             {
                 if (OperatingMode == OperatingMode.Night)
                 {
