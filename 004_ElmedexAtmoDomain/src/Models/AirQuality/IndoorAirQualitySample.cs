@@ -52,6 +52,7 @@ namespace Elmedex.Atmo.Domain.Models.AirQuality
                                       (DustLevel4TimeSample * 4) +
                                       (DustLevel5TimeSample * 5));
             var remainder = CalculateSecondsInSample();
+            if (remainder == 0) return 0;
             return quotient / remainder;
         }
 
