@@ -43,7 +43,7 @@ namespace Elmedex.Atmo.Domain.Models.AirQuality.Outdoor
 
         private Pollutant GetPollutant(PollutantType type)
         {
-            return Pollutants[Enum.GetName(typeof(PollutantType), type)].Simplify();
+            return Pollutants.TryGetValue(Enum.GetName(typeof(PollutantType), type), out Pollutant pollutant) ? pollutant.Simplify() : null;
         }
     }
 
