@@ -22,30 +22,37 @@ namespace Elmedex.Atmo.Domain.Models.Things
 				}
 			};
 
-			cancellationToken.Register(() =>
+			CancellationTokenRegistration cancellationRegistration = cancellationToken.Register(() =>
 			{
 				unit.PropertyChanged -= propertyChangedHandler;
 				buttonPressTcs.TrySetCanceled();
 			});
 
-			unit.PropertyChanged += propertyChangedHandler;
-
-			await sendButtonPress(cancellationToken);
-
-			if (
-				await Task.WhenAny(
-					buttonPressTcs.Task,
-					Task.Delay(5000)) 
-				== buttonPressTcs.Task)
+			try
 			{
-				await buttonPressTcs.Task;
+				unit.PropertyChanged += propertyChangedHandler;
+
+				await sendButtonPress(cancellationToken);
+
+				if (
+					await Task.WhenAny(
+						buttonPressTcs.Task,
+						Task.Delay(5000)) 
+					== buttonPressTcs.Task)
+				{
+					await buttonPressTcs.Task;
+				}
+				else
+				{
+					unit.PropertyChanged -= propertyChangedHandler;
+					buttonPressTcs.TrySetCanceled();
+
+					throw new TimeoutException("Timed out sending remote button press");
+				}
 			}
-			else
+			finally
 			{
-				unit.PropertyChanged -= propertyChangedHandler;
-				buttonPressTcs.TrySetCanceled();
-
-				throw new TimeoutException("Timed out sending remote button press");
+				cancellationRegistration.Dispose();
 			}
 		}
 
