@@ -295,7 +295,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             {
                                 DisplayName = "Low",
                                 InSeason = true,
-                                DataAvailable = true,
+                                DataAvailable = MockOutdoorAirQualityService.IsPollenDataAvailable,
                                 Index = new PollenIndex
                                 {
                                     Value = 1,
@@ -310,7 +310,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             {
                                 DisplayName = "Very High",
                                 InSeason = true,
-                                DataAvailable = true,
+                                DataAvailable = MockOutdoorAirQualityService.IsPollenDataAvailable,
                                 Index = new PollenIndex
                                 {
                                     Value = 5,
@@ -325,7 +325,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                             {
                                 DisplayName = "High",
                                 InSeason = true,
-                                DataAvailable = true,
+                                DataAvailable = MockOutdoorAirQualityService.IsPollenDataAvailable,
                                 Index = new PollenIndex
                                 {
                                     Value = 4,
