@@ -85,8 +85,11 @@ namespace Elmedex.Atmo.Services.AirQuality
                         YCoordinate = y,
                         Zoom = zoom
                     };
-                    _tileCache.Add(tile);
-                    _tileCacheBytes += image.Length;
+                    lock (_tileCache)
+                    {
+                        _tileCache.Add(tile);
+                        _tileCacheBytes += image.Length;
+                    }
                 }
 
             }
@@ -277,7 +280,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                     // Perform the request and translate the response
                     var response = await _parentService._gatewayService.GetAsync<AllOutdoorAirQualityDataResponse>(url, cancellationToken, false);
 
-                    var data = allData ?? new AirQualityData
+                    var data = new AirQualityData
                     {
                         Latitude = this.Latitude,
                         Longitude = this.Longitude
@@ -290,7 +293,7 @@ namespace Elmedex.Atmo.Services.AirQuality
 
                     _parentService.SaveOrUpdateAirQualityCache(data);
 
-                    return data;
+                    return allData != null ? allData + data : data;
                 }
 
                 return allData;
@@ -341,7 +344,7 @@ namespace Elmedex.Atmo.Services.AirQuality
                         data.AirQualityForecast = response?.AirQualityForecast?.Response?.Data ?? data.AirQualityForecast;
                         break;
                     case OutdoorAirQualityParameters.Pollen:
-                        data.Pollen = response?.PollenResponse?.Data?.PollenConditions[0] ?? data.Pollen;
+                        data.Pollen = response?.PollenResponse?.Data?.PollenConditions?.FirstOrDefault() ?? data.Pollen;
                         break;
                     case OutdoorAirQualityParameters.WeatherCurrent:
                         data.Weather = response?.WeatherCurrent?.WeatherConditions ?? data.Weather;
