@@ -114,11 +114,11 @@ namespace Elmedex.Atmo.Services.Content
             var products = _session.Query<ProductAvailability>().Where(x => string.Equals(countryCode, x.CountryCode, StringComparison.CurrentCultureIgnoreCase)).Select(x => x.AvailableProducts);
             if (products.Count() > 1)
             {
-                return products;
+                return products.Where(x => x != null).SelectMany(x => x.Split('\n')).ToList();
             }
 
             var productList = new List<string>();
-            var item = _session.Query<ProductAvailability>().FirstOrDefault(x => x.CountryCode.Equals(countryCode));
+            var item = _session.Query<ProductAvailability>().FirstOrDefault(x => string.Equals(countryCode, x.CountryCode, StringComparison.CurrentCultureIgnoreCase));
             if (item?.AvailableProducts != null)
             {
                 productList = item.AvailableProducts.Split('\n').ToList();
