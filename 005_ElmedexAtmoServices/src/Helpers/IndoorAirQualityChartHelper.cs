@@ -91,7 +91,7 @@ namespace Elmedex.Atmo.Services.Helpers
                 var dataPoints = new List<float>();
                 var dataPointsQ = new List<float>();
 
-                for (DateTime time = startTime; time <= endTime; time = time + interval)
+                foreach (var time in dataDict.Keys.Where(t => t >= startTime && t <= endTime).OrderBy(t => t))
                 {
                     var value = dataDict[time];
                     var x = getX(time);
