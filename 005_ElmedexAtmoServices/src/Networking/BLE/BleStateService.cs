@@ -36,7 +36,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
         {
             await bleDevice.AwaitCharacteristicDiscovery(ServiceId, "04311000-0004-FFFF-2621-3775EDC659AD", cancellationToken).ConfigureAwait(false);
             var geoLocationData = await bleDevice.ReadAsync(ServiceId, "04311000-0004-FFFF-2621-3775EDC659AD", cancellationToken);
-            var geoLocation = Encoding.UTF8.GetString(geoLocationData, 0, geoLocationData.Length);
+            var geoLocation = Encoding.UTF8.GetString(geoLocationData, 0, geoLocationData.Length)?.Replace("\0", string.Empty);
             return geoLocation;
         }
 
