@@ -132,7 +132,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
             }
         }
 
-        public Guid Id => Guid.NewGuid();
+        public Guid Id { get; } = Guid.NewGuid();
 
         public string Name
         {
