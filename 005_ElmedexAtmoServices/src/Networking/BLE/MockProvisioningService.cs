@@ -117,7 +117,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
                           || desired.SecurityType.IsEnabled(false) && desired.SecurityType.IsSecure() && desired.Ssid == desired.Password;
 
             // This is set to be roughly consistent amongst the timer steps of the wifi UI
-            var step = TimeSpan.FromSeconds(ProvisionLengthInSeconds / 4);
+            var step = TimeSpan.FromSeconds(ProvisionLengthInSeconds / 4.0);
 
             if (success)
             {
