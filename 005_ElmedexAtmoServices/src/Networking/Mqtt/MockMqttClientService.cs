@@ -25,7 +25,7 @@ namespace Elmedex.Atmo.Services.Networking.Mqtt
 
         public Task Initialize(CancellationToken cancellationToken)
         {
-            return null;
+            return Task.CompletedTask;
         }
 
         public Task PublishAsync(string thingId, string payload)
@@ -42,18 +42,18 @@ namespace Elmedex.Atmo.Services.Networking.Mqtt
                 }
             }
 
-            return null;
+            return Task.CompletedTask;
         }
 
         public Task SubscribeAsync(string thingId)
         {
-            _subscribedTopics.Add((string)null);
-            return null;
+            _subscribedTopics.Add(thingId);
+            return Task.CompletedTask;
         }
 
         public Task UnsubscribeAsync(string thingId)
         {
-            return null;
+            return Task.CompletedTask;
         }
 
         public void Disconnect()
