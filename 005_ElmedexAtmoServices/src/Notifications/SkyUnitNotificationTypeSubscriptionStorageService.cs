@@ -101,6 +101,7 @@ namespace Elmedex.Atmo.Services.Notifications
         {
             var deviceToken = _notificationService.GetDeviceToken();
             return _session.Query<SkyUnitNotificationTypeSubscription>().Where(x => x.PartyId == _context.PartyId
+                                                        && x.DeviceToken == deviceToken
                                                         && x.ThingId == thingId
                                                         && x.NotificationType == notificationType);
         }
