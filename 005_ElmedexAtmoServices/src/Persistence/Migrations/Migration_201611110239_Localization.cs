@@ -1,5 +1,6 @@
 using Elmedex.ConEx.Services.Persistence.Migrations;
 using SQLite;
+using System;
 
 namespace Elmedex.Atmo.Services.Persistence.Migrations
 {
@@ -14,10 +15,10 @@ namespace Elmedex.Atmo.Services.Persistence.Migrations
                     Id TEXT PRIMARY KEY,
                     Name TEXT NOT NULL,
                     IsFallBack INTEGER NOT NULL)");
-            connection.Execute(@"INSERT INTO SupportedCulture (Name, IsFallBack) VALUES ('en-US', 1)");
-            connection.Execute(@"INSERT INTO SupportedCulture (Name, IsFallBack) VALUES ('es-US', 0)");
-            connection.Execute(@"INSERT INTO SupportedCulture (Name, IsFallBack) VALUES ('en-CA', 0)");
-            connection.Execute(@"INSERT INTO SupportedCulture (Name, IsFallBack) VALUES ('fr-CA', 0)");
+            connection.Execute(@"INSERT INTO SupportedCulture (Id, Name, IsFallBack) VALUES (?, 'en-US', 1)", Guid.NewGuid().ToString());
+            connection.Execute(@"INSERT INTO SupportedCulture (Id, Name, IsFallBack) VALUES (?, 'es-US', 0)", Guid.NewGuid().ToString());
+            connection.Execute(@"INSERT INTO SupportedCulture (Id, Name, IsFallBack) VALUES (?, 'en-CA', 0)", Guid.NewGuid().ToString());
+            connection.Execute(@"INSERT INTO SupportedCulture (Id, Name, IsFallBack) VALUES (?, 'fr-CA', 0)", Guid.NewGuid().ToString());
             connection.Execute(@"
                 CREATE TABLE
                 UserPreference(
