@@ -96,7 +96,7 @@ namespace Elmedex.Atmo.Services.Things
             }
             else
             {
-                var name = bleDevice.Name;
+                var name = bleDevice.Name ?? bleDevice.AdvertisementData?.LocalName;
 
                 if (name.Length < 17)
                 {
