@@ -34,6 +34,10 @@ namespace Elmedex.Atmo.Services.Things
                 lock (_miniUnits)
                 {
                     _miniUnits.Add(miniUnit);
+                    if (_mockShadowState != null)
+                    {
+                        miniUnit.SetShadow(_mockShadowState);
+                    }
                 }
             }
 
@@ -42,6 +46,10 @@ namespace Elmedex.Atmo.Services.Things
                 lock(_skyUnits)
                 {
                     _skyUnits.Add(skyUnit);
+                    if (_mockShadowState != null)
+                    {
+                        skyUnit.SetShadow(_mockShadowState);
+                    }
                 }
             }
 
