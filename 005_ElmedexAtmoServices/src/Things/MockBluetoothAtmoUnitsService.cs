@@ -53,7 +53,7 @@ namespace Elmedex.Atmo.Services.Things {
 			string bleDeviceName = null,
 			Guid? bluetoothId = null )
 		{
-			await Task.Delay( DiscoveryDelay );
+			await Task.Delay( DiscoveryDelay, cancellationToken );
 			return DiscoverNearbyThing( bleDeviceName );
 		}
 
