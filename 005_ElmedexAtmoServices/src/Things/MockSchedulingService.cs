@@ -107,12 +107,12 @@ namespace Elmedex.Atmo.Services.Things
 				return Task.FromResult(_skyMockSchedules);
 			else if (PartNumbers.Mini.Contains(unitNumber))
 				return Task.FromResult(_miniMockSchedules);
-			else return null;
+			else return Task.FromResult<IList<Schedule>>(null);
 		}
 
-		public Task<bool> UpdateSchedulesAsync(string thingId, string unitType, IList<Schedule> schedules, CancellationToken cancellationToken = default)
+		public async Task<bool> UpdateSchedulesAsync(string thingId, string unitType, IList<Schedule> schedules, CancellationToken cancellationToken = default)
 		{
-			Task.Delay(3000);
+			await Task.Delay(3000, cancellationToken);
 
 			if (unitType == _skyUnitType)
 			{
@@ -123,7 +123,7 @@ namespace Elmedex.Atmo.Services.Things
 				_miniMockSchedules = schedules;
 			}
 
-			return Task.FromResult(true);
+			return true;
 		}
 	}
 }
