@@ -420,6 +420,7 @@ namespace Elmedex.Atmo.Services.Things.Models
             
             _chattyCts?.Cancel();
             _chattyCts = new CancellationTokenSource();
+            var chattyToken = _chattyCts.Token;
 
             // We will extend the detail mode after 300+ seconds to maintain sync.
             _ = Task.Run(async () =>
@@ -428,7 +429,7 @@ namespace Elmedex.Atmo.Services.Things.Models
                 {
                     // Afford a 30 second grace period for device to go to quiet mode before restarting.
                     await Task.Delay(TimeSpan.FromSeconds(DetailModeDefaultSeconds + DetailModeGracePeriodSeconds),
-                        _chattyCts.Token);
+                        chattyToken);
                     EnsureChattyMode();
                 }
                 catch (Exception)
@@ -490,9 +491,9 @@ namespace Elmedex.Atmo.Services.Things.Models
 
         private async Task RetrieveAttributesAsync(CancellationToken cancellationToken)
         {
+            await _retrieveAttributesSemaphore.WaitAsync(cancellationToken);
             try
             {
-                await _retrieveAttributesSemaphore.WaitAsync(cancellationToken);
                 
                 if (_attributes != null)
                 {
