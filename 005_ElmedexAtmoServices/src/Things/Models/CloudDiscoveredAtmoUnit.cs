@@ -57,7 +57,10 @@ namespace Elmedex.Atmo.Services.Things.Models
         {
             var service = await _shadowServiceManager.GetShadowService(this, cancellationToken);
 
-            return await service?.ConnectAsync(this);
+            if (service == null)
+                return null;
+
+            return await service.ConnectAsync(this);
         }
 
         public Location Location
