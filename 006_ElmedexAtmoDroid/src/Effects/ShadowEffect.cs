@@ -32,7 +32,7 @@ namespace Elmedex.Atmo.Droid.Effects
                 if (effect != null && view != null)
                 {
                     //Apply custom shadow resource 
-                    view.Background = ContextCompat.GetDrawable(view.Context, Resource.Drawable.controlshadow);
+                    view.Background = ContextCompat.GetDrawable(view.Context, Resource.Drawable.controlshadow)?.Mutate();
 
                     //change inner shape background color, using the view's background color.
                     var controlInstance = Element as Xamarin.Forms.View;
