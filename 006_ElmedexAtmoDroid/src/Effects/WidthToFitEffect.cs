@@ -59,7 +59,7 @@ namespace Elmedex.Atmo.Droid.Effects
             }
 
             var textView = Control as TextView;
-            int widthSpec = MakeMeasureSpec(Int32.MaxValue, MeasureSpecMode.AtMost);
+            int widthSpec = MakeMeasureSpec((1 << 30) - 1, MeasureSpecMode.AtMost);
             int heightSpec = MakeMeasureSpec(textView.Height, MeasureSpecMode.Exactly);
             textView.Measure(widthSpec, heightSpec);
             int measuredWidth = textView.MeasuredWidth;
