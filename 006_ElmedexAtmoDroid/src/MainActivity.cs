@@ -134,8 +134,8 @@ namespace Elmedex.Atmo.Droid
 
                 DisplayMetrics metrics = Android.App.Application.Context.Resources.DisplayMetrics;
 
-                float widthDp = (eventX / metrics.ScaledDensity);
-                float heightDp = (eventY / metrics.ScaledDensity);
+                float widthDp = (eventX / metrics.Density);
+                float heightDp = (eventY / metrics.Density);
 
                 var interactionDetails = new ConEx.Domain.InteractionDetails(widthDp, heightDp);
 
@@ -269,10 +269,11 @@ namespace Elmedex.Atmo.Droid
                 return true;
             }
 
-            _locationPermissionsTcs = new TaskCompletionSource<bool>();
+            var tcs = new TaskCompletionSource<bool>();
+            _locationPermissionsTcs = tcs;
 
             cancellationToken.Register(() => {
-                _locationPermissionsTcs.TrySetResult(false);
+                tcs.TrySetResult(false);
             });
 
             RequestPermissions(new[] { Android.Manifest.Permission.AccessCoarseLocation, Android.Manifest.Permission.AccessFineLocation }, LocationPermissionsRequest);
