@@ -2,7 +2,8 @@
  * Receives Firebase messages while the service runs and forwards each message's category to the
  * shared app. The notification body, or a placeholder when the message has no notification part,
  * is passed to Log. The data dictionary is then searched for a "category" key, and only when that
- * key is present is its value handed to SuppressNotification on the current Xamarin.Forms App.
+ * key is present is its value handed to SuppressNotification on the current Xamarin.Forms App,
+ * when one has been created.
  */
 using Firebase.Messaging;
 using Android.App;
@@ -40,7 +41,7 @@ namespace Elmedex.Atmo.Droid.Notifications
                     return;
                 }
 
-                ((App)Xamarin.Forms.Application.Current).SuppressNotification(categoryName);
+                (Xamarin.Forms.Application.Current as App)?.SuppressNotification(categoryName);
             }
         }
 
