@@ -14,6 +14,18 @@ namespace Elmedex.Atmo.Droid.Renderers
 {
     public class AddAtmosphereButtonRenderer : ViewRenderer<AddAtmosphereButton, Android.Views.View>
     {
+        private ICommand _subscribedCommand;
+
+        protected override void Dispose(bool disposing)
+        {
+            if (disposing && _subscribedCommand != null)
+            {
+                _subscribedCommand.CanExecuteChanged -= Command_CanExecuteChanged;
+                _subscribedCommand = null;
+            }
+
+            base.Dispose(disposing);
+        }
         protected override void OnElementChanged(ElementChangedEventArgs<AddAtmosphereButton> e)
         {
             base.OnElementChanged(e);
@@ -56,11 +68,17 @@ namespace Elmedex.Atmo.Droid.Renderers
 
         private void SetCommand()
         {
+            if (_subscribedCommand != null)
+            {
+                _subscribedCommand.CanExecuteChanged -= Command_CanExecuteChanged;
+            }
+            _subscribedCommand = Element.Command;
             Control.SetOnTouchListener(new CommandOnTouchListener(Element.Command));
             if (Element.Command != null)
             {
                 Element.Command.CanExecuteChanged += Command_CanExecuteChanged;
             }
+            Control.Enabled = Element.Command?.CanExecute(null) ?? true;
         }
 
         private class CommandOnTouchListener : Java.Lang.Object, Android.Views.View.IOnTouchListener
@@ -76,7 +94,10 @@ namespace Elmedex.Atmo.Droid.Renderers
             {
                 if (e.Action == MotionEventActions.Up)
                 {
-                    _command?.Execute(null);
+                    if (_command != null && _command.CanExecute(null))
+                    {
+                        _command.Execute(null);
+                    }
                 }
 
                 return true;
