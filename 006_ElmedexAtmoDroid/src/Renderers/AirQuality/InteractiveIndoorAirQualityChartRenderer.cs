@@ -435,6 +435,7 @@ namespace Elmedex.Atmo.Droid.Renderers.AirQuality
                 private readonly OnRequestScrubberX _requestScrubberX;
                 private readonly GestureDetector _scrubberGestureDetector;
                 private bool _isInLongPress;
+                private CompatOnScrollChangedListener _compatScrollListener;
 
                 public ChartScrollView(Context context, OnVisibleBoundsChanged visibleBoundsChanged, OnRequestScrubberX requestScrubberX, OnScale scale) :
                     base(context)
@@ -454,8 +455,22 @@ namespace Elmedex.Atmo.Droid.Renderers.AirQuality
                     else
 #endif
                     {
-                        ViewTreeObserver.AddOnScrollChangedListener(new CompatOnScrollChangedListener(OnScrollChange));
+                        _compatScrollListener = new CompatOnScrollChangedListener(OnScrollChange);
                     }
+                }
+
+                protected override void OnAttachedToWindow()
+                {
+                    base.OnAttachedToWindow();
+                    if (_compatScrollListener != null)
+                        ViewTreeObserver.AddOnScrollChangedListener(_compatScrollListener);
+                }
+
+                protected override void OnDetachedFromWindow()
+                {
+                    if (_compatScrollListener != null)
+                        ViewTreeObserver.RemoveOnScrollChangedListener(_compatScrollListener);
+                    base.OnDetachedFromWindow();
                 }
 
                 void OnScrollChange(object sender, ScrollChangeEventArgs e)
@@ -936,7 +951,7 @@ namespace Elmedex.Atmo.Droid.Renderers.AirQuality
                             var textWidth = bounds.Width();
 
                             var textLeft = x - (textWidth / 2f);
-                            if (textLeft - textWidth < l)
+                            if (textLeft < l)
                             {
                                 textLeft = l;
                             }
