@@ -61,9 +61,9 @@ namespace Elmedex.Atmo.Droid.Renderers
             p.Color = _arcView.StrokeColor.ToAndroid();
             if (_arcView.StrokeTailColor != Color.Default)
             {
-                var gradient = new SweepGradient(Width / 2, Height / 2, _arcView.StrokeTailColor.ToAndroid(), _arcView.StrokeColor.ToAndroid());
+                var gradient = new SweepGradient(x + Width / 2, y + Height / 2, _arcView.StrokeTailColor.ToAndroid(), _arcView.StrokeColor.ToAndroid());
                 var matrix = new Matrix();
-                matrix.PreRotate((float)_arcView.Rotation - _arcView.Degrees, Width / 2, Height / 2);
+                matrix.PreRotate((float)_arcView.Rotation - _arcView.Degrees, x + Width / 2, y + Height / 2);
                 gradient.SetLocalMatrix(matrix);
                 p.SetShader(gradient);
             }
