@@ -1,6 +1,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Collections.Specialized;
 using System.ComponentModel;
 using System.Linq;
 using Android.App;
@@ -41,6 +42,7 @@ namespace Elmedex.Atmo.Droid.Renderers
     public class AtmoNavigationPageRenderer : ConexNavigationPageRenderer
     {
         private LinearLayout _leftToolbarItems;
+        private readonly Dictionary<ToolbarItem, PropertyChangedEventHandler> _toolbarItemHandlers = new Dictionary<ToolbarItem, PropertyChangedEventHandler>();
 
         public AtmoNavigationPageRenderer(Context context) : base(context)
         {
@@ -183,15 +185,18 @@ namespace Elmedex.Atmo.Droid.Renderers
 
                 if (Element.CurrentPage?.ToolbarItems is INotifyPropertyChanged notificationCollection)
                 {
-                    notificationCollection.PropertyChanged += (sender, e) =>
-                    {
-                        SetUpToolbarItems();
-                    };
+                    notificationCollection.PropertyChanged -= OnToolbarItemsPropertyChanged;
+                    notificationCollection.PropertyChanged += OnToolbarItemsPropertyChanged;
                 }
             }
             catch (Exception ex)
             {
             }
+        }
+
+        private void OnToolbarItemsPropertyChanged(object sender, PropertyChangedEventArgs e)
+        {
+            SetUpToolbarItems();
         }
 
         protected override void OnAttachedToWindow()
@@ -215,6 +220,10 @@ namespace Elmedex.Atmo.Droid.Renderers
             if (_rendererStack.TryPeek(out AtmoNavigationPageRenderer recentRenderer) && this == recentRenderer && _rendererStack.TryPop(out recentRenderer))
             {
                 DisableAccessibility();
+            }
+            else if (_rendererStack.Contains(this))
+            {
+                _rendererStack = new Stack<AtmoNavigationPageRenderer>(_rendererStack.Where(r => r != this).Reverse());
             }
 
             if (_rendererStack.TryPeek(out AtmoNavigationPageRenderer previousRenderer))
@@ -322,7 +331,13 @@ namespace Elmedex.Atmo.Droid.Renderers
                 return;
             }
             
-            page.LeftToolbarItems.CollectionChanged += (sender, args) => { SetLeftToolbarItems(); };
+            page.LeftToolbarItems.CollectionChanged -= OnLeftToolbarItemsCollectionChanged;
+            page.LeftToolbarItems.CollectionChanged += OnLeftToolbarItemsCollectionChanged;
+        }
+
+        private void OnLeftToolbarItemsCollectionChanged(object sender, NotifyCollectionChangedEventArgs args)
+        {
+            SetLeftToolbarItems();
         }
 
         void SetLeftToolbarItems()
@@ -389,10 +404,17 @@ namespace Elmedex.Atmo.Droid.Renderers
             {
                 if (toolbarItem.Effects.Any(x => x is Elmedex.ConEx.Services.AccessibilityEffect))
                 {
-                    toolbarItem.PropertyChanged += (sender, e) =>
+                    if (_toolbarItemHandlers.TryGetValue(toolbarItem, out PropertyChangedEventHandler oldHandler))
+                    {
+                        toolbarItem.PropertyChanged -= oldHandler;
+                    }
+
+                    PropertyChangedEventHandler handler = (sender, e) =>
                      {
                          SetUpToolbarItemAccessibility(toolbarItem, index);
                      };
+                    _toolbarItemHandlers[toolbarItem] = handler;
+                    toolbarItem.PropertyChanged += handler;
 
                     SetUpToolbarItemAccessibility(toolbarItem, index);
                 }
