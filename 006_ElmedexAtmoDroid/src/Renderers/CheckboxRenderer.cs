@@ -32,6 +32,8 @@ namespace Elmedex.Atmo.Droid.Renderers
 
         public void OnCheckedChanged(Android.Widget.CompoundButton buttonView, bool isChecked)
         {
+            if (Element.IsChecked == isChecked)
+                return;
             ((IElementController)Element).SetValueFromRenderer(Checkbox.IsCheckedProperty, isChecked);
             Element.CheckedCommand?.Execute(Element.CheckedCommandParameter);
         }
@@ -91,7 +93,7 @@ namespace Elmedex.Atmo.Droid.Renderers
                 Control.Checked = Element.IsChecked;
                 isChecked = Element.IsChecked;
             }
-            else
+            else if (e.PropertyName == nameof(Element.CheckColor) || e.PropertyName == nameof(Element.InnerColor) || e.PropertyName == nameof(Element.OutlineColor))
             {
                 var colorStateList = GetBackgroundColorStateList(Element.CheckColor);
                 Control.SupportButtonTintList = colorStateList;
