@@ -263,6 +263,13 @@ namespace Elmedex.Atmo.Droid.Renderers
 
         protected override void OnElementPropertyChanged(object sender, PropertyChangedEventArgs e)
         {
+            if (e.PropertyName != Slider.ValueProperty.PropertyName
+                && e.PropertyName != Slider.MaximumProperty.PropertyName
+                && e.PropertyName != Slider.MinimumProperty.PropertyName)
+            {
+                base.OnElementPropertyChanged(sender, e);
+            }
+
             if (e.PropertyName == FanSpeedSlider.OperatingModeProperty.PropertyName)
             {
                 SetOperatingModeDependentDrawables();
@@ -275,10 +282,14 @@ namespace Elmedex.Atmo.Droid.Renderers
             else if (e.PropertyName == Slider.MaximumProperty.PropertyName)
             {
                 _max = (int)Element.Maximum;
+                Control.Max = _max - _min;
+                Value = (int)Element.Value;
             }
             else if (e.PropertyName == Slider.MinimumProperty.PropertyName)
             {
                 _min = (int)Element.Minimum;
+                Control.Max = _max - _min;
+                Value = (int)Element.Value;
             }
             else if (e.PropertyName == Slider.ValueProperty.PropertyName
                 && Math.Abs(Value - Element.Value) > 0.5)
