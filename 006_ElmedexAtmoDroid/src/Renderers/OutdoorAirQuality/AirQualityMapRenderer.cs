@@ -30,6 +30,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
     {
         private Marker _centerMarker;
         private readonly IList<Marker> _locationMarkers;
+        private INotifyCollectionChanged _subscribedLocations;
 
         private AirQualityMap _aqMap => Element as AirQualityMap;
         private Android.Gms.Maps.Model.TileOverlay TileOverlay { get; set; }
@@ -126,6 +127,12 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 
         void SetLocations()
         {
+            if (_subscribedLocations != null)
+            {
+                _subscribedLocations.CollectionChanged -= Locations_CollectionChanged;
+                _subscribedLocations = null;
+            }
+
             if (_aqMap == null || _aqMap.Locations == null)
             {
                 return;
@@ -134,6 +141,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
             if (_aqMap.Locations is INotifyCollectionChanged notifyCollectionChanged)
             {
                 notifyCollectionChanged.CollectionChanged += Locations_CollectionChanged;
+                _subscribedLocations = notifyCollectionChanged;
             }
 
             RefreshLocationMarkers();
