@@ -290,7 +290,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 
                 var x = (float)_scrollView.ScrollX;
                 var scrollWidth = _scrollableViewGroup.Width - _scrollView.Width;
-                var offsetPercentage = x / scrollWidth;
+                var offsetPercentage = scrollWidth > 0 ? x / scrollWidth : 0;
                 var selectedDate = _element.StartDate.AddTicks((long)((_element.EndDate - _element.StartDate).Ticks * offsetPercentage));
                 var roundSelectedDate = selectedDate.Round(_element.Interval);
 
@@ -507,6 +507,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 public override void Draw(Canvas canvas)
                 {
                     base.Draw(canvas);
+                    _labelPaint.Color = _element.IsLoading ? AtmoColor.Gray3.ToAndroid() : AtmoColor.BlueGray.ToAndroid();
                     canvas.Save();
 
                     var scale = GetScaledDimension(1);
