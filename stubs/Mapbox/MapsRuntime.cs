@@ -142,6 +142,12 @@ namespace Com.Mapbox.Mapboxsdk.Maps
 				HandOverMap ();
 		}
 
+		/// Destroys the map: callbacks still waiting for it are dropped.
+		public void OnDestroy ()
+		{
+			waiting.Clear ();
+		}
+
 		void HandOverMap ()
 		{
 			var callbacks = waiting.ToArray ();

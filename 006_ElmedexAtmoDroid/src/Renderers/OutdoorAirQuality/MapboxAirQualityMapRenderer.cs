@@ -157,6 +157,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 try
                 {
                     SetNativeControl(new View(_context));
+                    _mapView?.OnDestroy();
                     _mapAttached = false;
                 }
                 catch
@@ -470,6 +471,8 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                     {
                         return;
                     }
+                    lock (workingImage)
+                    {
                     var canvas = new Canvas(workingImage);
                     var imageOffsetX = Math.Abs(tile.First - offsetPair.First) * 256;
                     var imageOffsetY = Math.Abs(tile.Second - offsetPair.Second) * 256;
@@ -477,6 +480,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                     var paint = new Paint(PaintFlags.FilterBitmap);
                     paint.Alpha = 65;
                     canvas.DrawBitmap(tileBitmap, (int)imageOffsetX, (int)imageOffsetY, paint);
+                    }
                 }, token);
             }
             catch (Exception) { } // The task is rejected if the call is canceled
