@@ -95,7 +95,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 
                     var angle = Math.PI + amount * Math.PI;
 
-                    var markerX = (float)(centerX + radius * Math.Cos(angle));
+                    var markerX = (float)(centerX + Width / 2f * Math.Cos(angle));
                     var markerY = (float)(centerY + radius * Math.Sin(angle));
 
                     canvas.DrawCircle(markerX, markerY, Resize(MarkerDiameter), paint);
