@@ -130,7 +130,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 }
                 
                 var minX = x;
-                var top2 = (float) (GetY () + _gauge.Padding.Top);
+                var top2 = (float) (GetY () + Resize (_gauge.Padding.Top));
                 var maxX = minX + Width;
                 
                 using (var paint = new Paint (PaintFlags.AntiAlias))
