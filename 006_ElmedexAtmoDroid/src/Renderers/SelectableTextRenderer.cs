@@ -13,6 +13,15 @@ namespace Elmedex.Atmo.Droid.Renderers
     {
         private string _originalText;
 
+        protected override void OnElementChanged(ElementChangedEventArgs<Entry> e)
+        {
+            base.OnElementChanged(e);
+            if (e.NewElement != null)
+            {
+                _originalText = e.NewElement.Text;
+            }
+        }
+
         private void PreventTextEditing()
         {
             if (string.IsNullOrEmpty(_originalText))
