@@ -30,6 +30,9 @@ namespace Elmedex.Atmo.Droid.Renderers.Setup
                 this.SetNativeControl(_layout);
             }
 
+            _animations?.Cancel();
+            _layout?.RemoveAllViews();
+
             if (e.NewElement != null)
             {
                 RelativeLayout.LayoutParams param = new RelativeLayout.LayoutParams(-1, -1);
