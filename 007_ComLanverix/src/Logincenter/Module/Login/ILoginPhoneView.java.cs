@@ -158,9 +158,12 @@ namespace Com.Lanverix.Logincenter.Module.Login
 			__args [0] = new JValue (native_p0);
 			__args [1] = new JValue (native_p1);
 			__args [2] = new JValue (p2 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
-			JNIEnv.CallVoidMethod  (Handle, id_getAuthCode_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_SmsInfo_, __args);
-			JNIEnv.DeleteLocalRef (native_p0);
-			JNIEnv.DeleteLocalRef (native_p1);
+			try {
+				JNIEnv.CallVoidMethod  (Handle, id_getAuthCode_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_SmsInfo_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
 		}
 #pragma warning disable 0649 // warning CS0649: Field 'ILoginPhoneViewInvoker.cb_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_' is never assigned to, and will always have its default value 
 
@@ -206,9 +209,12 @@ namespace Com.Lanverix.Logincenter.Module.Login
 			__args [0] = new JValue (native_p0);
 			__args [1] = new JValue (native_p1);
 			__args [2] = new JValue (p2 == null ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
-			JNIEnv.CallVoidMethod  (Handle, id_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_, __args);
-			JNIEnv.DeleteLocalRef (native_p0);
-			JNIEnv.DeleteLocalRef (native_p1);
+			try {
+				JNIEnv.CallVoidMethod  (Handle, id_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_, __args);
+			} finally {
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
 		}
 
 		/// <summary>
