@@ -14,7 +14,7 @@ namespace Elmedex.ConEx.Domain.Extensions
             Int32 length = Marshal.SizeOf(typeof(T));
             Byte[] buffer = new Byte[length];
             IntPtr ptr = Marshal.AllocHGlobal(length);
-            Marshal.StructureToPtr(s, ptr, true);
+            Marshal.StructureToPtr(s, ptr, false);
             Marshal.Copy(ptr, buffer, 0, length);
             Marshal.FreeHGlobal(ptr);
             return buffer;
@@ -26,10 +26,16 @@ namespace Elmedex.ConEx.Domain.Extensions
             IntPtr ptr = Marshal.AllocHGlobal(length);
             // Copies exactly SizeOf(T) bytes from the start of the array, so extra bytes are
             // ignored and a shorter array throws.
-            Marshal.Copy(array, 0, ptr, length);
-            T result = (T) Marshal.PtrToStructure(ptr, typeof(T));
-            Marshal.FreeHGlobal(ptr);
-            return result;
+            try
+            {
+                Marshal.Copy(array, 0, ptr, length);
+                T result = (T) Marshal.PtrToStructure(ptr, typeof(T));
+                return result;
+            }
+            finally
+            {
+                Marshal.FreeHGlobal(ptr);
+            }
         }
     }
 }
