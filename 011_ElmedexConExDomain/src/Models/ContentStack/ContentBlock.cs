@@ -13,7 +13,7 @@ namespace Elmedex.ConEx.Domain.Models.ContentStack
         [JsonProperty("locale")]
         public string LocaleCode 
         {
-            get => $"{Locale.LanguageCode}-{Locale.CountryCode}";
+            get => Locale == null ? null : $"{Locale.LanguageCode}-{Locale.CountryCode}";
             set => Locale = new Locale(value);
         }
         [JsonProperty("uid")]
@@ -41,7 +41,7 @@ namespace Elmedex.ConEx.Domain.Models.ContentStack
         {
             if (Id == null)
             {
-                return (Version.GetHashCode() ^ LocaleCode?.GetHashCode()).GetValueOrDefault();
+                return (Version.GetHashCode() ^ LocaleCode?.ToLower().GetHashCode()).GetValueOrDefault();
             }
 
             return Id.GetHashCode();
