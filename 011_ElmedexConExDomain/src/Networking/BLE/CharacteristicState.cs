@@ -21,6 +21,7 @@ namespace Elmedex.ConEx.Domain.Networking.BLE
                 //we allow entering the method again to initialize after disposal
                 Initializer?.Invoke(this, token);
                 IsReady = true;
+                disposedValue = false;
             }
         }
         public Action<CharacteristicState> Disposer { get; set; }
