@@ -20,6 +20,7 @@ namespace Elmedex.ConEx.Services.Analytics
         public BaseTealiumAnalyticsService(ILogger logger, BaseTealiumConfig baseConfig, ITealiumInstanceFactory instanceFactory, IEventTrackingService eventTrackingService)
         {
             _logger = logger;
+            _eventTrackingService = eventTrackingService;
             try
             {
                 var config = new TealiumConfig(INSTANCE_KEY, baseConfig.Account, baseConfig.Profile,
