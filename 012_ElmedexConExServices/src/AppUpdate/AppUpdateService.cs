@@ -43,7 +43,7 @@ namespace Elmedex.ConEx.Services.AppUpdate
             var firmwareReleases = (await _gatewayService.GetAsync<GetAppReleases.Response>(
                         getAppReleasesUrl,
                         cancellationToken))
-                    .Where(x => x.FirmwareReleaseDate <= DateTime.UtcNow)
+                    ?.Where(x => x.FirmwareReleaseDate <= DateTime.UtcNow)
                     .ToList();
 
             if (firmwareReleases == null || !firmwareReleases.Any())
