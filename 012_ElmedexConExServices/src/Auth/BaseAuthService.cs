@@ -70,7 +70,7 @@ namespace Elmedex.ConEx.Services.Auth
                     _context.StsCredentials.Expiration = response.StsCredentials.Expiration;
 
                     _context.OpenIdCredentials.IdentityId = response.OpenIdCredentials?.IdentityId;
-                    _context.OpenIdCredentials.Token = response.OpenIdCredentials.Token;
+                    _context.OpenIdCredentials.Token = response.OpenIdCredentials?.Token;
                     _secureStorage.SetValue(IdentityTokenKey, _context.OpenIdCredentials.Token);
                 }
             }
