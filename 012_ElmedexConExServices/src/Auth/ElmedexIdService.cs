@@ -480,9 +480,9 @@ namespace Elmedex.ConEx.Services.Auth
 				// Use the handler set by _authService.InitializeAsync once it has replaced this one
 				if (_authService.HttpMessageHandler != this)
 				{
-					// Change the inner handler
+					// Send through the replacement handler directly
 					// See https://stackoverflow.com/a/18622048 for not being able to assign InnerHandler.
-					InnerHandler = _authService.HttpMessageHandler;
+					return await new HttpMessageInvoker(_authService.HttpMessageHandler, disposeHandler: false).SendAsync(request, cancellationToken);
 				}
 
 				var response = await base.SendAsync(request, cancellationToken);
