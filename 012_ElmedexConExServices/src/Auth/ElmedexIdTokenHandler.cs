@@ -101,6 +101,7 @@ namespace Elmedex.ConEx.Services.Auth
 				await RefreshTokensAsync(accessToken, cancellationToken);
 				accessToken = AccessToken;
 				request.Headers.Authorization = new AuthenticationHeaderValue(OidcConstants.AuthenticationSchemes.AuthorizationHeaderBearer, accessToken);
+				initResponse.Dispose();
 				initResponse = await base.SendAsync(request, cancellationToken);
 			}
 
@@ -109,13 +110,13 @@ namespace Elmedex.ConEx.Services.Auth
 
 		private async Task RefreshTokensAsync(string currentAccessToken, CancellationToken cancellationToken)
 		{
-			var refreshToken = RefreshToken;
-			var accessToken = AccessToken;
-
 			await _lock.WaitAsync(cancellationToken).ConfigureAwait(continueOnCapturedContext: false);
 
 			try
 			{
+				var refreshToken = _refreshToken;
+				var accessToken = _accessToken;
+
 				// Check if the token has changed since we last checked. If this is the case, then the
 				// refresh tokens must have already been updated.
 				if (currentAccessToken != accessToken)
