@@ -55,6 +55,7 @@ namespace Elmedex.ConEx.Services.Auth
 
             if (shouldRefreshToken)
             {
+                responseMessage.Dispose();
                 await RefreshAccessToken(currentAccessToken, cancellationToken);
                 currentAccessToken = AccessToken;
                 request.Headers.Authorization = new AuthenticationHeaderValue("Bearer", currentAccessToken);
