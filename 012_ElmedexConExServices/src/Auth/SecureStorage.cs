@@ -59,7 +59,7 @@ namespace Elmedex.ConEx.Services.Auth
             {
                 if (_account != null)
                 {
-                    if (!string.IsNullOrEmpty(GetValue(key)))
+                    if (_account.Properties.ContainsKey(key))
                     {
                         _account.Properties.Remove(key);
 
