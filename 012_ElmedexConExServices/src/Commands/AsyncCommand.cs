@@ -171,14 +171,15 @@ namespace Elmedex.ConEx.Services.Commands
         {
             OnStart();
 
-            CancellationTokenSource cts = new CancellationTokenSource();
-            cancellationToken.Register(() => 
+            using (CancellationTokenSource cts = new CancellationTokenSource())
+            using (cancellationToken.Register(() => 
             {
                 // Cancel if the supplied cancellationToken is cancelled
                 cts.Cancel();
-            });
-
-            await AttemptExecuteAsync(parameter, cts);
+            }))
+            {
+                await AttemptExecuteAsync(parameter, cts);
+            }
             OnComplete();
         }
 
@@ -229,7 +230,7 @@ namespace Elmedex.ConEx.Services.Commands
                             handled = false;
                         }
 
-                        return success;
+                        return true;
                     });
                     return handled;
                 }
