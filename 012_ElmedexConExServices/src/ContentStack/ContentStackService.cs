@@ -67,10 +67,17 @@ namespace Elmedex.ConEx.Services.ContentStack
                         }
 
                         Elmedex.ConEx.Services.ContentStack.GetEntries.Response<T> response = await _apiService.GetAsync<Elmedex.ConEx.Services.ContentStack.GetEntries.Response<T>>(url, headers, cts.Token, isPublic);
-                        if (response != null)
+                        if (response == null)
                         {
-                            total = response.Count;
-                            entries.AddRange(response.Entries);
+                            break;
+                        }
+
+                        int countBefore = entries.Count;
+                        total = response.Count;
+                        entries.AddRange(response.Entries);
+                        if (entries.Count == countBefore)
+                        {
+                            break;
                         }
                     }
                 }
