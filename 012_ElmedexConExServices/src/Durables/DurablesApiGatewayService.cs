@@ -31,7 +31,7 @@ namespace Elmedex.ConEx.Services.Durables
 
         public async Task<T> GetAsync<T>(string method, Dictionary<string, string> headers, CancellationToken clt = default, bool isAnonymous = false)
         {
-            return await SendAsync<T>(HttpMethod.Get, GetUrl(method), clt, isAnonymous);
+            return await SendAsync<T>(HttpMethod.Get, GetUrl(method), null, clt, isAnonymous, headers);
         }
 
         public async Task<T> PostAsync<T>(string method, object body, CancellationToken clt = default)
@@ -81,7 +81,7 @@ namespace Elmedex.ConEx.Services.Durables
             return await SendAsync<T>(method, url, null, clt, isAnonymous);
         }
 
-        private async Task<T> SendAsync<T>(HttpMethod method, string url, object body, CancellationToken clt, bool isAnonymous = false)
+        private async Task<T> SendAsync<T>(HttpMethod method, string url, object body, CancellationToken clt, bool isAnonymous = false, Dictionary<string, string> headers = null)
         {
             HttpClient client;
             if (isAnonymous)
@@ -93,22 +93,34 @@ namespace Elmedex.ConEx.Services.Durables
                 client = new HttpClient(_authService.HttpMessageHandler, false);
             }
 
-            var requestMessage = new HttpRequestMessage { RequestUri = new Uri(url), Method = method };
-            if (body != null)
+            using (client)
+            using (var requestMessage = new HttpRequestMessage { RequestUri = new Uri(url), Method = method })
             {
-                requestMessage.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
-            }
+                if (body != null)
+                {
+                    requestMessage.Content = new StringContent(JsonConvert.SerializeObject(body), Encoding.UTF8, "application/json");
+                }
+                if (headers != null)
+                {
+                    foreach (var header in headers)
+                    {
+                        requestMessage.Headers.TryAddWithoutValidation(header.Key, header.Value);
+                    }
+                }
 
-            var responseMessage = await client.SendAsync(requestMessage, clt).ConfigureAwait(false);
-            var responseText = await responseMessage.Content.ReadAsStringAsync();
+                using (var responseMessage = await client.SendAsync(requestMessage, clt).ConfigureAwait(false))
+                {
+                    var responseText = await responseMessage.Content.ReadAsStringAsync();
 
-            if (responseMessage.IsSuccessStatusCode)
-            {
-                return Deserialize<T>(responseText);
-            }
-            else
-            {
-                throw GetException(responseText, null, responseMessage.StatusCode);
+                    if (responseMessage.IsSuccessStatusCode)
+                    {
+                        return Deserialize<T>(responseText);
+                    }
+                    else
+                    {
+                        throw GetException(responseText, null, responseMessage.StatusCode);
+                    }
+                }
             }
         }
 
