@@ -91,11 +91,19 @@ namespace Elmedex.ConEx.Services.Networking.BLE
                             Task.Delay(TimeSpan.FromSeconds(20), networkConnectFaultCts.Token)
                                 .ContinueWith(async t =>
                                 {
-                                    var retryStatus = await bleDevice.ReadAsync("04315210-0000-FFFF-2621-3775EDC659AD", "04315210-0002-FFFF-2621-3775EDC659AD", cancellationToken);
-                                    var status = _serializationFactory.Deserialize<NetworkStatus>(retryStatus);
-                                    if (status.IsError)
+                                    try
                                     {
-                                        onError();
+                                        var retryStatus = await bleDevice.ReadAsync("04315210-0000-FFFF-2621-3775EDC659AD", "04315210-0002-FFFF-2621-3775EDC659AD", cancellationToken);
+                                        var status = _serializationFactory.Deserialize<NetworkStatus>(retryStatus);
+                                        if (status.IsError)
+                                        {
+                                            onError();
+                                        }
+                                    }
+                                    catch (Exception ex)
+                                    {
+                                        statusCharacteristic.ValueUpdated -= valueUpdatedHandler;
+                                        tcs.TrySetException(ex);
                                     }
                                 }, TaskContinuationOptions.NotOnCanceled);
                         }
@@ -145,12 +153,13 @@ namespace Elmedex.ConEx.Services.Networking.BLE
 
             if (cancellationToken != CancellationToken.None)
             {
-                cancellationToken.Register(() =>
+                var cancellationRegistration = cancellationToken.Register(() =>
                 {
                     statusCharacteristic.ValueUpdated -= valueUpdatedHandler;
                     statusCharacteristic.StopUpdates(cancellationToken);
                     tcs.TrySetCanceled();
                 });
+                tcs.Task.ContinueWith(t => cancellationRegistration.Dispose(), TaskScheduler.Default);
             }
 
             byte[] networkBytes = _serializationFactory.Serialize(desiredNetwork);
@@ -175,6 +184,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
                     }
 
                     statusCharacteristic.ValueUpdated -= valueUpdatedHandler;
+                    statusCharacteristic.StopUpdates(cancellationToken);
                     tcs.TrySetException(new TimeoutException($"Timed out attempting to provision unit (network status = {statusStr})"));
                 });
 
