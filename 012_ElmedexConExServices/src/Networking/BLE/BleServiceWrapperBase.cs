@@ -173,6 +173,18 @@ namespace Elmedex.ConEx.Services.Networking.BLE
                 _service = service;
             }
 
+            // The previous registration, source and states are released before they are replaced.
+            _cancellationTokenRegistration.Dispose();
+            CancellationSource?.Dispose();
+
+            if (_characteristics != null)
+            {
+                foreach (var item in _characteristics)
+                {
+                    item.Dispose();
+                }
+            }
+
             // A new source is made on every call; linked to the caller's token when one is given,
             // so cancelling that token detaches this wrapper through OnCancelled.
             if (cancellationToken == default(CancellationToken))
@@ -462,6 +474,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE
                 {
                     OnDetach();
                     OnDispose();
+                    CancellationSource?.Dispose();
                 }
                 _disposed = true;
             }
