@@ -45,7 +45,7 @@ namespace Elmedex.ConEx.Services.Networking.BLE.Serialization.Provisioning
         public byte[] Serialize(NearbyNetworks nearbyNetworks)
         {
             // (Length + Type + rssi) for each -> per network 3 bytes
-            var totalLength = nearbyNetworks.Networks.Sum(x => x.Ssid.Length) + nearbyNetworks.Networks.Count * 3;
+            var totalLength = nearbyNetworks.Networks.Sum(x => System.Text.Encoding.UTF8.GetByteCount(x.Ssid)) + nearbyNetworks.Networks.Count * 3;
 
             var offset = 0;
             var result = new byte[totalLength];
