@@ -100,7 +100,15 @@ namespace Elmedex.ConEx.Services.Persistence.Migrations
                     {
                         if (oldestToRun.Version < currentMigration.Version)
                         {
-                            currentMigration.Down(_connection);
+                            var appliedRecords = _connection.Table<Migration>().Where(x => x.Version == currentMigration.Version).ToList();
+                            if (appliedRecords.Count > 0)
+                            {
+                                currentMigration.Down(_connection);
+                                foreach (Migration record in appliedRecords)
+                                {
+                                    _connection.Delete(record);
+                                }
+                            }
                         }
                     }
                 }
