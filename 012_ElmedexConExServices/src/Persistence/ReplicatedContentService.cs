@@ -69,11 +69,15 @@ namespace Elmedex.ConEx.Services.Persistence
                 return string.Empty;
             }
 
-            // Takes a fast path without the lock once loaded; otherwise initialization is checked
-            // again under the lock so only one caller rebuilds.
+            // Once loaded, reads under the lock because another instance may be rebuilding the
+            // shared caches; otherwise initialization is checked again under the lock so only one
+            // caller rebuilds.
             if (_isInitialized)
             {
-                return GetStringInternal(contentId);
+                lock (_initializationLock)
+                {
+                    return GetStringInternal(contentId);
+                }
             }
 
             lock (_initializationLock)
@@ -101,10 +105,9 @@ namespace Elmedex.ConEx.Services.Persistence
                     Initialize();
                 }
 
-                // Checks only the preferred-locale cache, so an id present only in US English
-                // reports false; when the preferred locale is US English, every row goes to the
-                // default cache and this is false for every id.
-                return _contentCache.ContainsKey(contentId);
+                // Checks the preferred-locale cache and the US English fallback, matching what
+                // GetString can return.
+                return _contentCache.ContainsKey(contentId) || _defaultCache.ContainsKey(contentId);
             }
         }
 
