@@ -73,7 +73,7 @@ namespace Elmedex.ConEx.Services.Qualtrics.Services
             // add all parameters - key=value
             foreach (var kvp in additionalParams)
             {
-                builder.Append(separator).Append(string.Format("{0}={1}",kvp.Key, kvp.Value));
+                builder.Append(separator).Append(string.Format("{0}={1}",System.Uri.EscapeDataString(kvp.Key), System.Uri.EscapeDataString(System.Convert.ToString(kvp.Value))));
                 // change the separator
                 separator = "&";
             }
