@@ -77,6 +77,7 @@ namespace Elmedex.ConEx.Services.Things
             using (var client = new HttpClient())
             {
                 var response = await client.GetAsync(url);
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadAsStringAsync();
             }
 
@@ -90,6 +91,7 @@ namespace Elmedex.ConEx.Services.Things
             using (var client = new HttpClient())
             {
                 var response = await client.GetAsync(url);
+                response.EnsureSuccessStatusCode();
                 return await response.Content.ReadAsByteArrayAsync();
             }
 
