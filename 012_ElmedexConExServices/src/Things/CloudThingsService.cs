@@ -146,7 +146,7 @@ namespace Elmedex.ConEx.Services.Things
 
             // Type and proof token travel in the DELETE body; the response's Success flag is
             // returned as is.
-            var response = await _gatewayService.DeleteAsync<UnregisterThing.Response>(path, request);
+            var response = await _gatewayService.DeleteAsync<UnregisterThing.Response>(path, request, cancellationToken);
             return response.Success;
         }
     }
