@@ -47,6 +47,7 @@ namespace Elmedex.ConEx.Services.Things.Models
 
             Disconnected = null;
             _mqttClient.PublishReceived -= _mqttClient_PublishReceived;
+            _mqttClient.Closed -= _mqttClient_Closed;
         }
 
         /// <summary>
