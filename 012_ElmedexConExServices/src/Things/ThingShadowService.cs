@@ -58,7 +58,7 @@ namespace Elmedex.ConEx.Services.Things
             {
                 if (!_mqttService.IsConnected) return;
 
-                _connectedThings.Clear();
+                lock (_connectLock) _connectedThings.Clear();
                 _mqttService.Disconnect();
             }
         }
@@ -105,7 +105,7 @@ namespace Elmedex.ConEx.Services.Things
             {
                 if (_mqttService.IsConnected) return;
 
-                _connectedThings.Clear();
+                lock (_connectLock) _connectedThings.Clear();
                 _mqttService.Connect();
             }
         }
