@@ -97,6 +97,8 @@ namespace Elmedex.ConEx.Services.Views.Behaviors
                         {
                             // AssociatedView is read when this runs, so after a detach it is null
                             // and the resulting exception is swallowed.
+                            if (!ReferenceEquals(AssociatedView.BindingContext, viewModel))
+                                return;
                             AssociatedView.Content = t.Result;
                         }
                         catch
