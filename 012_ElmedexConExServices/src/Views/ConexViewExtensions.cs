@@ -32,6 +32,11 @@ namespace Elmedex.ConEx.Services.Views
             var newKerningValue = (double)newValue;
             if (newKerningValue > 0)
             {
+                var previousKerning = view.Effects.FirstOrDefault(x => x is Kerning);
+                if (previousKerning != null)
+                {
+                    view.Effects.Remove(previousKerning);
+                }
                 view.Effects.Add(new Kerning { CharacterSpacing = newKerningValue });
             }
             else
@@ -105,7 +110,15 @@ namespace Elmedex.ConEx.Services.Views
             var command = (ICommand)newValue;
             if (command != null)
             {
-                view.Behaviors.Add(new GridViewItemSelectedCommandBehavior { Command = command });
+                var existingGridCommand = view.Behaviors.FirstOrDefault(x => x is GridViewItemSelectedCommandBehavior) as GridViewItemSelectedCommandBehavior;
+                if (existingGridCommand != null)
+                {
+                    existingGridCommand.Command = command;
+                }
+                else
+                {
+                    view.Behaviors.Add(new GridViewItemSelectedCommandBehavior { Command = command });
+                }
 
             }
             else
@@ -124,7 +137,7 @@ namespace Elmedex.ConEx.Services.Views
         }
 
         public static readonly BindableProperty ListItemSelectedCommandProperty =
-              BindableProperty.Create("ItemSelectedCommand",
+              BindableProperty.Create("ListItemSelectedCommand",
                 typeof(ICommand),
                 typeof(ConexViewExtensions), default(ICommand), propertyChanged: OnListItemSelectedCommandChanged);
 
