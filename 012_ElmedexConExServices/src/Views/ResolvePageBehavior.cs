@@ -93,6 +93,11 @@ namespace Elmedex.ConEx.Services.Views
                     {
                         try
                         {
+                            if (!ReferenceEquals(AssociatedView?.BindingContext, viewModel))
+                            {
+                                return;
+                            }
+
                             AssociatedView.Content = t.Result.Content;
                             AssociatedView.Content.AutomationId = t.Result.AutomationId;
                         }
