@@ -57,7 +57,8 @@ namespace Elmedex.ConEx.Services.Client.AWS.Auth
                 if (_context.OpenIdCredentials.IsPopulated && _jsonWebTokenService.IsTokenValid(_context.OpenIdCredentials.Token))
                     return false;
 
-                await GetOpenIdCredentialsAsync();
+                if (!await GetOpenIdCredentialsAsync().ConfigureAwait(false))
+                    return false;
 
                 AddLogin(_awsConfig.CredentialsProvider, _context.OpenIdCredentials.Token);
 
@@ -65,7 +66,7 @@ namespace Elmedex.ConEx.Services.Client.AWS.Auth
             }
             catch (Exception ex)
             {
-
+                _logger.Debug($"[{GetType().Name}] Identity token refresh failed: {ex}");
             }
             finally
             {
