@@ -60,9 +60,9 @@ namespace Elmedex.ConEx.Services.Client.AWS.Networking.Mqtt
 
                 return service;
             }
-            catch (Exception ex)
+            catch (Exception)
             {
-                return null;
+                throw;
             }
             finally
             {
