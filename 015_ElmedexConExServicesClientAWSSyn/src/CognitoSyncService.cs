@@ -17,6 +17,7 @@ namespace Elmedex.ConEx.Services.Client.AWS.Synchronization
         private readonly IDictionary<string, Dataset> _datasets = new Dictionary<string, Dataset>();                          // Dataset storage.
         private readonly SemaphoreSlim _initializationSemaphore = new SemaphoreSlim(1, 1);                                    // Initialization semaphore.
         private readonly ManualResetEvent _initializationEvent = new ManualResetEvent(false);                                 // Initialization event.
+        private readonly HashSet<Dataset> _authRetryDatasets = new HashSet<Dataset>();                                        // Datasets retrying after token refresh.
 
         private readonly CognitoAWSCredentials _credentials;
         private readonly string[] _datasetNames;
@@ -104,7 +105,7 @@ namespace Elmedex.ConEx.Services.Client.AWS.Synchronization
         {
             _initializationEvent.WaitOne();
 
-            foreach (var dataset in _datasets.Values)
+            foreach (var dataset in _datasets.Values.ToList())
             {
                 await dataset.SynchronizeAsync(cancellationToken);
             }
@@ -340,9 +341,28 @@ namespace Elmedex.ConEx.Services.Client.AWS.Synchronization
             }
             else if (e.Exception is Amazon.CognitoIdentity.Model.NotAuthorizedException) // Handle token expiration
             {
-                await RefreshIdentityToken();
+                lock (_authRetryDatasets)
+                {
+                    if (!_authRetryDatasets.Add(currentDataset)) return;
+                }
 
-                await currentDataset.SynchronizeAsync();
+                try
+                {
+                    await RefreshIdentityToken();
+
+                    await currentDataset.SynchronizeAsync();
+                }
+                catch (Exception)
+                {
+                    // Synchronization will be attempted again on the next request.
+                }
+                finally
+                {
+                    lock (_authRetryDatasets)
+                    {
+                        _authRetryDatasets.Remove(currentDataset);
+                    }
+                }
             }
         }
 
