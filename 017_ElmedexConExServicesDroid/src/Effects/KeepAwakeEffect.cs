@@ -35,6 +35,9 @@ namespace Elmedex.ConEx.Services.Droid.Effects
 
 		protected override void OnDetached()
 		{
+			if (_page == null)
+				return;
+
 			_page.Disappearing -= Page_Disappearing;
 			_page.Appearing -= Page_Appearing;
 			_page = null;
