@@ -52,6 +52,21 @@ namespace Elmedex.ConEx.Services.Droid.Geo
                 _geocoder.GetFromLocationNameAsync(query, MaxResults)
                          .ContinueWith(t =>
                          {
+                             if (t.IsFaulted)
+                             {
+                                 System.Diagnostics.Debug.WriteLine($"E-S | PerformSearch -> Exception! {t.Exception?.ToString()}");
+                                 System.Diagnostics.Debug.Flush();
+
+                                 if (!searchCts.IsCancellationRequested)
+                                 {
+                                     lock (_lock)
+                                     {
+                                         Results = new ObservableCollection<LocationSearchCompletion>();
+                                     }
+                                 }
+                                 return;
+                             }
+
                              if (!t.IsCompletedSuccessfully || t.Result == null)
                                  return;
 
