@@ -18,9 +18,9 @@ namespace Elmedex.ConEx.Services.Droid.Helpers
             var layoutParams = new ViewGroup.LayoutParams((int)size.Width, (int)size.Height);
             nativeView.LayoutParameters = layoutParams;
             visualElement.Layout(size);
-            // The native bounds follow the element's WidthRequest and HeightRequest, while the
-            // layout parameters above follow the given rectangle.
-            nativeView.Layout(0, 0, (int)visualElement.WidthRequest, (int)visualElement.HeightRequest);
+            // The native bounds follow the given rectangle, as do the
+            // layout parameters above.
+            nativeView.Layout(0, 0, (int)size.Width, (int)size.Height);
             return nativeView;
         }
 
