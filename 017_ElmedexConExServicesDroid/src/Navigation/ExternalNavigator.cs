@@ -126,7 +126,9 @@ namespace Elmedex.ConEx.Services.Droid.Navigation
         {
             var context = Application.Context;
             var uri = Android.Net.Uri.FromParts("package", context.PackageName, null);
-            context.StartActivity(new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, uri));
+            var intent = new Intent(Android.Provider.Settings.ActionApplicationDetailsSettings, uri);
+            intent.AddFlags(ActivityFlags.NewTask);
+            context.StartActivity(intent);
         }
 
         public void NavigateToAppDownload(string url)
