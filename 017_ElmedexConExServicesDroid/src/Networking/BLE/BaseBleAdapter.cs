@@ -84,9 +84,17 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
                             // success or failure.
                             await Task.Delay(500);
 
-                            gatt = ConnectGatt(remoteDevice, appContext, callback);
+                            lock (connectTcs)
+                            {
+                                if (connectTcs.Task.IsCompleted)
+                                {
+                                    return;
+                                }
 
-                            gatt.Connect();
+                                gatt = ConnectGatt(remoteDevice, appContext, callback);
+
+                                gatt.Connect();
+                            }
                         }
                         else
                         {
@@ -117,7 +125,11 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
                     // On timeout the handler is removed and the client held in gatt is closed;
                     // after a retry that is the second client.
                     callback.ConnectionStateChanged -= connectionStateChangedHandler;
-                    gatt.Close();
+                    lock (connectTcs)
+                    {
+                        connectTcs.TrySetCanceled();
+                        gatt.Close();
+                    }
                     throw new BleConnectionException("Timed out attempting to connect to '{0}'", discoveredBleDevice.Name);
                 }
 
