@@ -8,6 +8,7 @@ using Android.Bluetooth.LE;
 using Android.Content;
 using Android.OS;
 using Android.Runtime;
+using Elmedex.ConEx.Domain.Exceptions.BLE;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -68,6 +69,11 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
                     _scanner.StopScan(callback);
                 }
 
+                if (callback.Error.HasValue)
+                {
+                    throw new BleConnectionException("BLE scan failed: {0}", callback.Error.Value);
+                }
+
                 return callback.Devices;
             }
 
@@ -81,6 +87,8 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
             public IList<Domain.Networking.BLE.IDiscoveredBleDevice> Devices { get; private set; } = new List<Domain.Networking.BLE.IDiscoveredBleDevice>();
 
+            public ScanFailure? Error { get; private set; }
+
             /// <summary>
             /// Batch results and scan failures add nothing to Devices.
             /// </summary>
@@ -92,6 +100,7 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
             public override void OnScanFailed([GeneratedEnum] ScanFailure errorCode)
             {
                 base.OnScanFailed(errorCode);
+                Error = errorCode;
             }
 
             public override void OnScanResult([GeneratedEnum] ScanCallbackType callbackType, ScanResult result)
