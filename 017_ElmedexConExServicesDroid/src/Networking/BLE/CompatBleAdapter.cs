@@ -30,11 +30,16 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
             // A cancelled token makes this delay throw OperationCanceledException, so no list is
             // returned.
-            await Task.Delay(scanDuration, cancellationToken);
-
-            if (IsEnabled)
+            try
             {
-                _adapter.StopLeScan(callback);
+                await Task.Delay(scanDuration, cancellationToken);
+            }
+            finally
+            {
+                if (IsEnabled)
+                {
+                    _adapter.StopLeScan(callback);
+                }
             }
 
             return callback.Devices;
