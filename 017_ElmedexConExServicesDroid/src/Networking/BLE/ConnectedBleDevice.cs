@@ -72,7 +72,10 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
             try
             {
-                _gatt?.Disconnect();
+                if (_gatt == null)
+                    return;
+
+                _gatt.Disconnect();
                 await _disconnectTcs.Task;
             }
             catch (Exception ex)
@@ -159,6 +162,8 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
             {
                 lock(_services)
                 {
+                    _services.Clear();
+
                     foreach (var service in _gatt.Services)
                     {
                         var s = new Service(service, _gatt, _callback);
