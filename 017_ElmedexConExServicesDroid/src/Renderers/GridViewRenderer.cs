@@ -249,12 +249,14 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 
             if (e.PropertyName == GridView.ItemsSourceProperty.PropertyName)
             {
+                _adapter.Items = Element.ItemsSource;
+
                 if (Element.ItemsSource is INotifyCollectionChanged collection)
                 {
                     collection.CollectionChanged += DataCollectionChanged;
-
-                    Device.BeginInvokeOnMainThread(_adapter.NotifyDataSetChanged);
                 }
+
+                Device.BeginInvokeOnMainThread(_adapter.NotifyDataSetChanged);
             }
 
             if (e.PropertyName == GridView.ItemHeightProperty.PropertyName)
@@ -342,7 +344,8 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 
         private int GetSpanSize(int position)
         {
-            if (position >= Element.ItemsSource.Count)
+            int offset = _adapter?.HeaderRenderer != null ? 1 : 0;
+            if (position < offset || position - offset >= Element.ItemsSource.Count)
             {
                 return Element.Columns;
             }
@@ -501,6 +504,24 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
         {
             Unbind(Element.RefreshCommand);
             Unbind(Element);
+
+            if (disposing)
+            {
+                if (_recylcerView != null)
+                {
+                    _recylcerView.Drag -= RecyclerView_Drag;
+                }
+
+                if (Control != null)
+                {
+                    Control.Refresh -= Layout_Refresh;
+                }
+
+                _headerRenderer?.Dispose();
+                _headerRenderer = null;
+                _footerRenderer?.Dispose();
+                _footerRenderer = null;
+            }
 
             base.Dispose(disposing);
         }
