@@ -30,7 +30,7 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
             int row = itemPosition / _element.Columns;
             int column = itemPosition % _element.Columns;
 
-            int rowsAmount = state.ItemCount / _element.Columns;
+            int rowsAmount = (state.ItemCount + _element.Columns - 1) / _element.Columns;
 
             double rowSpacing = displayMetrics.Density * _element.RowSpacing;
             double columnSpacing = displayMetrics.Density * _element.ColumnSpacing;
