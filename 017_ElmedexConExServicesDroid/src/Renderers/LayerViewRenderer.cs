@@ -1,3 +1,4 @@
+using System.Collections.Generic;
 using System.ComponentModel;
 using Elmedex.ConEx.Services.Droid.Renderers;
 using Elmedex.ConEx.Services.Views;
@@ -57,8 +58,38 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 		class _view : AView
 		{
 			readonly ALayerView _layerView;
+			readonly Dictionary<string, Android.Graphics.Bitmap> _bitmaps = new Dictionary<string, Android.Graphics.Bitmap>();
 			public _view(Context context, ALayerView layerView) : base(context) =>
 				_layerView = layerView;
+
+			async void LoadBitmap(FileImageSource source, string file)
+			{
+				_bitmaps[file] = null;
+				Android.Graphics.Bitmap bitmap = null;
+				try
+				{
+					bitmap = await new FileImageSourceHandler().LoadImageAsync(source, Context);
+				}
+				catch (System.Exception ex)
+				{
+					System.Diagnostics.Debug.WriteLine(ex);
+				}
+				if (Handle == System.IntPtr.Zero)
+				{
+					bitmap?.Dispose();
+					return;
+				}
+				_bitmaps[file] = bitmap;
+				Invalidate();
+			}
+
+			protected override void OnDetachedFromWindow()
+			{
+				base.OnDetachedFromWindow();
+				foreach (var cached in _bitmaps.Values)
+					cached?.Dispose();
+				_bitmaps.Clear();
+			}
 
 			protected override void OnDraw(Canvas canvas)
 			{
@@ -94,8 +125,10 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 							paint.SetXfermode(new Xfermode(blendingMode));
 						}
 
-						var handler = new FileImageSourceHandler();
-						using (var bitmap = handler.LoadImageAsync(imageFileSource, Context).Result)
+						var file = imageFileSource.File ?? string.Empty;
+						if (!_bitmaps.ContainsKey(file))
+							LoadBitmap(imageFileSource, file);
+						if (_bitmaps.TryGetValue(file, out var bitmap) && bitmap != null)
 						{
 							var scale = Math.Max(
 								(double)canvas.Height / bitmap.Height,
@@ -105,10 +138,13 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 							int newScaledWidth = (int)(scale * bitmap.Width);
 							int 	yShiftToCenter = (canvas.Height - newScaledHeight) / 2;
 
-							using (var resizedBitmap = Android.Graphics.Bitmap
-								.CreateScaledBitmap(bitmap, newScaledWidth, newScaledHeight, false))
+							var resizedBitmap = Android.Graphics.Bitmap
+								.CreateScaledBitmap(bitmap, newScaledWidth, newScaledHeight, false);
 								
-								canvas.DrawBitmap(resizedBitmap, 0, yShiftToCenter, paint);
+							canvas.DrawBitmap(resizedBitmap, 0, yShiftToCenter, paint);
+							// at the bitmap's own size Android hands back the cached bitmap itself
+							if (resizedBitmap != bitmap)
+								resizedBitmap.Dispose();
 						}
 
 						paint?.Dispose();
