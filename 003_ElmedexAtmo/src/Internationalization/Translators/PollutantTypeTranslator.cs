@@ -153,7 +153,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
             var symbol = GetSymbol(pollutantType);
 
             var regex = new Regex(SubscriptSymbolPattern);
-            if (!regex.IsMatch(symbol) || pollutantType == PollutantType.co)
+            if (symbol == null || !regex.IsMatch(symbol) || pollutantType == PollutantType.co)
             {
                 return symbol ?? "";
             }
