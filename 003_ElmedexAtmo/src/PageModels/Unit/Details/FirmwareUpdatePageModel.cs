@@ -123,7 +123,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
 
 			// find latest fw build that matches the hw version
 			var firmwareReleases = await _firmwareService.GetFirmwareReleasesAsync("sky", hwVersion);
-			firmwareReleases = firmwareReleases.OrderByDescending(x => x.FirmwareReleaseDate);
+			firmwareReleases = firmwareReleases?.OrderByDescending(x => x.FirmwareReleaseDate);
 			var newestPackageVersion = await _firmwareService.CalculateRecipeVersionAsync(hwVersion, (string)appFwVersion, (string)radioFwVersion);
 			var latestFirmwareRelease = firmwareReleases?.FirstOrDefault();
 			if (latestFirmwareRelease == null)
