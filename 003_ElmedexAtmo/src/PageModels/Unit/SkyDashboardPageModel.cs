@@ -277,7 +277,7 @@ namespace Elmedex.Atmo.PageModels.Unit
         {
             if (e.PropertyName == "Name")
             {
-                OnPropertyChanged("Name");
+                UpdateName();
             }
 
             if (e.PropertyName == "OperatingMode")
