@@ -44,6 +44,35 @@ namespace Elmedex.Tests.Jobs
             Assert.Equal(("Office", ConnectionType.Cloud), (office.Unit.StoredUnit.Name, office.Unit.ConnectionType));
         }
 
+        [Fact]
+        public async Task Back_from_the_discovered_purifier_stays_back_after_the_time_the_page_moves_on_by_itself()
+        {
+            await Phone.StartAsync(mockMode: true);
+            await Phone.SignInAsync("mo", "secret");
+            var list = await Phone.Until<BaseUnitListPageModel>();
+            Tap(Bound(list, list.ShowPairThingPage));
+            var settings = await Phone.Until<MockProvisioningSettingsPageModel>();
+            Tap(Bound(settings, settings.Continue));
+            var flow = await Phone.Until<SetupContainerPageModel>();
+            await Until(() => flow.CurrentStep is BluetoothInstructionsPageModel);
+            var instructions = (BluetoothInstructionsPageModel)flow.CurrentStep;
+            Tap(Bound(instructions, instructions.Continue));
+            await Until(() => flow.CurrentStep is BluetoothDiscoveredPageModel, seconds: 60);
+            var discovered = (BluetoothDiscoveredPageModel)flow.CurrentStep;
+            Tap(Bound(discovered, discovered.Back));
+
+            await Task.Delay(TimeSpan.FromSeconds(7)); // longer than the discovered page waits before it moves on
+            var connecting = Assert.IsType<BluetoothConnectingPageModel>(flow.CurrentStep);
+            Assert.DoesNotContain(OnMainThread(() => flow.Steps.ToList()), s => s is PhysicalAccessChallengeInstructionsPageModel);
+
+            Tap(Bound(connecting, connecting.Cancel));
+            await Until(() => flow.CurrentStep == instructions);
+            Tap(Bound(instructions, instructions.Close));
+            await Phone.Until<MockProvisioningSettingsPageModel>();
+            Tap(Bound(settings, settings.Close));
+            await Phone.Until<BaseUnitListPageModel>();
+        }
+
         /// Add, the mock provisioning settings' Continue, and each step of the setup flow as it shows, to its success page.
         static async Task<(List<Type> Steps, IAtmoUnitViewModel Unit)> AddPurifierAsync(BaseUnitListPageModel list, string name, bool bluetoothOnly)
         {
