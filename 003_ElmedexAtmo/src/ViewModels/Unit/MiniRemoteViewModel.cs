@@ -159,10 +159,15 @@ namespace Elmedex.Atmo.ViewModels.Unit
             IsSendingCommand = true;
 
             Stopwatch timer = Stopwatch.StartNew();
-            UnitOperatingMode = await toggle(_miniUnit.Connected);
+            try
+            {
+                UnitOperatingMode = await toggle(_miniUnit.Connected);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
             timer.Stop();
-
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", analyticsDetail, timer.ElapsedMilliseconds);
         }
@@ -183,10 +188,15 @@ namespace Elmedex.Atmo.ViewModels.Unit
             IsSendingCommand = true;
 
             Stopwatch timer = Stopwatch.StartNew();
-            FanSpeedDisplay = await _miniUnit.Connected.SetFanSpeedAsync(FanSpeedDisplay, cancellationToken);
+            try
+            {
+                FanSpeedDisplay = await _miniUnit.Connected.SetFanSpeedAsync(FanSpeedDisplay, cancellationToken);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
             timer.Stop();
-
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", "fan speed", timer.ElapsedMilliseconds);
         }

@@ -512,12 +512,18 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             Stopwatch timer = Stopwatch.StartNew();
 
-            await _skyUnit.Connected.ToggleAutoModeAsync(cancellationToken);
+            try
+            {
+                await _skyUnit.Connected.ToggleAutoModeAsync(cancellationToken);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
 
             timer.Stop();
 
             long elapsedMilliseconds = timer.ElapsedMilliseconds;
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", "auto", elapsedMilliseconds);
         }
@@ -533,12 +539,18 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             Stopwatch timer = Stopwatch.StartNew();
 
-            await _skyUnit.Connected.ToggleTurboModeAsync(cancellationToken);
+            try
+            {
+                await _skyUnit.Connected.ToggleTurboModeAsync(cancellationToken);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
 
             timer.Stop();
 
             long elapsedMilliseconds = timer.ElapsedMilliseconds;
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", "turbo", elapsedMilliseconds);
         }
@@ -554,12 +566,18 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             Stopwatch timer = Stopwatch.StartNew();
 
-            await _skyUnit.Connected.ToggleNightModeAsync(cancellationToken);
+            try
+            {
+                await _skyUnit.Connected.ToggleNightModeAsync(cancellationToken);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
 
             timer.Stop();
 
             long elapsedMilliseconds = timer.ElapsedMilliseconds;
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", "night", elapsedMilliseconds);
         }
@@ -575,12 +593,18 @@ namespace Elmedex.Atmo.ViewModels.Unit
 
             Stopwatch timer = Stopwatch.StartNew();
 
-            await _skyUnit.Connected.SetFanSpeedAsync(_fanSpeedDisplay, cancellationToken);
+            try
+            {
+                await _skyUnit.Connected.SetFanSpeedAsync(_fanSpeedDisplay, cancellationToken);
+            }
+            finally
+            {
+                IsSendingCommand = false;
+            }
 
             timer.Stop();
 
             long elapsedMilliseconds = timer.ElapsedMilliseconds;
-            IsSendingCommand = false;
 
             _analyticsService.LogPerformanceMetric("dashboard", "fan speed", elapsedMilliseconds);
         }
