@@ -32,7 +32,7 @@ namespace Elmedex.Atmo.Views
         /// Defaults to 5, which matches the speed count GetNumFanSpeeds gives for non-MacroAtmos
         /// units.
         /// </summary>
-        public static readonly BindableProperty MaxFanSpeedProperty = BindableProperty.Create(nameof(MaxFanSpeed), typeof(int), typeof(FanSpeedSliderContainer), 5, BindingMode.OneWay);
+        public static readonly BindableProperty MaxFanSpeedProperty = BindableProperty.Create(nameof(MaxFanSpeed), typeof(int), typeof(FanSpeedSlider), 5, BindingMode.OneWay);
 
         private double _desiredValue;
 

@@ -38,7 +38,7 @@ namespace Elmedex.Atmo.Views
         public static readonly BindableProperty OperatingModeProperty = BindableProperty.Create(
            propertyName: "OperatingMode",
            returnType: typeof(OperatingMode),
-           declaringType: typeof(FanSpeedSlider),
+           declaringType: typeof(FanSpeedSliderContainer),
            defaultValue: OperatingMode.Night,
            defaultBindingMode: BindingMode.TwoWay);
 
@@ -51,7 +51,7 @@ namespace Elmedex.Atmo.Views
         public static readonly BindableProperty SmallFanSpeedImageProperty = BindableProperty.Create(
             propertyName: "SmallFanSpeedImage",
             returnType: typeof(string),
-            declaringType: typeof(FanSpeedSlider),
+            declaringType: typeof(FanSpeedSliderContainer),
             defaultBindingMode: BindingMode.TwoWay);
 
         public string SmallFanSpeedImage
@@ -70,7 +70,7 @@ namespace Elmedex.Atmo.Views
         public static readonly BindableProperty LargeFanSpeedImageProperty = BindableProperty.Create(
             propertyName: "LargeFanSpeedImage",
             returnType: typeof(string),
-            declaringType: typeof(FanSpeedSlider),
+            declaringType: typeof(FanSpeedSliderContainer),
             defaultBindingMode: BindingMode.TwoWay);
 
         public string LargeFanSpeedImage

@@ -171,7 +171,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
             set => SetValue(ZoomLevelProperty, value);
         }
 
-        public static readonly BindableProperty IdentifierProperty = BindableProperty.Create(nameof(Identifier), typeof(string), typeof(MapboxAirQualityMap));
+        public static readonly BindableProperty IdentifierProperty = BindableProperty.Create(nameof(Identifier), typeof(string), typeof(MapContentView));
         public string Identifier
         {
             get => (string)GetValue(IdentifierProperty);

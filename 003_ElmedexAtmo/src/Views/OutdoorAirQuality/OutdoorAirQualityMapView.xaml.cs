@@ -108,7 +108,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
         public static readonly BindableProperty LocationsProperty = BindableProperty.Create(
             "Locations",
             typeof(IList<LocationPin>),
-            typeof(MapContentView),
+            typeof(OutdoorAirQualityMapView),
             null,
             BindingMode.TwoWay,
             null,

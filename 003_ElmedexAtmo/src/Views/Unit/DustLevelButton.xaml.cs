@@ -21,7 +21,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty OperatingModeProperty = BindableProperty.Create(
             nameof(OperatingMode),
             typeof(OperatingMode),
-            typeof(SkyDustLevelButton),
+            typeof(DustLevelButton),
             OperatingMode.Standby,
             BindingMode.TwoWay,
             propertyChanged: OnOperatingModeChanged);
@@ -29,7 +29,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty DustLevelProperty = BindableProperty.Create(
             nameof(DustLevel),
             typeof(int),
-            typeof(SkyDustLevelButton),
+            typeof(DustLevelButton),
             0,
             BindingMode.TwoWay,
             propertyChanged: OnDustLevelChanged);
@@ -37,7 +37,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty ButtonTitleProperty = BindableProperty.Create(
             nameof(ButtonTitle),
             typeof(string),
-            typeof(SkyDustLevelButton),
+            typeof(DustLevelButton),
             string.Empty,
             BindingMode.TwoWay);
 

@@ -8,7 +8,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty FilterStatusProperty = BindableProperty.Create(
             propertyName: nameof(FilterStatus),
             returnType: typeof(FilterStatus),
-            declaringType: typeof(FiltersButton),
+            declaringType: typeof(MiniFiltersButton),
             defaultValue: FilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);

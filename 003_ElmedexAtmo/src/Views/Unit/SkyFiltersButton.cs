@@ -8,7 +8,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty PrefilterStatusProperty = BindableProperty.Create(
             propertyName: nameof(PrefilterStatus),
             returnType: typeof(PrefilterStatus),
-            declaringType: typeof(FiltersButton),
+            declaringType: typeof(SkyFiltersButton),
             defaultValue: PrefilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
@@ -16,7 +16,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty HepaFilterStatusProperty = BindableProperty.Create(
             propertyName: nameof(HepaFilterStatus),            
             returnType: typeof(FilterStatus),
-            declaringType: typeof(FiltersButton),
+            declaringType: typeof(SkyFiltersButton),
             defaultValue: FilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
@@ -24,7 +24,7 @@ namespace Elmedex.Atmo.Views.Unit
         public static readonly BindableProperty CarbonFilterStatusProperty = BindableProperty.Create(
             propertyName: nameof(CarbonFilterStatus),            
             returnType: typeof(FilterStatus),
-            declaringType: typeof(FiltersButton),
+            declaringType: typeof(SkyFiltersButton),
             defaultValue: FilterStatus.Good,
             defaultBindingMode: BindingMode.OneWay,
             propertyChanged: OnPropertyChanged);
