@@ -76,8 +76,8 @@ namespace Elmedex.Atmo.Views
             if (!(bindable is BindableGrid bg)) return;
             if (newValue != null)
                 bg.RequestRender();
-            if (!(newValue is INotifyCollectionChanged collectionChanged)) return;
             if (oldValue is INotifyCollectionChanged c) c.CollectionChanged -= bg.ItemsSourceChanged;
+            if (!(newValue is INotifyCollectionChanged collectionChanged)) return;
             collectionChanged.CollectionChanged += bg.ItemsSourceChanged;
         }
 
