@@ -123,6 +123,28 @@ namespace Elmedex.Tests.Jobs
         }
 
         [Fact]
+        public async Task Without_a_location_fix_the_outdoor_page_shows_the_current_location_unavailable()
+        {
+            await SignedIn();
+            var fix = AndroidDevice.Location;
+            AndroidDevice.Location = null;
+            try
+            {
+                var glance = Find<OutdoorAirQualityGlanceView>(Shown, v => true);
+                await Tap(glance, ((OutdoorAirQualityGlanceViewModel)glance.BindingContext).ShowDetails);
+                var outdoor = (await Phone.Until<OutdoorAirQualityPageModel>()).OutdoorAirQuality;
+                await Phone.Until(() => !outdoor.IsLoading && !outdoor.CurrentLocation.IsLoading, "the outdoor page loaded");
+                Assert.Same(outdoor.CurrentLocation, outdoor.SelectedLocation);
+                Assert.False(outdoor.CurrentLocation.IsAvailable);
+                await Phone.Run(() => Phone.Navigator.PopAsync());
+            }
+            finally
+            {
+                AndroidDevice.Location = fix;
+            }
+        }
+
+        [Fact]
         public async Task Menu_learn_more_and_customer_service_open_per_product_and_settings_rows_open_their_pages()
         {
             await SignedIn();

@@ -127,6 +127,32 @@ namespace Elmedex.Tests.Jobs
         }
 
         [Fact]
+        public async Task The_monthly_summary_gives_last_months_time_at_each_fan_speed_in_whole_percent()
+        {
+            var list = await UnitListAsync();
+            var cloud = await Phone.Cloud;
+            // Last month the sky ran four hours at speed 1 and three at speed 2.
+            var month = DateTime.Now.AddMonths(-1);
+            var start = new DateTimeOffset(month.Year, month.Month, 10, 0, 0, 0, TimeSpan.Zero).ToUnixTimeSeconds();
+            cloud.Store.Change(s =>
+            {
+                s.Things[Sky].History.InsertRange(0, new[]
+                {
+                    new Sample { T = start, Mode = 2, Speed = 1, Dust = 1, Connected = true },
+                    new Sample { T = start + 4 * 3600, Mode = 2, Speed = 2, Dust = 1, Connected = true },
+                    new Sample { T = start + 7 * 3600, Mode = 2, Speed = 2, Dust = 1, Connected = false },
+                });
+                return 0;
+            });
+            var dashboard = await TapCardAsync<SkyDashboardPageModel>(list, Sky);
+            var card = dashboard.RemoteViewModel.CarouselViewModels.OfType<MonthlySummaryCarouselViewModel>();
+            await Until(() => card.SingleOrDefault()?.Summary?.FanSpeedMetrics?.Count == 5);
+            OnMainThread(() => { card.Single().NavigateToMonthlySummaryPageCommand.Execute(null); return 0; }); // the card's tap
+            var summary = await Phone.Until<MonthlySummaryPageModel>();
+            Assert.Equal(new[] { "57%", "43%", "0%", "0%", "0%" }, summary.Metrics.Last().FanSpeedMetrics.Select(m => m.Percentage));
+        }
+
+        [Fact]
         public async Task A_cards_air_quality_opens_the_history_the_purifier_reported_ending_with_its_current_reading()
         {
             var list = await UnitListAsync();
