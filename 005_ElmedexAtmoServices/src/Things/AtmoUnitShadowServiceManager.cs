@@ -44,10 +44,9 @@ namespace Elmedex.Atmo.Services.Things
 
         public async Task<IAtmoUnitShadowService> GetShadowService(ICloudThing cloudThing, CancellationToken cancellationToken)
         {
+            await _mapLock.WaitAsync(cancellationToken);
             try
             {
-                await _mapLock.WaitAsync(cancellationToken);
-
                 if (_shadowServiceMap.TryGetValue(cloudThing.Broker, out var service))
                 {
                     if (service.IsOpen)
