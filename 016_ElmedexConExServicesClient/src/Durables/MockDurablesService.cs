@@ -66,9 +66,9 @@ namespace Elmedex.ConEx.Services.Client.Durables
             IsRegistered = true;
         }
 
-        public Task RegisterProductSync(string serialNumber, ContactInfo contactInfo, CancellationToken cancellationToken = default(CancellationToken), string localeId = null, string parentSerialNumber = null)
+        public async Task RegisterProductSync(string serialNumber, ContactInfo contactInfo, CancellationToken cancellationToken = default(CancellationToken), string localeId = null, string parentSerialNumber = null)
         {
-            Task.Delay(TimeSpan.FromSeconds(RegistrationDelaySeconds));
+            await Task.Delay(TimeSpan.FromSeconds(RegistrationDelaySeconds));
 
             if (IsError)
             {
@@ -76,8 +76,6 @@ namespace Elmedex.ConEx.Services.Client.Durables
             }
 
             IsRegistered = true;
-
-            return null;
         }
 
         public Task UnRegisterProductAsync(string serialNumber, CancellationToken cancellationToken = default(CancellationToken))
