@@ -33,5 +33,13 @@ namespace Elmedex.Tests.Part004
             Assert.Equal(airQuality, point.AirQuality, 6);
             Assert.Equal(dustLevel, point.DustLevel);
         }
+
+        [Fact]
+        public void Data_point_of_a_sample_with_no_time_recorded_shows_no_dust_in_india()
+        {
+            var point = new IndoorAirQualityDataPoint(Sample(0, 0, 0, 0), TimeSpan.FromHours(1), "in", "in");
+
+            Assert.Equal(0, point.AirQuality);
+        }
     }
 }
