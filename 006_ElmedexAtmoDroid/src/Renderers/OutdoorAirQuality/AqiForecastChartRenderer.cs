@@ -192,6 +192,11 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
             private readonly Paint _gridLinePaint;
 
             /// <summary>
+            /// The scroll listener used below API 23, added while the chart is attached to a window.
+            /// </summary>
+            private CompatOnScrollChangedListener _compatScrollListener;
+
+            /// <summary>
             /// Gets the scrubber view responsible for displaying the currently selected hour's data.
             /// </summary>
             internal _ScrubberView ScrubberView => _scrubberView;
@@ -240,10 +245,24 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 }
                 else
                 {
-                    _scrollView.ViewTreeObserver.AddOnScrollChangedListener(new CompatOnScrollChangedListener(OnScroll));
+                    _compatScrollListener = new CompatOnScrollChangedListener(OnScroll);
                 }
 
                 SetClipChildren(false);
+            }
+
+            protected override void OnAttachedToWindow()
+            {
+                base.OnAttachedToWindow();
+                if (_compatScrollListener != null)
+                    _scrollView.ViewTreeObserver.AddOnScrollChangedListener(_compatScrollListener);
+            }
+
+            protected override void OnDetachedFromWindow()
+            {
+                if (_compatScrollListener != null)
+                    _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(_compatScrollListener);
+                base.OnDetachedFromWindow();
             }
 
             /// <summary>
