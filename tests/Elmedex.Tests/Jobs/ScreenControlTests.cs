@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Android.Host;
@@ -16,6 +17,7 @@ using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.Atmo.Views.OutdoorAirQuality;
 using Elmedex.ConEx.Services.Commands;
+using Elmedex.ConEx.Services.Permissions;
 using Xamarin.Forms;
 using Xunit;
 
@@ -142,6 +144,22 @@ namespace Elmedex.Tests.Jobs
             {
                 AndroidDevice.Location = fix;
             }
+        }
+
+        [Fact]
+        public async Task A_location_request_the_user_allows_is_granted_though_an_earlier_request_was_cancelled_meanwhile()
+        {
+            await SignedIn();
+            var permissions = Phone.Resolve<ILocationPermissionsService>();
+            var earlier = new CancellationTokenSource();
+            var later = Phone.OnMainThread(() =>
+            {
+                _ = permissions.RequestLocationPermissionsAsync(earlier.Token);
+                var asked = permissions.RequestLocationPermissionsAsync();
+                earlier.Cancel(); // e.g. the page that asked first has gone
+                return asked;
+            });
+            Assert.True(await later);
         }
 
         [Fact]

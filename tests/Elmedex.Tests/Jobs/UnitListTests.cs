@@ -1,10 +1,13 @@
+using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
+using Elmedex.Atmo.Droid.Notifications;
 using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Unit;
 using Elmedex.Atmo.PageModels.Unit.Details;
 using Elmedex.Atmo.PageModels.Unit.Filters;
 using Elmedex.Atmo.Domain.Enums;
+using Firebase.Messaging;
 using Xunit;
 
 namespace Elmedex.Tests.Jobs
@@ -40,6 +43,22 @@ namespace Elmedex.Tests.Jobs
             Phone.OpenNotification("FilterWarning", Sky);
             await Phone.Until<SkyFiltersPageModel>(30);
             await Phone.SignOutAsync();
+        }
+
+        [Fact]
+        public void A_filter_warning_received_while_android_runs_only_the_messaging_service_is_taken()
+        {
+            // Android started the process for the service alone: no Forms app was made.
+            var app = Xamarin.Forms.Application.Current;
+            Xamarin.Forms.Application.Current = null;
+            try
+            {
+                new AtmoFirebaseMessagingService().OnMessageReceived(new RemoteMessage(new Dictionary<string, string> { ["category"] = "FilterWarning", ["thingId"] = Sky }, null));
+            }
+            finally
+            {
+                Xamarin.Forms.Application.Current = app;
+            }
         }
     }
 }
