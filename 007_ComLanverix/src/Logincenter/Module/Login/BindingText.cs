@@ -351,10 +351,13 @@ namespace Com.Lanverix.Logincenter.Module.Login {
 			__args [0] = new JValue (native_p0);
 			__args [1] = new JValue (native_p1);
 			__args [2] = new JValue ((p2 == null) ? IntPtr.Zero : ((global::Java.Lang.Object) p2).Handle);
-			JNIEnv.CallVoidMethod (Handle, id_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_, __args);
-			// Frees the two temporary strings. The UserInfo handle is not freed.
-			JNIEnv.DeleteLocalRef (native_p0);
-			JNIEnv.DeleteLocalRef (native_p1);
+			try {
+				JNIEnv.CallVoidMethod (Handle, id_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_, __args);
+			} finally {
+				// Frees the two temporary strings. The UserInfo handle is not freed.
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
 		}
 
 		/// <summary>
@@ -403,11 +406,14 @@ namespace Com.Lanverix.Logincenter.Module.Login {
 			// JValue carries the boolean as a primitive, so there is nothing to release for this
 			// slot.
 			__args [3] = new JValue (p3);
-			JNIEnv.CallVoidMethod (Handle, id_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_Z, __args);
-			// Only the two strings are local references owned here, the same as in the
-			// three-argument overload.
-			JNIEnv.DeleteLocalRef (native_p0);
-			JNIEnv.DeleteLocalRef (native_p1);
+			try {
+				JNIEnv.CallVoidMethod (Handle, id_loginData_Ljava_lang_String_Ljava_lang_String_Lcom_lanverix_logincenter_model_UserInfo_Z, __args);
+			} finally {
+				// Only the two strings are local references owned here, the same as in the
+				// three-argument overload.
+				JNIEnv.DeleteLocalRef (native_p0);
+				JNIEnv.DeleteLocalRef (native_p1);
+			}
 		}
 
 		/// <summary>
