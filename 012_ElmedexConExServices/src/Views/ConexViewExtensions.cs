@@ -151,7 +151,15 @@ namespace Elmedex.ConEx.Services.Views
             var command = (ICommand)newValue;
             if (command != null)
             {
-                view.Behaviors.Add(new ListViewItemSelectedCommandBehavior { Command = command });
+                var existingListCommand = view.Behaviors.FirstOrDefault(x => x is ListViewItemSelectedCommandBehavior) as ListViewItemSelectedCommandBehavior;
+                if (existingListCommand != null)
+                {
+                    existingListCommand.Command = command;
+                }
+                else
+                {
+                    view.Behaviors.Add(new ListViewItemSelectedCommandBehavior { Command = command });
+                }
 
             }
             else
