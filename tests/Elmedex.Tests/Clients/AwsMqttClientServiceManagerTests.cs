@@ -49,7 +49,6 @@ namespace Elmedex.Tests.Clients
         }
 
         [Theory]
-        [InlineData("localhost")]
         [InlineData("")]
         public async Task A_broker_that_is_not_an_aws_host_gives_no_client(string broker)
         {
@@ -57,6 +56,16 @@ namespace Elmedex.Tests.Clients
             var manager = Manager(url => { created++; return null; });
 
             Assert.Null(await manager.GetMqttClientService(broker, CancellationToken.None));
+            Assert.Equal(0, created);
+        }
+
+        [Fact]
+        public async Task A_broker_that_is_not_an_aws_host_fails_with_the_format_error()
+        {
+            var created = 0;
+            var manager = Manager(url => { created++; return null; });
+
+            await Assert.ThrowsAsync<FormatException>(() => manager.GetMqttClientService("localhost", CancellationToken.None));
             Assert.Equal(0, created);
         }
     }
