@@ -32,6 +32,20 @@ namespace Elmedex.Tests.Part012
         }
 
         [Fact]
+        public async Task A_failure_wrapped_in_an_aggregate_alerts_and_completes()
+        {
+            var completed = 0;
+            var command = new AsyncCommand(_logger, _alerts.Instance, (p, ct) => throw new AggregateException(new TimeoutException()), _content);
+            command.Completed += (s, e) => completed++;
+
+            await command.ExecuteAsync(null);
+
+            Assert.Equal(1, AlertCount);
+            Assert.Equal(1, completed);
+            Assert.False(command.IsExecuting);
+        }
+
+        [Fact]
         public async Task Intercepting_runs_before_the_registered_handler()
         {
             var seen = "";
