@@ -28,7 +28,7 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
         public override bool IsMatch(string address, UUID uuid)
         {
-            return address == _gatt.Device.Address && uuid == _characteristic.Uuid;
+            return address == _gatt.Device.Address && _characteristic.Uuid.Equals(uuid);
         }
 
         public override GattOperation Clone()

@@ -39,7 +39,7 @@ namespace Elmedex.ConEx.Services.Droid.Networking.BLE
 
         public override bool IsMatch(string address, UUID uuid)
         {
-            return address == _gatt.Device.Address && uuid == _descriptor.Uuid;
+            return address == _gatt.Device.Address && _descriptor.Uuid.Equals(uuid);
         }
 
         public override GattOperation Clone()
