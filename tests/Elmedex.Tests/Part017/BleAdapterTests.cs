@@ -63,6 +63,30 @@ namespace Elmedex.Tests.Part017
         }
 
         [Fact]
+        public async Task Disconnecting_a_device_a_second_time_returns_at_once()
+        {
+            var purifier = Purifier("AA:BB:CC:00:00:02");
+            BluetoothRadio.Add(purifier);
+            try
+            {
+                var adapter = new BleAdapter();
+                var found = (await adapter.ScanForDevicesAsync(TimeSpan.FromMilliseconds(300), default, new[] { ServiceId }))
+                    .Single(d => d.Id == BleDevice.DeviceIdFromAddress(purifier.Address));
+                var device = await adapter.ConnectToDeviceAsync(found, TimeSpan.FromSeconds(5));
+                await device.DisconnectAsync().WaitAsync(TimeSpan.FromSeconds(5));
+                // The device lets go of its connection once its Disconnected event has run.
+                await Task.Delay(300);
+
+                await device.DisconnectAsync().WaitAsync(TimeSpan.FromSeconds(5));
+                Assert.Equal(DeviceState.Disconnected, device.State);
+            }
+            finally
+            {
+                BluetoothRadio.Remove(purifier);
+            }
+        }
+
+        [Fact]
         public async Task Connecting_to_a_device_out_of_range_fails_after_one_retry()
         {
             var adapter = new BleAdapter();
