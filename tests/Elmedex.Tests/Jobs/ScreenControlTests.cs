@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Reflection;
+using System.Threading;
 using System.Threading.Tasks;
 using System.Windows.Input;
 using Android.Host;
@@ -16,6 +17,7 @@ using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.Atmo.Views.OutdoorAirQuality;
 using Elmedex.ConEx.Services.Commands;
+using Elmedex.ConEx.Services.Permissions;
 using Xamarin.Forms;
 using Xunit;
 
@@ -120,6 +122,44 @@ namespace Elmedex.Tests.Jobs
             await Tap(Shown, details.Dismiss);
 
             await Phone.Run(() => Phone.Navigator.PopAsync());
+        }
+
+        [Fact]
+        public async Task Without_a_location_fix_the_outdoor_page_shows_the_current_location_unavailable()
+        {
+            await SignedIn();
+            var fix = AndroidDevice.Location;
+            AndroidDevice.Location = null;
+            try
+            {
+                var glance = Find<OutdoorAirQualityGlanceView>(Shown, v => true);
+                await Tap(glance, ((OutdoorAirQualityGlanceViewModel)glance.BindingContext).ShowDetails);
+                var outdoor = (await Phone.Until<OutdoorAirQualityPageModel>()).OutdoorAirQuality;
+                await Phone.Until(() => !outdoor.IsLoading && !outdoor.CurrentLocation.IsLoading, "the outdoor page loaded");
+                Assert.Same(outdoor.CurrentLocation, outdoor.SelectedLocation);
+                Assert.False(outdoor.CurrentLocation.IsAvailable);
+                await Phone.Run(() => Phone.Navigator.PopAsync());
+            }
+            finally
+            {
+                AndroidDevice.Location = fix;
+            }
+        }
+
+        [Fact]
+        public async Task A_location_request_the_user_allows_is_granted_though_an_earlier_request_was_cancelled_meanwhile()
+        {
+            await SignedIn();
+            var permissions = Phone.Resolve<ILocationPermissionsService>();
+            var earlier = new CancellationTokenSource();
+            var later = Phone.OnMainThread(() =>
+            {
+                _ = permissions.RequestLocationPermissionsAsync(earlier.Token);
+                var asked = permissions.RequestLocationPermissionsAsync();
+                earlier.Cancel(); // e.g. the page that asked first has gone
+                return asked;
+            });
+            Assert.True(await later);
         }
 
         [Fact]

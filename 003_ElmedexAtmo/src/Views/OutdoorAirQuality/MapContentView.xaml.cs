@@ -61,7 +61,9 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
         }
         public void Center(double zoom = 0)
         {
-            CenterMapRequested?.Invoke(this, new CenterMapEventArgs(this.Location));
+            if (this.Location == null)
+                return;
+            CenterMapRequested?.Invoke(this, new CenterMapEventArgs(this.Location, zoom));
 
         }
         public class CenterMapEventArgs : EventArgs
@@ -169,7 +171,7 @@ namespace Elmedex.Atmo.Views.OutdoorAirQuality
             set => SetValue(ZoomLevelProperty, value);
         }
 
-        public static readonly BindableProperty IdentifierProperty = BindableProperty.Create(nameof(Identifier), typeof(string), typeof(MapboxAirQualityMap));
+        public static readonly BindableProperty IdentifierProperty = BindableProperty.Create(nameof(Identifier), typeof(string), typeof(MapContentView));
         public string Identifier
         {
             get => (string)GetValue(IdentifierProperty);

@@ -192,6 +192,11 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
             private readonly Paint _gridLinePaint;
 
             /// <summary>
+            /// The scroll listener used below API 23, added while the chart is attached to a window.
+            /// </summary>
+            private CompatOnScrollChangedListener _compatScrollListener;
+
+            /// <summary>
             /// Gets the scrubber view responsible for displaying the currently selected hour's data.
             /// </summary>
             internal _ScrubberView ScrubberView => _scrubberView;
@@ -240,10 +245,24 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 }
                 else
                 {
-                    _scrollView.ViewTreeObserver.AddOnScrollChangedListener(new CompatOnScrollChangedListener(OnScroll));
+                    _compatScrollListener = new CompatOnScrollChangedListener(OnScroll);
                 }
 
                 SetClipChildren(false);
+            }
+
+            protected override void OnAttachedToWindow()
+            {
+                base.OnAttachedToWindow();
+                if (_compatScrollListener != null)
+                    _scrollView.ViewTreeObserver.AddOnScrollChangedListener(_compatScrollListener);
+            }
+
+            protected override void OnDetachedFromWindow()
+            {
+                if (_compatScrollListener != null)
+                    _scrollView.ViewTreeObserver.RemoveOnScrollChangedListener(_compatScrollListener);
+                base.OnDetachedFromWindow();
             }
 
             /// <summary>
@@ -290,7 +309,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 
                 var x = (float)_scrollView.ScrollX;
                 var scrollWidth = _scrollableViewGroup.Width - _scrollView.Width;
-                var offsetPercentage = x / scrollWidth;
+                var offsetPercentage = scrollWidth > 0 ? x / scrollWidth : 0;
                 var selectedDate = _element.StartDate.AddTicks((long)((_element.EndDate - _element.StartDate).Ticks * offsetPercentage));
                 var roundSelectedDate = selectedDate.Round(_element.Interval);
 
@@ -507,6 +526,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 public override void Draw(Canvas canvas)
                 {
                     base.Draw(canvas);
+                    _labelPaint.Color = _element.IsLoading ? AtmoColor.Gray3.ToAndroid() : AtmoColor.BlueGray.ToAndroid();
                     canvas.Save();
 
                     var scale = GetScaledDimension(1);
