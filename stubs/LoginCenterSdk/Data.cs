@@ -1,5 +1,5 @@
 // Stands in for the login-center SDK's Java classes (com.lanverix.logincenter.data): the SDK
-// entry points part 007's binding calls through JNI. It answers as a working, signed-out service:
+// entry points the login-center binding (Elmedex.ConEx.Bindings.LoginCenter.Droid) calls through JNI. It answers as a working, signed-out service:
 // registration is kept, and no user is signed in until the SDK's own login pages run.
 using Android.Runtime;
 

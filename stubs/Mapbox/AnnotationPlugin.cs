@@ -1,5 +1,5 @@
 // Stands in for the Java classes of the Mapbox annotation plugin (com.mapbox.mapboxsdk.plugins.annotation)
-// that part 002's binding calls through JNI: a symbol manager holding the symbols made on its map
+// that the annotation plugin's binding (AnnotationsPlugin) calls through JNI: a symbol manager holding the symbols made on its map
 // (each with a fresh id, from options carrying its data, icon and position), their deletion and the
 // manager's icon overlap setting. Nothing draws.
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 // Stands in for a purifier in range of the phone's Bluetooth: a GATT peripheral on the radio
 // stand-in (Android.Host.BluetoothRadio) that advertises its serial number as its name, the form
-// the app's scan takes (part 005 BluetoothAtmoUnitsService), and serves the services and
-// characteristics of part 005's own mock device (MockConnectedBleDevice), handing each read, write
+// the app's scan takes (Elmedex.Atmo.Services BluetoothAtmoUnitsService), and serves the services and
+// characteristics of Elmedex.Atmo.Services' own mock device (MockConnectedBleDevice), handing each read, write
 // and notification on to it, but for its status and its remote buttons: the mock keeps one status for
 // all its devices (MockConstants.State) and reads a sky's buttons only, so each purifier keeps its own
 // status, acts on the buttons of its model (a sky or a mini, by the part number in its serial, as the
@@ -42,7 +42,7 @@ namespace Purifier
 		const GattProperty Served = GattProperty.Read | GattProperty.Write | GattProperty.Notify;
 		// The IoT host it leaves the factory knowing, the one the cloud stand-in hands out by default.
 		const string IotHost = "standin.iot.local";
-		// The status the app subscribes to and the remote button it writes (part 005 BleConnectedAtmoUnit, BleCommandAndControlService).
+		// The status the app subscribes to and the remote button it writes (Elmedex.Atmo.Services BleConnectedAtmoUnit, BleCommandAndControlService).
 		static readonly Guid StatusId = Guid.Parse ("04311000-0001-FFFF-2621-3775EDC659AD"), ButtonId = Guid.Parse ("04311002-0001-FFFF-2621-3775EDC659AD");
 		static readonly HttpClient Cloud = new HttpClient ();
 		readonly IBleSerializationFactory _serialization;

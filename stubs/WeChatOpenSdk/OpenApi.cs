@@ -1,5 +1,5 @@
 // Stands in for the WeChat open SDK's Java classes (com.tencent.mm.opensdk.openapi): the Java code
-// that part 010's binding calls through JNI. This host has no WeChat app installed, so the API
+// that the WeChat binding (Elmedex.ConEx.Bindings.WeChat.Droid) calls through JNI. This host has no WeChat app installed, so the API
 // answers as the SDK does on such a phone: registration is recorded, nothing can be sent.
 using Android.Runtime;
 

@@ -1,0 +1,121 @@
+using System;
+using System.Linq;
+using System.Threading.Tasks;
+using Android.Bluetooth;
+using Android.Host;
+using Elmedex.ConEx.Domain.Exceptions.BLE;
+using Elmedex.ConEx.Domain.Networking.BLE;
+using Elmedex.ConEx.Services.Droid.Networking.BLE;
+using Xunit;
+
+namespace Elmedex.Tests.ConExServicesDroid
+{
+    [Collection("Phone")]
+    public class BleAdapterTests
+    {
+        const string ServiceId = "0000fe00-0000-1000-8000-00805f9b34fb";
+        const string StatusId = "0000fe01-0000-1000-8000-00805f9b34fb";
+
+        static GattPeripheral Purifier(string address)
+        {
+            var p = new GattPeripheral(address, "Purifier");
+            p.AdvertisedServiceUuids.Add(ServiceId);
+            p.ManufacturerData[0x1234] = new byte[] { 1, 2 };
+            p.AddService(ServiceId).AddCharacteristic(StatusId, GattProperty.Read | GattProperty.Notify, new byte[] { 42 });
+            return p;
+        }
+
+        [Fact]
+        public async Task Discovers_connects_and_reads_then_gets_notified()
+        {
+            var purifier = Purifier("AA:BB:CC:00:00:01");
+            BluetoothRadio.Add(purifier);
+            try
+            {
+                var adapter = new BleAdapter();
+                var found = (await adapter.ScanForDevicesAsync(TimeSpan.FromMilliseconds(300), default, new[] { ServiceId }))
+                    .Single(d => d.Name == "Purifier" && d.Id == BleDevice.DeviceIdFromAddress(purifier.Address));
+                Assert.Equal(new byte[] { 0x34, 0x12, 1, 2 }, found.AdvertisementData.ManufacturerData);
+
+                var device = await adapter.ConnectToDeviceAsync(found, TimeSpan.FromSeconds(5));
+                var discovered = new TaskCompletionSource<IService>();
+                device.ServiceDiscovered += (s, e) => discovered.TrySetResult(e);
+                device.DiscoverServices();
+                var status = (await discovered.Task.WaitAsync(TimeSpan.FromSeconds(5))).GetCharacteristic(StatusId.ToUpperInvariant());
+
+                var values = new BufferBlock();
+                status.ValueUpdated += (s, e) => values.Add(e.Characteristic.Value);
+                status.Read(default);
+                Assert.Equal(new byte[] { 42 }, await values.Next());
+
+                status.StartUpdates(default);
+                await Task.Delay(300);
+                purifier.Notify(StatusId, new byte[] { 7 });
+                Assert.Equal(new byte[] { 7 }, await values.Next());
+
+                await device.DisconnectAsync().WaitAsync(TimeSpan.FromSeconds(5));
+                Assert.Equal(DeviceState.Disconnected, device.State);
+            }
+            finally
+            {
+                BluetoothRadio.Remove(purifier);
+            }
+        }
+
+        [Fact]
+        public async Task Disconnecting_a_device_a_second_time_returns_at_once()
+        {
+            var purifier = Purifier("AA:BB:CC:00:00:02");
+            BluetoothRadio.Add(purifier);
+            try
+            {
+                var adapter = new BleAdapter();
+                var found = (await adapter.ScanForDevicesAsync(TimeSpan.FromMilliseconds(300), default, new[] { ServiceId }))
+                    .Single(d => d.Id == BleDevice.DeviceIdFromAddress(purifier.Address));
+                var device = await adapter.ConnectToDeviceAsync(found, TimeSpan.FromSeconds(5));
+                await device.DisconnectAsync().WaitAsync(TimeSpan.FromSeconds(5));
+                // The device lets go of its connection once its Disconnected event has run.
+                await Task.Delay(300);
+
+                await device.DisconnectAsync().WaitAsync(TimeSpan.FromSeconds(5));
+                Assert.Equal(DeviceState.Disconnected, device.State);
+            }
+            finally
+            {
+                BluetoothRadio.Remove(purifier);
+            }
+        }
+
+        [Fact]
+        public async Task Connecting_to_a_device_out_of_range_fails_after_one_retry()
+        {
+            var adapter = new BleAdapter();
+            var absent = new DiscoveredBleDevice(BluetoothAdapter.DefaultAdapter.GetRemoteDevice("AA:BB:CC:00:00:99"), new byte[0], -70);
+
+            await Assert.ThrowsAsync<BleConnectionException>(() => adapter.ConnectToDeviceAsync(absent, TimeSpan.FromSeconds(5)));
+        }
+
+        [Fact]
+        public void Switching_bluetooth_reports_each_state_as_on_or_off()
+        {
+            var adapter = new BleAdapter();
+            var seen = new System.Collections.Generic.List<BleConnectivityStatus>();
+            adapter.ConnectivityChanged += (s, e) => seen.Add(e);
+
+            BluetoothRadio.SetEnabled(false);
+            var offScanner = BluetoothAdapter.DefaultAdapter.BluetoothLeScanner;
+            BluetoothRadio.SetEnabled(true);
+
+            Assert.False(adapter.IsEnabled && offScanner != null);
+            Assert.Equal(new[] { BleConnectivityStatus.PoweredOff, BleConnectivityStatus.PoweredOff, BleConnectivityStatus.PoweredOff, BleConnectivityStatus.PoweredOn }, seen);
+        }
+
+        /// Values in the order they came.
+        sealed class BufferBlock
+        {
+            readonly System.Threading.Channels.Channel<byte[]> channel = System.Threading.Channels.Channel.CreateUnbounded<byte[]>();
+            public void Add(byte[] value) => channel.Writer.TryWrite(value);
+            public Task<byte[]> Next() => channel.Reader.ReadAsync().AsTask().WaitAsync(TimeSpan.FromSeconds(5));
+        }
+    }
+}
