@@ -3,8 +3,6 @@ using System.ComponentModel;
 using Elmedex.ConEx.Services.Droid.Renderers;
 using Elmedex.ConEx.Services.Views;
 using Xamarin.Forms.Platform.Android;
-using ALayerView = Elmedex.ConEx.Services.Views.LayerView;
-using LayerView = Elmedex.ConEx.Services.Droid.Renderers.LayerViewRenderer;
 using AView = Android.Views.View;
 using Context = Android.Content.Context;
 using AColor = Android.Graphics.Color;
@@ -13,19 +11,19 @@ using Paint = Android.Graphics.Paint;
 using Math = System.Math;
 using Xamarin.Forms;
 using Mode = Android.Graphics.PorterDuff.Mode;
-using Xfermode = Android.Graphics.PorterDuffXfermode;
+using PorterDuffXfermode = Android.Graphics.PorterDuffXfermode;
 
-[assembly: ExportRenderer(typeof(ALayerView), typeof(LayerView))]
+[assembly: ExportRenderer(typeof(LayerView), typeof(LayerViewRenderer))]
 namespace Elmedex.ConEx.Services.Droid.Renderers
 {
 	/// <summary>
 	/// Native Android implementation of the <see cref="Elmedex.ConEx.Services.Views.LayerView"/> control.
 	/// </summary>
-	public class LayerViewRenderer : ViewRenderer<ALayerView, AView>
+	public class LayerViewRenderer : ViewRenderer<LayerView, AView>
 	{
 		#region Override Methods
 
-		protected override void OnElementChanged(ElementChangedEventArgs<ALayerView> e)
+		protected override void OnElementChanged(ElementChangedEventArgs<LayerView> e)
 		{
 			base.OnElementChanged(e);
 
@@ -57,9 +55,9 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 
 		class _view : AView
 		{
-			readonly ALayerView _layerView;
+			readonly LayerView _layerView;
 			readonly Dictionary<string, Android.Graphics.Bitmap> _bitmaps = new Dictionary<string, Android.Graphics.Bitmap>();
-			public _view(Context context, ALayerView layerView) : base(context) =>
+			public _view(Context context, LayerView layerView) : base(context) =>
 				_layerView = layerView;
 
 			async void LoadBitmap(FileImageSource source, string file)
@@ -122,7 +120,7 @@ namespace Elmedex.ConEx.Services.Droid.Renderers
 						if (blendingMode != null)
 						{
 							paint = new Paint();
-							paint.SetXfermode(new Xfermode(blendingMode));
+							paint.SetXfermode(new PorterDuffXfermode(blendingMode));
 						}
 
 						var file = imageFileSource.File ?? string.Empty;

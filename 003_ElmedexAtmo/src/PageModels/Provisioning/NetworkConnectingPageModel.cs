@@ -32,7 +32,7 @@ using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Networking.BLE;
 using Elmedex.ConEx.Services.Persistence;
 using Elmedex.ConEx.Services.Things;
-using AtmoUnitPressAndHoldProvisioningPageModel = Elmedex.Atmo.PageModels.Unit.Details.RegistrationProvisioningPageModel;
+using Elmedex.Atmo.PageModels.Unit.Details;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
@@ -58,7 +58,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         private readonly Func<Func<ISetupFlowService, EnterNetworkCredentialsPageModel>, SetupContainerPageModel<EnterNetworkCredentialsPageModel>> _enterNetworkCredentialsContainerPageModelFactory;
         private readonly Func<ISetupFlowService, IAtmoUnitViewModel, DesiredNetwork, IList<SecurityType>, EnterNetworkCredentialsPageModel> _enterNetworkCredentialsPageModelFactory;
         private readonly Func<ISetupFlowService, IAtmoUnitViewModel, NetworkSelectionPageModel> _networkSelectionPageModelFactory;
-        private readonly Func<ISetupFlowService, IAtmoUnitViewModel, AtmoUnitPressAndHoldProvisioningPageModel> _registrationProvisioningPageModelFactory;
+        private readonly Func<ISetupFlowService, IAtmoUnitViewModel, RegistrationProvisioningPageModel> _registrationProvisioningPageModelFactory;
         private readonly DesiredNetwork _desiredNetwork;
         private readonly IBleConnectedAtmoUnit _bleConnected;
 
@@ -124,7 +124,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                                             Func<ISetupFlowService, IAtmoUnitViewModel, DesiredNetwork, IList<SecurityType>, EnterNetworkCredentialsPageModel> enterNetworkCredentialsPageModelFactory,
                                             Func<Func<ISetupFlowService, EnterNetworkCredentialsPageModel>, SetupContainerPageModel<EnterNetworkCredentialsPageModel>> enterNetworkCredentialsContainerPageModelFactory,
                                              Func<ISetupFlowService, IAtmoUnitViewModel, NetworkSelectionPageModel> networkSelectionPageModelFactory,
-                                             Func<ISetupFlowService, IAtmoUnitViewModel, AtmoUnitPressAndHoldProvisioningPageModel> registrationProvisioningPageModelFactory,
+                                             Func<ISetupFlowService, IAtmoUnitViewModel, RegistrationProvisioningPageModel> registrationProvisioningPageModelFactory,
                                              RegistrationViewModel registrationViewModel,
                                             ICultureService cultureService,
                                             DesiredNetwork desiredNetwork = null)

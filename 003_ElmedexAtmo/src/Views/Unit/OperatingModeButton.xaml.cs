@@ -1,12 +1,11 @@
 using Elmedex.Atmo.Domain.Enums;
+using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Messaging;
 using Elmedex.ConEx.Services.Persistence;
 using System.Globalization;
 using System.Runtime.CompilerServices;
 using Xamarin.Forms;
 using Xamarin.Forms.Xaml;
-
-using AmazonCultureService = Elmedex.ConEx.Services.Culture.ICultureService;
 
 namespace Elmedex.Atmo.Views.Unit
 {
@@ -52,7 +51,7 @@ namespace Elmedex.Atmo.Views.Unit
             _contentService = ((App)Application.Current).Resolve<IReplicatedContentService>();
             _disabledImageMargin = new Thickness(0, 16);
 
-            SafeMessagingCenter.Subscribe<AmazonCultureService, CultureInfo>(this, "CurrentCultureChanged", OnCurrentCultureChanged);
+            SafeMessagingCenter.Subscribe<ICultureService, CultureInfo>(this, "CurrentCultureChanged", OnCurrentCultureChanged);
         }
 
         private void SetImageSource()
@@ -161,7 +160,7 @@ namespace Elmedex.Atmo.Views.Unit
             }
         }
 
-        private void OnCurrentCultureChanged(AmazonCultureService arg1, CultureInfo arg2)
+        private void OnCurrentCultureChanged(ICultureService arg1, CultureInfo arg2)
         {
             SetLabelText();
         }
