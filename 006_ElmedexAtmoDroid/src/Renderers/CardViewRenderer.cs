@@ -42,8 +42,7 @@ namespace Elmedex.Atmo.Droid.Renderers
         {
             if (cardView.HasShadow)
             {
-                var dp5 = Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, 6, Context.Resources.DisplayMetrics);
-                Elevation = dp5;
+                Elevation = Android.Util.TypedValue.ApplyDimension(Android.Util.ComplexUnitType.Dip, 6, Context.Resources.DisplayMetrics);
             }
             else
             {

@@ -33,8 +33,7 @@ namespace Elmedex.ConEx.Services.Persistence
 
             try
             {
-                var architecture = JsonConvert.DeserializeObject<T>(jsonRepresentation);
-                return architecture;
+                return JsonConvert.DeserializeObject<T>(jsonRepresentation);
             }
             catch
             {
