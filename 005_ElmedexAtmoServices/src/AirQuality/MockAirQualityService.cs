@@ -72,21 +72,21 @@ namespace Elmedex.Atmo.Services.AirQuality
 
 		private IndoorAirQualitySample CreateRandomAirQualitySample(DateTime timestamp)
 		{
-			var n5SampleTime = _random.Next(601);
-			var n4SampleTime = _random.Next(601 - n5SampleTime);
-			var n3SampleTime = _random.Next(601 - n4SampleTime - n5SampleTime);
-			var n2SampleTime = _random.Next(601 - n3SampleTime - n4SampleTime - n5SampleTime);
-			var n1SampleTime = _random.Next(601 - n2SampleTime - n3SampleTime - n4SampleTime - n5SampleTime);
+			var dustLevel1Time = _random.Next(601);
+			var dustLevel2Time = _random.Next(601 - dustLevel1Time);
+			var dustLevel3Time = _random.Next(601 - dustLevel2Time - dustLevel1Time);
+			var dustLevel4Time = _random.Next(601 - dustLevel3Time - dustLevel2Time - dustLevel1Time);
+			var dustLevel5Time = _random.Next(601 - dustLevel4Time - dustLevel3Time - dustLevel2Time - dustLevel1Time);
 			return new IndoorAirQualitySample
 			{
 				Timestamp = (long)timestamp.ToEpochTimestamp(),
 				FanSpeedIndicatorMax = _random.Next(0, 6),
 				DustLevelMax = _random.Next(0, 250),
-				DustLevel1TimeSample = n5SampleTime,
-				DustLevel2TimeSample = n4SampleTime,
-				DustLevel3TimeSample = n3SampleTime,
-				DustLevel4TimeSample = n2SampleTime,
-				DustLevel5TimeSample = n1SampleTime
+				DustLevel1TimeSample = dustLevel1Time,
+				DustLevel2TimeSample = dustLevel2Time,
+				DustLevel3TimeSample = dustLevel3Time,
+				DustLevel4TimeSample = dustLevel4Time,
+				DustLevel5TimeSample = dustLevel5Time
 			};
 		}
 

@@ -85,14 +85,14 @@ namespace Elmedex.Atmo.Droid.Effects
                 ssb.RemoveSpan(ssSpan);
             }
 
-            Object[] semSpans = ssb.GetSpans(0, ssb.Length(), Class.FromType(typeof(SubscriptSpan)));
-            foreach (Object semSpan in semSpans)
+            Object[] subSpans = ssb.GetSpans(0, ssb.Length(), Class.FromType(typeof(SubscriptSpan)));
+            foreach (Object subSpan in subSpans)
             {
-                int start = ssb.GetSpanStart(semSpan);
-                int end = ssb.GetSpanEnd(semSpan);
+                int start = ssb.GetSpanStart(subSpan);
+                int end = ssb.GetSpanEnd(subSpan);
 
                 ssb.SetSpan(new BottomAlignSubscriptSpan(2f / 3), start, end, SpanTypes.ExclusiveExclusive);
-                ssb.RemoveSpan(semSpan);
+                ssb.RemoveSpan(subSpan);
             }
 
             charSequence = ssb;
