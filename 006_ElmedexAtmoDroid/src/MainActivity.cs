@@ -222,7 +222,7 @@ namespace Elmedex.Atmo.Droid
         {
             base.OnActivityResult(requestCode, resultCode, data);
 
-            if (requestCode == 627)
+            if (requestCode == LoginCenterService.LoginRequestCode)
             {
                 var loginService = _atmo.Resolve<LoginCenterService>();
                 loginService.OnLoginActivityResult(data, resultCode);
