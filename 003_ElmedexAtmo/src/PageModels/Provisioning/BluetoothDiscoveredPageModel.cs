@@ -79,7 +79,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             _advanceCts?.Cancel();
             var advanceCts = _advanceCts = new CancellationTokenSource();
 
-            Task.Delay(TimeSpan.FromSeconds(5), advanceCts.Token).ContinueWith(t =>
+            Task.Delay(TimeSpan.FromSeconds(DelaySeconds), advanceCts.Token).ContinueWith(t =>
                 {
                     if (!t.IsCanceled && _nextButtonClicked == false)
                     {

@@ -101,7 +101,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             {
                 var textLength = entry.Text?.Length ?? 0;
                 NameLengthLeft = NAME_CHARACTER_LIMIT - textLength;
-                NameLengthLeftPercentage = 1 - (float)(textLength / 14f);
+                NameLengthLeftPercentage = 1 - (float)textLength / NAME_CHARACTER_LIMIT;
             }
         }
 

@@ -25,6 +25,7 @@ using Elmedex.ConEx.Domain.Provisioning.Exceptions;
 using Elmedex.ConEx.Domain.Provisioning.Models;
 using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
+using Elmedex.ConEx.Services.ApiGateway;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Logging;
@@ -627,7 +628,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private bool Pairing_Handle(ApiGatewayException ex)
         {
-            if (ex.Code == 1890)
+            if (ex.Code == (int)PairThing.ErrorCodes.AlreadyPaired)
             {
                 ShowAlert(new CommandAlertViewModel("pairing", "durable has already been paired with another user", null)
                 {
@@ -681,7 +682,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             }
             catch (ApiGatewayException ex)
             {
-                if (ex.Code != 1890 && retries > 0)
+                if (ex.Code != (int)PairThing.ErrorCodes.AlreadyPaired && retries > 0)
                 {
                     return await PairAsync(proofToken, cancellationToken, retries - 1);
                 }
