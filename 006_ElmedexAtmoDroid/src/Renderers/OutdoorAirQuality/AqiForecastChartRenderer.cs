@@ -337,7 +337,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
             {
                 _scrollView.Layout(l, t, r, b);
 
-                var scaledTotalWidth = GetScaledDimension((_element.EndDate - _element.StartDate).TotalHours * 60) + GetScaledDimension(HorizontalDataPadding * 2);
+                var scaledTotalWidth = GetScaledDimension((_element.EndDate - _element.StartDate).TotalHours * XAxisSpacing) + GetScaledDimension(HorizontalDataPadding * 2);
                 _scrollableViewGroup.Layout(0, 0, (int)scaledTotalWidth, Height);
 
                 _xAxisView.Layout(0, 0, (int)scaledTotalWidth, Height);
@@ -363,7 +363,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                 canvas.Scale(scale, scale);
 
                 var matrix = new Matrix();
-                matrix.PreTranslate(0, TopPadding + 250);
+                matrix.PreTranslate(0, TopPadding + DataHeight);
                 matrix.PreScale(canvas.Width, -YAxisScale);
 
                 for (int i = 20; i <= 100; i += 20)
@@ -417,7 +417,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
             {
                 var matrix = new Matrix();
 
-                matrix.PreTranslate(0, 250);
+                matrix.PreTranslate(0, DataHeight);
                 matrix.PreScale(XAxisSpacing, -YAxisScale);
                 
                 return matrix;
@@ -857,7 +857,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
 
                     var scale = GetScaledDimension(1);
                     canvas.Scale(scale, scale);
-                    canvas.Translate(HorizontalDataPadding, TopPadding + 50);
+                    canvas.Translate(HorizontalDataPadding, TopPadding + NegativeOffset);
 
                     var i = (_element.SelectedHour.DateTime - _element.StartDate).Ticks / _element.Interval.Ticks;
 
@@ -890,7 +890,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                             using (var innerPath = new Path())
                             {
                                 matrix.PreTranslate(i, _element.SelectedHour.Index.Baqi.AtmoAqi);
-                                matrix.PreScale(1 / 60f, -0.4f);
+                                matrix.PreScale(1 / XAxisSpacing, -0.4f);
                                 outerPath.AddCircle(0, 0, PointRadius, Path.Direction.Cw);
                                 innerPath.AddCircle(0, 0, 3.5f, Path.Direction.Cw);
                                 outerPath.Transform(matrix);
@@ -919,7 +919,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                         using (var path = new Path())
                         {
                             matrix.PreTranslate(i, _element.SelectedHour.Index.Baqi.AtmoAqi);
-                            matrix.PreScale(1 / 60f, -0.4f);
+                            matrix.PreScale(1 / XAxisSpacing, -0.4f);
 
                             matrix.PreTranslate(0, -y);
                             path.AddRoundRect(new RectF(-Padding - textBoundsWidth / 2f, -Padding - textBoundsHeight / 2f,
@@ -951,7 +951,7 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                     canvas.Translate(0, YAxisScale * 100);
                     canvas.Scale(XAxisSpacing, -YAxisScale);
                     canvas.Translate(i, _element.SelectedHour.Index.Baqi.AtmoAqi);
-                    canvas.Scale(1 / 60f, -0.4f);
+                    canvas.Scale(1 / XAxisSpacing, -0.4f);
                     canvas.Translate(0, -y);
                     canvas.DrawText(aqi, -textBoundsWidth / 2f, textBoundsHeight / 2f, _textPaint);
                     canvas.Restore();
