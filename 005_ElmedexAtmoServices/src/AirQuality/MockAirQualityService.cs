@@ -79,7 +79,7 @@ namespace Elmedex.Atmo.Services.AirQuality
 			var dustLevel5Time = _random.Next(601 - dustLevel4Time - dustLevel3Time - dustLevel2Time - dustLevel1Time);
 			return new IndoorAirQualitySample
 			{
-				Timestamp = (long)timestamp.ToEpochTimestamp(),
+				Timestamp = timestamp.ToEpochTimestamp(),
 				FanSpeedIndicatorMax = _random.Next(0, 6),
 				DustLevelMax = _random.Next(0, 250),
 				DustLevel1TimeSample = dustLevel1Time,
@@ -125,12 +125,12 @@ namespace Elmedex.Atmo.Services.AirQuality
 			{
 				var sample = index < 0 ? new IndoorAirQualitySample
 				{
-					Timestamp = (long)ts.ToEpochTimestamp(),
+					Timestamp = ts.ToEpochTimestamp(),
 					FanSpeedIndicatorMax = 1,
 					DustLevelMax = _random.Next(30, 45)
 				} : new IndoorAirQualitySample
 				{
-					Timestamp = (long)ts.ToEpochTimestamp(),
+					Timestamp = ts.ToEpochTimestamp(),
 					FanSpeedIndicatorMax = _interestingData[index].FanSpeedIndicatorMax,
 					DustLevelMax = _interestingData[index].DustLevelMax
 				};

@@ -211,7 +211,7 @@ namespace Elmedex.Atmo.PageModels.Unit.Details
                 StartTime = StartTime.ToString(@"hh\:mm"),
                 EndTime = Mode == ScheduleType.Turbo ? StartTime.Add(TimeSpan.FromMinutes(30)).ToString(@"hh\:mm") : EndTime.ToString(@"hh\:mm"),
                 StartDays = GetDays(),
-                LastEditedTimestamp = (long)DateTime.UtcNow.ToEpochTimestamp(),
+                LastEditedTimestamp = DateTime.UtcNow.ToEpochTimestamp(),
                 Enabled = true,
             };
 

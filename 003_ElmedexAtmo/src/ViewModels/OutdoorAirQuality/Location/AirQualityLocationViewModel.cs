@@ -355,7 +355,7 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality.Location
 
                 var min = airQualityForecast.Min(x => x.Index.Baqi.AtmoAqi);
                 var max = airQualityForecast.Max(x => x.Index.Baqi.AtmoAqi);
-                var average = (double) airQualityForecast.Average(x => x.Index.Baqi.AtmoAqi);
+                var average = airQualityForecast.Average(x => x.Index.Baqi.AtmoAqi);
                 MinAQI = min;
                 MaxAQI = max;
                 AirQuality = (AirQualityEnum) (average / 20);

@@ -25,7 +25,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE.Serialization.FirmwareUpdate
 
         public byte[] Serialize(FirmwareUpdateStatus status)
         {
-            return new[] { (byte)status.StatusCode, (byte)(int)status.Progress };
+            return new[] { (byte)status.StatusCode, (byte)status.Progress };
         }
     }
 }

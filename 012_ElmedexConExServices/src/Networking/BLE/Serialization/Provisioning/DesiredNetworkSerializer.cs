@@ -67,8 +67,8 @@ namespace Elmedex.ConEx.Services.Networking.BLE.Serialization.Provisioning
             // Example: SSID "Home" (4 bytes) and password "abc" (3 bytes) give 3 + 4 + 3 = 10
             // bytes, with the SSID at indexes 2 to 5, the password length at index 6 and the
             // password at indexes 7 to 9.
-            var data = new byte[(int)(3 + ssidLength + passwordLength)];
-            data[0] = (byte)((int)desiredNetwork.SecurityType);
+            var data = new byte[3 + ssidLength + passwordLength];
+            data[0] = (byte)desiredNetwork.SecurityType;
             data[1] = (byte)ssidLength;
 
             if(ssidLength > 0)
