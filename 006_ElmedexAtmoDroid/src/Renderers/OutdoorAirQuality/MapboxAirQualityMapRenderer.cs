@@ -473,13 +473,13 @@ namespace Elmedex.Atmo.Droid.Renderers.OutdoorAirQuality
                     }
                     lock (workingImage)
                     {
-                    var canvas = new Canvas(workingImage);
-                    var imageOffsetX = Math.Abs(tile.First - offsetPair.First) * 256;
-                    var imageOffsetY = Math.Abs(tile.Second - offsetPair.Second) * 256;
-                    // paint it to match the map.
-                    var paint = new Paint(PaintFlags.FilterBitmap);
-                    paint.Alpha = 65;
-                    canvas.DrawBitmap(tileBitmap, (int)imageOffsetX, (int)imageOffsetY, paint);
+                        var canvas = new Canvas(workingImage);
+                        var imageOffsetX = Math.Abs(tile.First - offsetPair.First) * 256;
+                        var imageOffsetY = Math.Abs(tile.Second - offsetPair.Second) * 256;
+                        // paint it to match the map.
+                        var paint = new Paint(PaintFlags.FilterBitmap);
+                        paint.Alpha = 65;
+                        canvas.DrawBitmap(tileBitmap, (int)imageOffsetX, (int)imageOffsetY, paint);
                     }
                 }, token);
             }
