@@ -25,6 +25,7 @@ using Elmedex.ConEx.Domain.Provisioning.Exceptions;
 using Elmedex.ConEx.Domain.Provisioning.Models;
 using Elmedex.ConEx.Services.Alerts;
 using Elmedex.ConEx.Services.Analytics;
+using Elmedex.ConEx.Services.ApiGateway;
 using Elmedex.ConEx.Services.Commands;
 using Elmedex.ConEx.Services.Culture;
 using Elmedex.ConEx.Services.Logging;
@@ -32,7 +33,7 @@ using Elmedex.ConEx.Services.Navigation;
 using Elmedex.ConEx.Services.Networking.BLE;
 using Elmedex.ConEx.Services.Persistence;
 using Elmedex.ConEx.Services.Things;
-using AtmoUnitPressAndHoldProvisioningPageModel = Elmedex.Atmo.PageModels.Unit.Details.RegistrationProvisioningPageModel;
+using Elmedex.Atmo.PageModels.Unit.Details;
 
 namespace Elmedex.Atmo.PageModels.Provisioning
 {
@@ -58,7 +59,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         private readonly Func<Func<ISetupFlowService, EnterNetworkCredentialsPageModel>, SetupContainerPageModel<EnterNetworkCredentialsPageModel>> _enterNetworkCredentialsContainerPageModelFactory;
         private readonly Func<ISetupFlowService, IAtmoUnitViewModel, DesiredNetwork, IList<SecurityType>, EnterNetworkCredentialsPageModel> _enterNetworkCredentialsPageModelFactory;
         private readonly Func<ISetupFlowService, IAtmoUnitViewModel, NetworkSelectionPageModel> _networkSelectionPageModelFactory;
-        private readonly Func<ISetupFlowService, IAtmoUnitViewModel, AtmoUnitPressAndHoldProvisioningPageModel> _registrationProvisioningPageModelFactory;
+        private readonly Func<ISetupFlowService, IAtmoUnitViewModel, RegistrationProvisioningPageModel> _registrationProvisioningPageModelFactory;
         private readonly DesiredNetwork _desiredNetwork;
         private readonly IBleConnectedAtmoUnit _bleConnected;
 
@@ -124,7 +125,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
                                             Func<ISetupFlowService, IAtmoUnitViewModel, DesiredNetwork, IList<SecurityType>, EnterNetworkCredentialsPageModel> enterNetworkCredentialsPageModelFactory,
                                             Func<Func<ISetupFlowService, EnterNetworkCredentialsPageModel>, SetupContainerPageModel<EnterNetworkCredentialsPageModel>> enterNetworkCredentialsContainerPageModelFactory,
                                              Func<ISetupFlowService, IAtmoUnitViewModel, NetworkSelectionPageModel> networkSelectionPageModelFactory,
-                                             Func<ISetupFlowService, IAtmoUnitViewModel, AtmoUnitPressAndHoldProvisioningPageModel> registrationProvisioningPageModelFactory,
+                                             Func<ISetupFlowService, IAtmoUnitViewModel, RegistrationProvisioningPageModel> registrationProvisioningPageModelFactory,
                                              RegistrationViewModel registrationViewModel,
                                             ICultureService cultureService,
                                             DesiredNetwork desiredNetwork = null)
@@ -627,7 +628,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
 
         private bool Pairing_Handle(ApiGatewayException ex)
         {
-            if (ex.Code == 1890)
+            if (ex.Code == (int)PairThing.ErrorCodes.AlreadyPaired)
             {
                 ShowAlert(new CommandAlertViewModel("pairing", "durable has already been paired with another user", null)
                 {
@@ -681,7 +682,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
             }
             catch (ApiGatewayException ex)
             {
-                if (ex.Code != 1890 && retries > 0)
+                if (ex.Code != (int)PairThing.ErrorCodes.AlreadyPaired && retries > 0)
                 {
                     return await PairAsync(proofToken, cancellationToken, retries - 1);
                 }
