@@ -11,7 +11,7 @@ using Android.Runtime;
 using Java.Interop;
 
 namespace Com.Zhy.Http.Okhttp.Cookie.Store {
-	// The CookieStore interface and its removeAll ("()Z") are declared in Builder/Struct.JavaNetCookie.cs.
+	// The CookieStore interface and its removeAll ("()Z") are declared in Builder/IHasParamsable.cs.
 	public partial interface ICookieStore : IJavaObject {
 	}
 	
