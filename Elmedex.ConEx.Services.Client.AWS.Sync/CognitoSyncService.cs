@@ -239,7 +239,7 @@ namespace Elmedex.ConEx.Services.Client.AWS.Synchronization
             if (dataset.TotalSizeInBytes > byteLimit)
             {
                 // Remove records until storage size is within byteLimit.
-                while (dataset.Metadata.StorageSizeBytes > byteLimit)
+                while (dataset.TotalSizeInBytes > byteLimit && dataset.ActiveRecords.Count > 0)
                 {
                     dataset.Remove(dataset.ActiveRecords.First().Key);
                 }
