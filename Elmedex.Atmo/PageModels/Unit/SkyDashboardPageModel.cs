@@ -112,26 +112,7 @@ namespace Elmedex.Atmo.PageModels.Unit
             FiltersViewModel = filtersViewModelFactory(_atmoUnit, FilterRegistrationViewModel);
             UpdateName();
 
-            string FiltersIconStatus = FiltersImageHelper.FromStatuses(_atmoUnit.Prefilter.Status, 
-                                                           _atmoUnit.HepaFilter.Status, 
-                                                           _atmoUnit.CarbonFilter.Status, 'U');
-            int split_icon_start = FiltersIconStatus.IndexOf("_");
-
-            string split_icon_status = FiltersIconStatus.Substring(split_icon_start + 1, 3);
-
-            string prefilter_status = split_icon_status.Substring(0, 1);
-            string prefilter_status_text = ReplicatedContentService.GetString("Filter_Pre_Accessibility") + " " + getStatusVerbiage(prefilter_status) + ".";
-
-            string hepafilter_status = split_icon_status.Substring(1, 1);
-            string hepafilter_status_text = ReplicatedContentService.GetString("Filter_Hepa_Accessibility") + " " + getStatusVerbiage(hepafilter_status) + ".";
-
-            string carbonfilter_status = split_icon_status.Substring(2, 1);
-            string carbonfilter_status_text = ReplicatedContentService.GetString("Filter_Carbon_Accessibility") + " " + getStatusVerbiage(carbonfilter_status) + ".";
-
-            FiltersImageSpeech = prefilter_status_text + 
-                                 hepafilter_status_text + 
-                                 carbonfilter_status_text + 
-                                 ReplicatedContentService.GetString("Filter_Status_Suffix_Accessibility");
+            UpdateFiltersImageSpeech();
 
             if (Device.Idiom == TargetIdiom.Phone)
             {
@@ -316,10 +297,30 @@ namespace Elmedex.Atmo.PageModels.Unit
                                                            _atmoUnit.HepaFilter.Status, 
                                                            _atmoUnit.CarbonFilter.Status, 'U');
 
-            string split_icon_status = FiltersImage.Substring(FiltersImage.IndexOf("_") + 1, 3);
-            FiltersImageSpeech = ReplicatedContentService.GetString("Filter_Pre_Accessibility") + " " + getStatusVerbiage(split_icon_status.Substring(0, 1)) + "." +
-                                 ReplicatedContentService.GetString("Filter_Hepa_Accessibility") + " " + getStatusVerbiage(split_icon_status.Substring(1, 1)) + "." +
-                                 ReplicatedContentService.GetString("Filter_Carbon_Accessibility") + " " + getStatusVerbiage(split_icon_status.Substring(2, 1)) + "." +
+            UpdateFiltersImageSpeech();
+        }
+
+        void UpdateFiltersImageSpeech()
+        {
+            string FiltersIconStatus = FiltersImageHelper.FromStatuses(_atmoUnit.Prefilter.Status, 
+                                                           _atmoUnit.HepaFilter.Status, 
+                                                           _atmoUnit.CarbonFilter.Status, 'U');
+            int split_icon_start = FiltersIconStatus.IndexOf("_");
+
+            string split_icon_status = FiltersIconStatus.Substring(split_icon_start + 1, 3);
+
+            string prefilter_status = split_icon_status.Substring(0, 1);
+            string prefilter_status_text = ReplicatedContentService.GetString("Filter_Pre_Accessibility") + " " + getStatusVerbiage(prefilter_status) + ".";
+
+            string hepafilter_status = split_icon_status.Substring(1, 1);
+            string hepafilter_status_text = ReplicatedContentService.GetString("Filter_Hepa_Accessibility") + " " + getStatusVerbiage(hepafilter_status) + ".";
+
+            string carbonfilter_status = split_icon_status.Substring(2, 1);
+            string carbonfilter_status_text = ReplicatedContentService.GetString("Filter_Carbon_Accessibility") + " " + getStatusVerbiage(carbonfilter_status) + ".";
+
+            FiltersImageSpeech = prefilter_status_text + 
+                                 hepafilter_status_text + 
+                                 carbonfilter_status_text + 
                                  ReplicatedContentService.GetString("Filter_Status_Suffix_Accessibility");
         }
 
