@@ -290,18 +290,12 @@ namespace Elmedex.Atmo.Services
             if (refreshTcs == null)
             {
                 refreshTcs = _refreshTcs = new TaskCompletionSource<bool>();
-                cancellationToken.Register(() =>
-                {
-                    refreshTcs.TrySetCanceled();
-                });
             }
-            else
+
+            cancellationToken.Register(() =>
             {
-                cancellationToken.Register(() =>
-                {
-                    refreshTcs.TrySetCanceled();
-                });
-            }
+                refreshTcs.TrySetCanceled();
+            });
 
             return await refreshTcs.Task;
         }
@@ -329,23 +323,17 @@ namespace Elmedex.Atmo.Services
 
             lock (_cloudUnitConnectionTasks)
             {
-                if (_cloudUnitConnectionTasks.TryGetValue(thingId, out tcs))
-                {
-                    cancellationToken.Register(() =>
-                    {
-                        tcs?.TrySetCanceled();
-                    });
-                }
-                else
+                if (!_cloudUnitConnectionTasks.TryGetValue(thingId, out tcs))
                 {
                     tcs = new TaskCompletionSource<bool>();
                     _cloudUnitConnectionTasks[thingId] = tcs;
-                    cancellationToken.Register(() =>
-                    {
-                        tcs.TrySetCanceled();
-                    });
                 }
             }
+
+            cancellationToken.Register(() =>
+            {
+                tcs.TrySetCanceled();
+            });
 
             return await tcs.Task;
         }
