@@ -608,12 +608,9 @@ namespace Elmedex.Atmo.ViewModels.Unit
             catch (ConEx.Domain.ApiGateway.DurablesApiGatewayException httpEx) when (httpEx.HttpStatusCode == HttpStatusCode.NotFound)
             {
                 // 404s when the filter can't be found, this is also the case when no information is available for it.
-                if (httpEx.HttpStatusCode == HttpStatusCode.NotFound)
-                {
-                    filterRegistrationInfo.Registered = false;
-                    filterRegistrationInfo.Registerable = true;
-                    filterRegistrationInfo.RegistrationDate = default;
-                }
+                filterRegistrationInfo.Registered = false;
+                filterRegistrationInfo.Registerable = true;
+                filterRegistrationInfo.RegistrationDate = default;
             }
             _filterRegistrationInfoService.SaveOrUpdate(filterRegistrationInfo);
             return filterRegistrationInfo;

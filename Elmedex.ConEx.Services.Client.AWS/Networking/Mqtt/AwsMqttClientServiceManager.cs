@@ -60,10 +60,6 @@ namespace Elmedex.ConEx.Services.Client.AWS.Networking.Mqtt
 
                 return service;
             }
-            catch (Exception)
-            {
-                throw;
-            }
             finally
             {
                 if (lockTaken)
