@@ -3,7 +3,7 @@ using Android.Content;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 
-[assembly: ExportRenderer(typeof(Page), typeof(RegionSelectPageRenderer))]
+[assembly: ExportRenderer(typeof(Elmedex.Atmo.Pages.Startup.RegionSelectPage), typeof(RegionSelectPageRenderer))]
 
 namespace Elmedex.Atmo.Droid.Renderers.Setup
 {

@@ -1,10 +1,13 @@
 using System.Linq;
 using System.Threading.Tasks;
 using Android.Host;
+using Elmedex.Atmo.Droid.Renderers.Setup;
 using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Startup;
 using Elmedex.Atmo.ViewModels.Alerts;
+using Xamarin.Forms;
+using Xamarin.Forms.Platform.Android;
 using Xunit;
 
 namespace Elmedex.Tests.Jobs
@@ -18,6 +21,8 @@ namespace Elmedex.Tests.Jobs
             await Phone.StartAsync();
             await Phone.SignInAsync();
             await Phone.Until<UnitListPageModel>();
+            // The onboarding background is the region page's alone.
+            Assert.DoesNotContain(Phone.Screen().OfType<Page>(), p => Phone.OnMainThread(() => Platform.GetRenderer(p)) is RegionSelectPageRenderer);
 
             var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
             await Phone.Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));
