@@ -1,9 +1,11 @@
 /*
- * Returns the hardware serial from Build.Serial as the device id, or an empty string if reading it
- * throws.
+ * Returns the phone's Android id (Settings.Secure.AndroidId) as the device id, or an empty string if
+ * reading it throws. Build.Serial reads "unknown" for apps targeting API 26 and later.
  */
 using Elmedex.ConEx.Services.Helpers;
+using Android.App;
 using Android.OS;
+using Android.Provider;
 using Java.Util;
 
 namespace Elmedex.ConEx.Services.Droid.Helpers
@@ -15,9 +17,9 @@ namespace Elmedex.ConEx.Services.Droid.Helpers
 
             try
             {
-                string deviceSerial = Build.Serial;
+                string deviceId = Settings.Secure.GetString(Application.Context.ContentResolver, Settings.Secure.AndroidId);
 
-                return deviceSerial;
+                return deviceId;
             }
 
             catch

@@ -50,6 +50,7 @@ namespace Android.Content
 		public virtual string PackageName => AndroidDevice.PackageName;
 		public virtual PackageManager PackageManager { get; } = new PackageManager ();
 		public virtual Resources Resources { get; } = new Resources ();
+		public virtual ContentResolver ContentResolver { get; } = new ContentResolver ();
 		public string GetString (int resId) => Resources.GetString (resId);
 
 		public virtual Intent RegisterReceiver (BroadcastReceiver receiver, IntentFilter filter) => AndroidDevice.RegisterReceiver (receiver, filter);
@@ -58,6 +59,11 @@ namespace Android.Content
 		public virtual void StartActivity (Intent intent) => AndroidDevice.StartActivity (intent);
 
 		public virtual ISharedPreferences GetSharedPreferences (string name, FileCreationMode mode) => new SharedPreferences (AndroidDevice.Preferences (name));
+	}
+
+	/// The phone's content providers; only the system settings are read through it here.
+	public class ContentResolver : Java.Lang.Object
+	{
 	}
 
 	public enum FileCreationMode
@@ -373,6 +379,14 @@ namespace Android.Provider
 		public const string ActionApplicationDetailsSettings = "android.settings.APPLICATION_DETAILS_SETTINGS";
 		public const string ActionBluetoothSettings = "android.settings.BLUETOOTH_SETTINGS";
 		public const string ActionWifiSettings = "android.settings.WIFI_SETTINGS";
+
+		public static class Secure
+		{
+			public const string AndroidId = "android_id";
+
+			/// A secure system setting; the phone's id is the only one kept here.
+			public static string GetString (Android.Content.ContentResolver resolver, string name) => name == AndroidId ? AndroidDevice.AndroidId : null;
+		}
 	}
 }
 
