@@ -59,6 +59,13 @@ namespace Elmedex.Tests.AtmoServices
                 (thing, mqtt, shadow) => new CloudConnectedMiniUnit(thing, mqtt, logger, culture, units, shadow));
         }
 
+        // The broker's connection, handed out once the test answers for it.
+        private class Brokers : IMqttClientServiceManager
+        {
+            public TaskCompletionSource<IMqttClientService> Answer { get; } = new TaskCompletionSource<IMqttClientService>();
+            public Task<IMqttClientService> GetMqttClientService(string broker, CancellationToken cancellationToken) => Answer.Task;
+        }
+
         private static ICloudDiscoveredAtmoUnit Discovered(string thingId) =>
             new CloudDiscoveredAtmoUnit(new CloudThing { ThingId = thingId }, null, Recorder<Elmedex.ConEx.Services.Persistence.IReplicatedContentService>.Create().Instance);
 
@@ -82,6 +89,20 @@ namespace Elmedex.Tests.AtmoServices
 
             Assert.Equal(3, await unit.SetFanSpeedAsync(3, CancellationToken.None));
             Assert.Contains(("$aws/things/18086A00732245EAD/shadow/update", "{\"state\":{\"desired\":{\"RemoteButton\":\"fanSpeed3\"}}}"), purifier.Published);
+        }
+
+        [Fact]
+        public async Task A_call_cancelled_while_another_gets_the_shadow_service_leaves_the_lock_to_that_one()
+        {
+            var brokers = new Brokers();
+            var manager = new AtmoUnitShadowServiceManager(brokers, mqtt => ShadowService((Purifier)mqtt));
+            var thing = new CloudThing { ThingId = "18086A00733676EAD", Broker = "broker.test" };
+
+            var first = manager.GetShadowService(thing, CancellationToken.None);
+            await Assert.ThrowsAnyAsync<OperationCanceledException>(() => manager.GetShadowService(thing, new CancellationToken(true)));
+            brokers.Answer.SetResult(new Purifier());
+
+            Assert.NotNull(await first);
         }
     }
 }
