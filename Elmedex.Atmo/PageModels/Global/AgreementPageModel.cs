@@ -69,7 +69,7 @@ namespace Elmedex.Atmo.PageModels.Global
 
         private ConEx.Domain.BaseContext _baseContext;
 
-        private TaskCompletionSource<string> _partyIdTcs;
+        private TaskCompletionSource<string> _partyIdTcs = new TaskCompletionSource<string>();
 
         public AgreementPageModel(INavigator navigator
             , IAlertService alertService
@@ -332,6 +332,7 @@ namespace Elmedex.Atmo.PageModels.Global
             {
                 await _navigator.PopAsync();
                 await _authService.LogInAsync();
+                _partyIdTcs.TrySetResult(_context.PartyId);
             }
             catch (WebException ex)
             {

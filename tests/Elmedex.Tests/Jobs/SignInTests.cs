@@ -1,4 +1,5 @@
 using System.Linq;
+using System.Reflection;
 using System.Threading.Tasks;
 using Android.Host;
 using Elmedex.Atmo.Droid.Renderers.Setup;
@@ -6,6 +7,7 @@ using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Startup;
 using Elmedex.Atmo.ViewModels.Alerts;
+using Elmedex.ConEx.Services.Analytics;
 using Xamarin.Forms;
 using Xamarin.Forms.Platform.Android;
 using Xunit;
@@ -23,6 +25,11 @@ namespace Elmedex.Tests.Jobs
             await Phone.Until<UnitListPageModel>();
             // The onboarding background is the region page's alone.
             Assert.DoesNotContain(Phone.Screen().OfType<Page>(), p => Phone.OnMainThread(() => Platform.GetRenderer(p)) is RegionSelectPageRenderer);
+            // The agreement page's view reaches analytics once the user's party id is known.
+            var tealium = (Tealium.Droid.TealiumInstance)typeof(BaseTealiumAnalyticsService)
+                .GetField("_instance", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(Phone.Resolve<IAnalyticsService>());
+            var partyId = Phone.Resolve<Elmedex.ConEx.Domain.BaseContext>().PartyId;
+            Assert.Contains(tealium.Tracked, t => t.Key == "agreement: legal terms and conditions" && (string)t.Value["visitor_partyID"] == partyId);
 
             var menu = (NavigationMenuPageModel)Phone.Resolve<DrawerPageModel>().MasterPageModel;
             await Phone.Run(async () => menu.MenuOptions.Single(o => o.Id == "ListOption_Settings").Command.Execute(null));
