@@ -201,7 +201,7 @@ namespace Elmedex.Atmo.PageModels.Global
                     await _navigator.SetMainPageModelAsync<LandingPageModel>();
                     if (IsLogIn)
                     {
-                        await LogIn();
+                        if (!await LogIn()) { return; }
                         Application.Current.MainPage = new LoadingPage();
                         if (_userAgreementService.GetUserAgreement(_context.PartyId, AgreementType.TermsAndConditions) != null)
                         {
@@ -251,7 +251,7 @@ namespace Elmedex.Atmo.PageModels.Global
                         await _navigator.SetMainPageModelAsync<LandingPageModel>();
                         if (IsLogIn)
                         {
-                            await LogIn();
+                            if (!await LogIn()) { return; }
                             Application.Current.MainPage = new LoadingPage();
                             if (_userAgreementService.GetUserAgreement(_context.PartyId, AgreementType.TermsAndConditions) != null)
                             {
@@ -326,13 +326,14 @@ namespace Elmedex.Atmo.PageModels.Global
             await _navigator.PushAsync<PrivacyPolicyPageModel>();
         }
 
-        private async Task LogIn()
+        private async Task<bool> LogIn()
         {
             try
             {
                 await _navigator.PopAsync();
                 await _authService.LogInAsync();
                 _partyIdTcs.TrySetResult(_context.PartyId);
+                return true;
             }
             catch (WebException ex)
             {
@@ -346,6 +347,7 @@ namespace Elmedex.Atmo.PageModels.Global
             {
                 await HandleException(ex);
             }
+            return false;
         }
         private async Task CreateAccount()
         {

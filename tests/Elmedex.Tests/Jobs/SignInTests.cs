@@ -1,11 +1,15 @@
+using System;
 using System.Linq;
 using System.Reflection;
 using System.Threading.Tasks;
+using System.Web;
 using Android.Host;
+using Elmedex.Atmo.Domain;
 using Elmedex.Atmo.Droid.Renderers.Setup;
 using Elmedex.Atmo.PageModels;
 using Elmedex.Atmo.PageModels.Global;
 using Elmedex.Atmo.PageModels.Startup;
+using Elmedex.Atmo.Services;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.ConEx.Services.Analytics;
 using Xamarin.Forms;
@@ -41,6 +45,28 @@ namespace Elmedex.Tests.Jobs
             Assert.Contains("/logout?", signOutPage.DataString);
             await Phone.BrowseAsync(signOutPage);
             await Phone.Until<LandingPageModel>();
+        }
+
+        [Fact]
+        public async Task A_sign_in_the_sign_in_service_turns_down_leaves_the_landing_page_and_records_no_agreement()
+        {
+            await Phone.StartAsync();
+            await Phone.SignOutAsync();
+            var landing = await Phone.Until<LandingPageModel>();
+            await Phone.Run(() => landing.LogIn.ExecuteAsync(null));
+            var region = await Phone.Until<RegionSelectPageModel>();
+            region.SelectedOption = region.Options.First(o => o.CountryCode.Equals("us", StringComparison.OrdinalIgnoreCase));
+            await Phone.Run(() => region.Next.ExecuteAsync(null));
+            var agreement = await Phone.Until<AgreementPageModel>();
+            var opened = AndroidDevice.StartedActivities.Count;
+            agreement.AgreeClick.Execute(null);
+            Phone.Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
+            var signInPage = HttpUtility.ParseQueryString(new Uri((await Phone.Opened(opened)).DataString).Query);
+            Phone.FollowLink(signInPage["redirect_uri"] + "?error=access_denied&state=" + signInPage["state"]);
+            await Task.Delay(TimeSpan.FromSeconds(3)); // longer than the app takes to go on from a sign-in
+
+            Assert.Null(Phone.Resolve<IUserAgreementService>().GetUserAgreement(null, AgreementType.TermsAndConditions));
+            Assert.IsType<LandingPageModel>(Phone.Top);
         }
     }
 }
