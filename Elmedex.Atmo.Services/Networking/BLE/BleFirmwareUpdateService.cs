@@ -17,6 +17,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
     {
         private const string ServiceId = "04311003-0000-FFFF-2621-3775EDC659AD";
         private const int NumRetries = 5;
+        private const int StatusTimeoutSeconds = 30;
 
         private readonly ILogger _logger;
         private readonly IBleSerializationFactory _serializationFactory;
@@ -200,14 +201,14 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             try
             {
-                await tcs.Task;
+                await tcs.Task.WaitAsync(TimeSpan.FromSeconds(StatusTimeoutSeconds), cancellationToken);
                 progress?.Report(new FirmwareUpdateProgress(command, 1.0));
             }
             catch (Exception ex)
             {
                 if (numRetries > 0)
                 {
-                    await Task.Delay(TimeSpan.FromSeconds(5));
+                    await Task.Delay(TimeSpan.FromSeconds(5), cancellationToken);
                     await WriteCommandAsync(cmdChar, statusChar, command, cancellationToken, progress, numRetries - 1);
                 }
                 else

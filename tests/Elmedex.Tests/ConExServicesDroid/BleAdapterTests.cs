@@ -1,11 +1,18 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
+using System.Threading;
 using System.Threading.Tasks;
 using Android.Bluetooth;
 using Android.Host;
+using Elmedex.Atmo.Domain.Networking.BLE.FirmwareUpdate.Enums;
+using Elmedex.Atmo.Services.Networking.BLE;
 using Elmedex.ConEx.Domain.Exceptions.BLE;
 using Elmedex.ConEx.Domain.Networking.BLE;
 using Elmedex.ConEx.Services.Droid.Networking.BLE;
+using Elmedex.ConEx.Services.Logging;
+using Elmedex.ConEx.Services.Networking.BLE.Serialization;
+using Elmedex.Tests.ConExServices;
 using Xunit;
 
 namespace Elmedex.Tests.ConExServicesDroid
@@ -108,6 +115,59 @@ namespace Elmedex.Tests.ConExServicesDroid
 
             Assert.False(adapter.IsEnabled && offScanner != null);
             Assert.Equal(new[] { BleConnectivityStatus.PoweredOff, BleConnectivityStatus.PoweredOff, BleConnectivityStatus.PoweredOff, BleConnectivityStatus.PoweredOn }, seen);
+        }
+
+        const string FirmwareServiceId = "04311003-0000-FFFF-2621-3775EDC659AD";
+        const string FirmwareCmdId = "04311003-0001-FFFF-2621-3775EDC659AD";
+        const string FirmwareDataId = "04311003-0002-FFFF-2621-3775EDC659AD";
+        const string FirmwareStatusId = "04311003-0003-FFFF-2621-3775EDC659AD";
+
+        /// A purifier taking firmware: it keeps each data record written to it and answers each write
+        /// with "command complete" on its status, but for writes to the characteristic left silent.
+        static GattPeripheral FirmwarePurifier(string address, List<byte[]> records, string silentId = null)
+        {
+            var p = new GattPeripheral(address, "Purifier");
+            p.AdvertisedServiceUuids.Add(FirmwareServiceId);
+            var service = p.AddService(FirmwareServiceId);
+            service.AddCharacteristic(FirmwareStatusId, GattProperty.Read | GattProperty.Notify);
+            foreach (var id in new[] { FirmwareCmdId, FirmwareDataId })
+            {
+                service.AddCharacteristic(id, GattProperty.Write).Written += (s, data) =>
+                {
+                    if (id == FirmwareDataId) lock (records) records.Add(data);
+                    if (id != silentId) p.Notify(FirmwareStatusId, new[] { (byte)FirmwareUpdateStatusCode.CommandComplete });
+                };
+            }
+            return p;
+        }
+
+        static async Task<IConnectedBleDevice> ConnectAsync(GattPeripheral purifier)
+        {
+            var adapter = new BleAdapter();
+            var found = (await adapter.ScanForDevicesAsync(TimeSpan.FromMilliseconds(300), default, new[] { FirmwareServiceId }))
+                .Single(d => d.Id == BleDevice.DeviceIdFromAddress(purifier.Address));
+            return await adapter.ConnectToDeviceAsync(found, TimeSpan.FromSeconds(5));
+        }
+
+        [Theory]
+        [InlineData(FirmwareCmdId)]
+        public async Task A_firmware_update_left_while_the_purifier_does_not_answer_ends(string silentId)
+        {
+            var purifier = FirmwarePurifier("AA:BB:CC:00:00:04", new List<byte[]>(), silentId);
+            BluetoothRadio.Add(purifier);
+            try
+            {
+                var device = await ConnectAsync(purifier);
+                var service = new BleFirmwareUpdateService(Recorder<ILogger>.Create().Instance, new AtmoBleSerializationFactory());
+                using (var leave = new CancellationTokenSource(TimeSpan.FromSeconds(2)))
+                {
+                    await Assert.ThrowsAnyAsync<OperationCanceledException>(() => service.UpdateApplicationFirmwareAsync(device, ":0400000001020304F2\n:00000001FF\n", leave.Token).WaitAsync(TimeSpan.FromSeconds(15)));
+                }
+            }
+            finally
+            {
+                BluetoothRadio.Remove(purifier);
+            }
         }
 
         /// Values in the order they came.
