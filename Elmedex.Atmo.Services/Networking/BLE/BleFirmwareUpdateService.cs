@@ -252,13 +252,13 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             try
             {
-                await tcs.Task;
+                await tcs.Task.WaitAsync(TimeSpan.FromSeconds(StatusTimeoutSeconds), cancellationToken);
             }
             catch (Exception ex)
             {
                 if (numRetries > 0)
                 {
-                    await Task.Delay(TimeSpan.FromSeconds(5));
+                    await Task.Delay(TimeSpan.FromSeconds(5), cancellationToken);
                     await WriteDataAsync(dataChar, statusChar, data, cancellationToken, numRetries - 1);
                 }
                 else

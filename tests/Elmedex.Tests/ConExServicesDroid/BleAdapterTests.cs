@@ -151,6 +151,7 @@ namespace Elmedex.Tests.ConExServicesDroid
 
         [Theory]
         [InlineData(FirmwareCmdId)]
+        [InlineData(FirmwareDataId)]
         public async Task A_firmware_update_left_while_the_purifier_does_not_answer_ends(string silentId)
         {
             var purifier = FirmwarePurifier("AA:BB:CC:00:00:04", new List<byte[]>(), silentId);
