@@ -45,7 +45,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             int iApp = 0;
             int appAddressOffset = 0;
-            double numAppLines = applicationImageHex.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            double numAppLines = applicationImageHex.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).Length;
             using (var stringReader = new StringReader(applicationImageHex))
             {
                 while (iApp < numAppLines)
@@ -114,7 +114,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             int iApp = 0;
             int appAddressOffset = 0;
-            double numAppLines = applicationImageHex.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            double numAppLines = applicationImageHex.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).Length;
             using (var stringReader = new StringReader(applicationImageHex))
             {
                 while (iApp < numAppLines)

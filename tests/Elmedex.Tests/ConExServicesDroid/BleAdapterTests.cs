@@ -150,6 +150,29 @@ namespace Elmedex.Tests.ConExServicesDroid
         }
 
         [Theory]
+        [InlineData("\n\n", false)]
+        [InlineData("\r", false)]
+        public async Task A_firmware_update_sends_every_data_record_of_its_image(string lineEnd, bool radio)
+        {
+            var records = new List<byte[]>();
+            var purifier = FirmwarePurifier("AA:BB:CC:00:00:03", records);
+            BluetoothRadio.Add(purifier);
+            try
+            {
+                var device = await ConnectAsync(purifier);
+                var image = string.Join(lineEnd, ":0400000001020304F2", ":0400040005060708DE", ":04000800090A0B0CCA", ":00000001FF") + lineEnd;
+                var service = new BleFirmwareUpdateService(Recorder<ILogger>.Create().Instance, new AtmoBleSerializationFactory());
+                await (radio ? service.UpdateRadioFirmwareAsync(device, image, default) : service.UpdateApplicationFirmwareAsync(device, image, default)).WaitAsync(TimeSpan.FromSeconds(20));
+
+                Assert.Equal(new[] { new byte[] { 0, 0, 0, 0, 4, 1, 2, 3, 4 }, new byte[] { 0, 0, 0, 4, 4, 5, 6, 7, 8 }, new byte[] { 0, 0, 0, 8, 4, 9, 10, 11, 12 } }, records);
+            }
+            finally
+            {
+                BluetoothRadio.Remove(purifier);
+            }
+        }
+
+        [Theory]
         [InlineData(FirmwareCmdId)]
         [InlineData(FirmwareDataId)]
         public async Task A_firmware_update_left_while_the_purifier_does_not_answer_ends(string silentId)
