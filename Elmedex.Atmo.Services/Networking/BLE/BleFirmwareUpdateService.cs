@@ -79,7 +79,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             int iRadio = 0;
             int radioAddressOffset = 0;
-            var numRadioLines = radioImageHex.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            var numRadioLines = radioImageHex.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).Length;
             using (var stringReader = new StringReader(radioImageHex))
             {
                 while (iRadio < numRadioLines)
@@ -137,7 +137,7 @@ namespace Elmedex.Atmo.Services.Networking.BLE
 
             int iRadio = 0;
             int radioAddressOffset = 0;
-            double numRadioLines = radioImageHex.Split(new[] { '\n' }, StringSplitOptions.RemoveEmptyEntries).Length;
+            double numRadioLines = radioImageHex.Split(new[] { "\r\n", "\r", "\n" }, StringSplitOptions.None).Length;
             using (var stringReader = new StringReader(radioImageHex))
             {
                 while (iRadio < numRadioLines)

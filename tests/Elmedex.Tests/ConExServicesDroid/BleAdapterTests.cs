@@ -152,6 +152,7 @@ namespace Elmedex.Tests.ConExServicesDroid
         [Theory]
         [InlineData("\n\n", false)]
         [InlineData("\r", false)]
+        [InlineData("\n\n", true)]
         public async Task A_firmware_update_sends_every_data_record_of_its_image(string lineEnd, bool radio)
         {
             var records = new List<byte[]>();
