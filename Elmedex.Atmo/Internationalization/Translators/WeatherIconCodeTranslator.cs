@@ -91,7 +91,7 @@ namespace Elmedex.Atmo.Internationalization.Translators
                 case WeatherIconCode.MixedWithSomeThunderstormCloudsPossible:
                 case WeatherIconCode.MixedWithFewCirrusWithSomeThunderstormCloudsPossible:
                 case WeatherIconCode.MixedWithCirrusAndSomeThunderstormsCloudsPossible:
-                    return ReplicatedContentService?.GetString("Label_WeatherPartlyCloudy");
+                    return ReplicatedContentService?.GetString("Label_WeatherThunderstorms");
                 /*** Cloudy ***/
                 case WeatherIconCode.MostlyCloudy:
                 case WeatherIconCode.MostlyCloudyAndFewCirrus:
