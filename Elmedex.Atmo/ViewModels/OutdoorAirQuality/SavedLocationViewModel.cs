@@ -97,7 +97,9 @@ namespace Elmedex.Atmo.ViewModels.OutdoorAirQuality
 
         protected override async Task Load(object parameter, CancellationToken cancellationToken)
         {
+            SavedLocationInfo.PropertyChanged -= SavedLocationInfo_PropertyChanged;
             SavedLocationInfo = await _savedLocationInfoService.GetSavedLocation(Latitude, Longitude);
+            SavedLocationInfo.PropertyChanged += SavedLocationInfo_PropertyChanged;
             SavedLocationInfo.LastViewedDate = DateTime.UtcNow;
             await _savedLocationInfoService.SaveOrUpdate(SavedLocationInfo);
 

@@ -13,6 +13,7 @@ using Elmedex.Atmo.PageModels.OutdoorAirQuality;
 using Elmedex.Atmo.PageModels.Provisioning;
 using Elmedex.Atmo.PageModels.Startup;
 using Elmedex.Atmo.PageModels.Unit.AirQuality;
+using Elmedex.Atmo.Services.Persistence;
 using Elmedex.Atmo.ViewModels.Alerts;
 using Elmedex.Atmo.ViewModels.OutdoorAirQuality;
 using Elmedex.Atmo.Views.OutdoorAirQuality;
@@ -144,6 +145,29 @@ namespace Elmedex.Tests.Jobs
             {
                 AndroidDevice.Location = fix;
             }
+        }
+
+        [Fact]
+        public async Task A_place_added_to_the_favourites_again_after_its_removal_is_removed_by_the_favourite_button()
+        {
+            await SignedIn();
+            var glance = Find<OutdoorAirQualityGlanceView>(Shown, v => true);
+            await Tap(glance, ((OutdoorAirQualityGlanceViewModel)glance.BindingContext).ShowDetails);
+            var outdoor = (await Phone.Until<OutdoorAirQualityPageModel>()).OutdoorAirQuality;
+            await Phone.Run(async () => outdoor.LocationList.SearchQuery = "Portland");
+            await Phone.Until(() => outdoor.LocationList.SearchResults.Count > 0, "search results");
+            await Phone.Run(async () => outdoor.LocationList.SelectedSearchResult = outdoor.LocationList.SearchResults.First());
+            for (var round = 0; round < 2; round++)
+            {
+                await Runs(outdoor.ToggleFavoriteSelected, () => Tap(Shown, outdoor.ToggleFavoriteSelected));
+                var prompt = await Until(() => Alerts.FirstOrDefault(a => a.BindingContext is AddOrEditFavoriteLocationAlertViewModel));
+                await Runs(((AddOrEditFavoriteLocationAlertViewModel)prompt.BindingContext).Save, () => Tap(prompt, ((AddOrEditFavoriteLocationAlertViewModel)prompt.BindingContext).Save));
+                await Phone.Until(() => outdoor.SelectedLocation.Weather != null && !outdoor.SelectedLocation.IsLoading, "the favourite loaded");
+                await Runs(outdoor.ToggleFavoriteSelected, () => Tap(Shown, outdoor.ToggleFavoriteSelected));
+                Assert.DoesNotContain(Alerts, a => a.BindingContext is AddOrEditFavoriteLocationAlertViewModel);
+                Assert.Empty(Phone.Resolve<ISavedLocationInfoService>().Favorites);
+            }
+            await Phone.Run(() => Phone.Navigator.PopAsync());
         }
 
         [Fact]
