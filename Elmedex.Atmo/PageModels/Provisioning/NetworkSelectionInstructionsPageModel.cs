@@ -326,7 +326,7 @@ namespace Elmedex.Atmo.PageModels.Provisioning
         {
             var bleConnected = atmoUnit.GetBleConnected<IBleConnectedAtmoUnit>();
 
-            var timeUtcOffset = (sbyte) TimeZoneInfo.Local.BaseUtcOffset.Hours;
+            var timeUtcOffset = (sbyte) TimeZoneInfo.Local.GetUtcOffset(DateTime.Now).Hours;
 
             await _bleStateService.SendUtcOffsetAsync(bleConnected.BleDevice, timeUtcOffset, cancellationToken);
         }

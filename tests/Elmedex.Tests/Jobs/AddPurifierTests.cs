@@ -55,6 +55,12 @@ namespace Elmedex.Tests.Jobs
             var cloud = await Phone.Cloud;
             var purifier = new PurifierPeripheral(serial); // in range, as the start's --purifier puts it
             BluetoothRadio.Add(purifier);
+            // The phone is in a zone on summer time now (one of them always is), whose offset the purifier is given.
+            var (zone, summerOffset) = new[] { ("Europe/Berlin", 2), ("Australia/Sydney", 11) }
+                .First(z => TimeZoneInfo.FindSystemTimeZoneById(z.Item1).IsDaylightSavingTime(DateTime.UtcNow));
+            var tz = Environment.GetEnvironmentVariable("TZ");
+            Environment.SetEnvironmentVariable("TZ", zone);
+            TimeZoneInfo.ClearCachedData();
             try
             {
                 await Phone.StartAsync();
@@ -66,6 +72,9 @@ namespace Elmedex.Tests.Jobs
                 (await Step<BluetoothInstructionsPageModel>(flow)).Continue.Execute(null);
                 // Found, connected, keys exchanged: the purifier is asked for a network.
                 var wifi = await Step<NetworkSelectionInstructionsPageModel>(flow, 120);
+                var utcOffset = purifier.FindCharacteristic("04311000-0003-FFFF-2621-3775EDC659AD");
+                await Phone.Until(() => utcOffset.Value.Length > 0, "the UTC offset sent");
+                Assert.Equal(summerOffset, (sbyte)utcOffset.Value[0]);
                 string name;
                 if (bluetoothOnly)
                 {
@@ -142,6 +151,8 @@ namespace Elmedex.Tests.Jobs
             }
             finally
             {
+                Environment.SetEnvironmentVariable("TZ", tz);
+                TimeZoneInfo.ClearCachedData();
                 BluetoothRadio.Remove(purifier);
             }
         }
