@@ -204,15 +204,8 @@ namespace Elmedex.Tests.Jobs
                 return;
             }
             cloud.Identity.Register(user, password, user + "@mail.test"); // the user's account, made once
-            await Run(() => landing.LogIn.ExecuteAsync(null));
-            var region = await Until<RegionSelectPageModel>();
-            region.SelectedOption = region.Options.First(o => o.CountryCode.Equals(country, StringComparison.OrdinalIgnoreCase));
-            await Run(() => region.Next.ExecuteAsync(null));
-            var agreement = await Until<AgreementPageModel>();
-            var opened = AndroidDevice.StartedActivities.Count;
-            agreement.AgreeClick.Execute(null);
-            Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
-            await BrowseAsync(await Opened(opened), user, password);
+            var (agreement, signInPage) = await AgreeAsync(landing, country);
+            await BrowseAsync(signInPage, user, password);
             // The phone asks for its location once, where the app's location service asks it.
             for (var end = DateTime.UtcNow.AddSeconds(30); !(Top is BaseUnitListPageModel) && DateTime.UtcNow < end; await Task.Delay(20))
             {
@@ -226,6 +219,21 @@ namespace Elmedex.Tests.Jobs
         }
 
         static bool walkthroughSeen;
+
+        /// From the landing page's sign-in, chooses the region and agrees to the terms; the sign-in
+        /// page that this opens in the browser.
+        public static async Task<(AgreementPageModel, Intent)> AgreeAsync(LandingPageModel landing, string country = "us")
+        {
+            await Run(() => landing.LogIn.ExecuteAsync(null));
+            var region = await Until<RegionSelectPageModel>();
+            region.SelectedOption = region.Options.First(o => o.CountryCode.Equals(country, StringComparison.OrdinalIgnoreCase));
+            await Run(() => region.Next.ExecuteAsync(null));
+            var agreement = await Until<AgreementPageModel>();
+            var opened = AndroidDevice.StartedActivities.Count;
+            agreement.AgreeClick.Execute(null);
+            Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
+            return (agreement, await Opened(opened));
+        }
 
         /// The first sign-in of the app (here: of a test run) shows what is new over the unit list:
         /// the user swipes through its pages, and the last one offers the button that closes it.

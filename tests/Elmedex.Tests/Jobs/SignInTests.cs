@@ -53,15 +53,8 @@ namespace Elmedex.Tests.Jobs
             await Phone.StartAsync();
             await Phone.SignOutAsync();
             var landing = await Phone.Until<LandingPageModel>();
-            await Phone.Run(() => landing.LogIn.ExecuteAsync(null));
-            var region = await Phone.Until<RegionSelectPageModel>();
-            region.SelectedOption = region.Options.First(o => o.CountryCode.Equals("us", StringComparison.OrdinalIgnoreCase));
-            await Phone.Run(() => region.Next.ExecuteAsync(null));
-            var agreement = await Phone.Until<AgreementPageModel>();
-            var opened = AndroidDevice.StartedActivities.Count;
-            agreement.AgreeClick.Execute(null);
-            Phone.Alert<MultiOptionAlertViewModel>(agreement).PrimaryButtonCommand.Execute(null);
-            var signInPage = HttpUtility.ParseQueryString(new Uri((await Phone.Opened(opened)).DataString).Query);
+            var (_, opened) = await Phone.AgreeAsync(landing);
+            var signInPage = HttpUtility.ParseQueryString(new Uri(opened.DataString).Query);
             Phone.FollowLink(signInPage["redirect_uri"] + "?error=access_denied&state=" + signInPage["state"]);
             await Task.Delay(TimeSpan.FromSeconds(3)); // longer than the app takes to go on from a sign-in
 
