@@ -4,7 +4,6 @@
  */
 using Elmedex.ConEx.Services.Helpers;
 using Android.App;
-using Android.OS;
 using Android.Provider;
 using Java.Util;
 

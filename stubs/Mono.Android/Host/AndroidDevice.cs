@@ -38,7 +38,7 @@ namespace Android.Host
 		public static int SdkInt { get; set; } = 30;
 		public static string Model { get; set; } = Environment.MachineName;
 		public static string Serial { get; set; } = "unknown";
-		/// The id the phone gives the app (Settings.Secure.ANDROID_ID): 64 random bits as hex, made when the phone starts.
+		/// The id the phone gives the app (Settings.Secure.ANDROID_ID): a random number as 16 hex digits, made when the phone starts.
 		public static string AndroidId { get; set; } = ((ulong) new Random ().NextInt64 ()).ToString ("x16");
 		public static CultureInfo Locale { get; set; } = CultureInfo.CurrentCulture;
 		public static int WidthPixels { get; set; } = 1080;
