@@ -333,6 +333,14 @@ namespace Elmedex.Tests.Jobs
             return 0;
         });
 
+        /// A pull on the unit list, as the grid renderer takes it: only once the list's refresh can
+        /// run again (the swipe is off while one runs); then waits for that refresh.
+        public static async Task PullToRefreshAsync(BaseUnitListPageModel list)
+        {
+            await Until(() => list.Refresh.CanExecute(null), "the list's refresh enabled");
+            await Run(() => list.Refresh.ExecuteAsync(null));
+        }
+
         /// A tap on a unit's card, as the grid renderer reports it, and the page it opens.
         public static async Task<T> TapCardAsync<T>(BaseUnitListPageModel list, string serial) where T : class, IPageModel
         {

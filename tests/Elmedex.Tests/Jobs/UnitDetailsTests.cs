@@ -34,8 +34,14 @@ namespace Elmedex.Tests.Jobs
             var things = Phone.Resolve<ICloudThingsService>();
             await things.PairThingAsync("sky", Serial, "proof");
             await things.UpdateMetadataAsync(Serial, new Dictionary<string, object> { ["name"] = "Study", ["location"] = "Office" });
-            await Phone.Run(() => list.Refresh.ExecuteAsync(null));
-            await Phone.Until(() => list.Units.Any(u => u.Name == "Study" && !u.IsLoading && u.ConnectionState == ConnectionState.Connected), "purifier listed", seconds: 30);
+            // A pull that lands while the list still loads or connects its purifiers can leave this one unconnected; the user pulls again.
+            bool listed() => list.Units.Any(u => u.Name == "Study" && !u.IsLoading && u.ConnectionState == ConnectionState.Connected);
+            for (var pull = 0; pull < 3 && !Phone.OnMainThread(listed); pull++)
+            {
+                await Phone.PullToRefreshAsync(list);
+                for (var end = DateTime.UtcNow.AddSeconds(15); DateTime.UtcNow < end && !Phone.OnMainThread(listed);) await Task.Delay(20);
+            }
+            await Phone.Until(listed, "purifier listed");
             // A tap that lands while the list is still taking in its refresh opens nothing; the user taps again.
             for (var tap = 0; tap < 5 && Phone.Top is not SkyDashboardPageModel; tap++)
             {

@@ -23,7 +23,7 @@ namespace Elmedex.Tests.Jobs
             await Phone.StartAsync(mockMode: true);
             await Phone.SignInAsync();
             var list = await Phone.Until<UnitListPageModel>();
-            await Phone.Run(() => list.Refresh.ExecuteAsync(null));
+            await Phone.PullToRefreshAsync(list);
             await Phone.Until(() => list.Units.Count == 8 && list.Units.Count(u => u.ConnectionState == ConnectionState.Connected) >= 5, "the mock purifiers listed");
 
             await Phone.TapCardAsync<SkyDashboardPageModel>(list, Sky);
