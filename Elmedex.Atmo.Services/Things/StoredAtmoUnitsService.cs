@@ -70,20 +70,27 @@ namespace Elmedex.Atmo.Services.Things
 				throw new InvalidOperationException("Cannot delete unit with mismatched party id");
 			}
 
-			var local = this._session.Query<AtmoUnit>().Where(x => x.PartyId == _context.PartyId && x.SerialNumber == unit.SerialNumber).FirstOrDefault();
-			if (local != null)
+			// Taken with UpdateIfFound's, so an update found before the delete can't write the unit back after it.
+			lock (_session)
 			{
-				_session.Delete<AtmoUnit>(local.Id);
-			}
+				var local = this._session.Query<AtmoUnit>().Where(x => x.PartyId == _context.PartyId && x.SerialNumber == unit.SerialNumber).FirstOrDefault();
+				if (local != null)
+				{
+					_session.Delete<AtmoUnit>(local.Id);
+				}
 
-			unit.Id = new Guid();
+				unit.Id = new Guid();
+			}
 		}
 
 		public void UpdateIfFound(AtmoUnit unit)
 		{
-			if (FindUnit(unit.SerialNumber) != null)
+			lock (_session)
 			{
-				UpdateUnit(unit);
+				if (FindUnit(unit.SerialNumber) != null)
+				{
+					UpdateUnit(unit);
+				}
 			}
 		}
 
